@@ -15,7 +15,6 @@ namespace ObdaNor
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            ConfigurationManager.AppSettings["Path"] = Environment.CurrentDirectory;
             mod_start.Load load = new mod_start.Load();
             // The main window opens only on OK; otherwise control falls through to the update
             // check.

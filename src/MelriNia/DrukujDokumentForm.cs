@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Microsoft.Reporting.WinForms;
 
-using ObdaNor.DataBase;
 using VelveNia;
 using KWKasiarz;
 
