@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 
 namespace ObdaNor
@@ -20,6 +22,45 @@ namespace ObdaNor
         private void koniecToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// Okno z listą wierszy zapytania i przyciskami, które działają na zaznaczonych wierszach;
+        /// po każdym przycisku lista jest wczytywana od nowa.
+        /// </summary>
+        private Form PokazListe(string tytul, string sql, params KeyValuePair<string, Action<DataGridView>>[] przyciski)
+        {
+            Form lista = new Form();
+            lista.Text = tytul;
+            lista.MdiParent = this;
+            lista.Size = new System.Drawing.Size(800, 500);
+            DataGridView dgv = new DataGridView();
+            dgv.Dock = DockStyle.Fill;
+            dgv.ReadOnly = true;
+            dgv.AllowUserToAddRows = false;
+            dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            FlowLayoutPanel panel = new FlowLayoutPanel();
+            panel.Dock = DockStyle.Top;
+            panel.Height = 32;
+            foreach (KeyValuePair<string, Action<DataGridView>> przycisk in przyciski)
+            {
+                Button b = new Button();
+                b.Text = przycisk.Key;
+                b.AutoSize = true;
+                Action<DataGridView> akcja = przycisk.Value;
+                b.Click += delegate
+                {
+                    akcja(dgv);
+                    dgv.DataSource = DataBase.Basic.ExecuteDataTable(sql);
+                };
+                panel.Controls.Add(b);
+            }
+            lista.Controls.Add(dgv);
+            lista.Controls.Add(panel);
+            dgv.DataSource = DataBase.Basic.ExecuteDataTable(sql);
+            lista.Show();
+            return lista;
         }
 
         private void InitializeComponent()
