@@ -13,6 +13,14 @@ namespace ObdaNor
         private MenuStrip menuStrip;
         private ToolStripMenuItem programToolStripMenuItem;
         private ToolStripMenuItem koniecToolStripMenuItem;
+        private ToolStripMenuItem uczniowieToolStripMenuItem;
+        private ToolStripMenuItem grupyToolStripMenuItem;
+        private ToolStripMenuItem slownikiToolStripMenuItem;
+        private ToolStripMenuItem ksiazkiToolStripMenuItem;
+        private ToolStripMenuItem rachunkiToolStripMenuItem;
+        private ToolStripMenuItem fakturyToolStripMenuItem;
+        private ToolStripMenuItem narzedziaToolStripMenuItem;
+        private ToolStripMenuItem pomocToolStripMenuItem;
 
         public MDIParent()
         {
@@ -68,14 +76,30 @@ namespace ObdaNor
             this.menuStrip = new MenuStrip();
             this.programToolStripMenuItem = new ToolStripMenuItem();
             this.koniecToolStripMenuItem = new ToolStripMenuItem();
+            this.uczniowieToolStripMenuItem = new ToolStripMenuItem();
+            this.grupyToolStripMenuItem = new ToolStripMenuItem();
+            this.slownikiToolStripMenuItem = new ToolStripMenuItem();
+            this.ksiazkiToolStripMenuItem = new ToolStripMenuItem();
+            this.rachunkiToolStripMenuItem = new ToolStripMenuItem();
+            this.fakturyToolStripMenuItem = new ToolStripMenuItem();
+            this.narzedziaToolStripMenuItem = new ToolStripMenuItem();
+            this.pomocToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
-            this.menuStrip.Items.AddRange(new ToolStripItem[] { this.programToolStripMenuItem });
+            this.menuStrip.Items.AddRange(new ToolStripItem[] { this.programToolStripMenuItem, this.uczniowieToolStripMenuItem, this.grupyToolStripMenuItem, this.slownikiToolStripMenuItem, this.ksiazkiToolStripMenuItem, this.rachunkiToolStripMenuItem, this.fakturyToolStripMenuItem, this.narzedziaToolStripMenuItem, this.pomocToolStripMenuItem });
             this.menuStrip.Name = "menuStrip";
             this.programToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.koniecToolStripMenuItem });
             this.programToolStripMenuItem.Text = "&Program";
             this.koniecToolStripMenuItem.Text = "&Koniec";
             this.koniecToolStripMenuItem.Click += new EventHandler(this.koniecToolStripMenuItem_Click);
+            this.uczniowieToolStripMenuItem.Text = "&Uczniowie";
+            this.grupyToolStripMenuItem.Text = "&Grupy";
+            this.slownikiToolStripMenuItem.Text = "&Słowniki";
+            this.ksiazkiToolStripMenuItem.Text = "&Książki";
+            this.rachunkiToolStripMenuItem.Text = "&Rachunki";
+            this.fakturyToolStripMenuItem.Text = "&Faktury";
+            this.narzedziaToolStripMenuItem.Text = "&Narzędzia";
+            this.pomocToolStripMenuItem.Text = "Po&moc";
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Controls.Add(this.menuStrip);
             this.IsMdiContainer = true;
