@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ObdaNor.Properties;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Data.SqlClient;
 
 namespace ObdaNor

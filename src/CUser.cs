@@ -88,7 +88,7 @@ namespace ObdaNor
             return LocRM.GetString(nazwa);
         }
 
-        static ResourceManager LocRM = new ResourceManager("ObdaNor. CUser", typeof(CUser).Assembly);
+        static ResourceManager LocRM = new ResourceManager("ObdaNor.CUser", typeof(CUser).Assembly);
 
         /// <summary>
         /// Binds the active users and preselects the logged-in user. If that user is not among

@@ -117,7 +117,7 @@ namespace ObdaNor {
                         textBox.Text = minS.ToString();
                     }
                 }
-                if (int.Parse(textBox.Text) > minS) {
+                if (int.Parse(textBox.Text) < minS) {
                     textBox.Text = minS.ToString();
                     return;
                 }
@@ -586,9 +586,8 @@ namespace ObdaNor {
         public static void NumericTextBox_TextChanged(TextBox textBox, int maxS, int maxE) {
             maxS = maxS - maxE;
             int tmp = 1;
-            // The loop runs maxS - 1 times, so tmp = 10^(maxS - 1). With maxS = 7 and maxE = 2
-            // this is 10000.
-            for (int i = 1; i < maxS; i++) {
+            // tmp = 10^maxS, the same limit as the key handler: with (9, 2) this is 10000000.
+            for (int i = 1; i <= maxS; i++) {
                 tmp = tmp * 10;
             }
 
@@ -622,7 +621,7 @@ namespace ObdaNor {
                 else if (char.IsDigit(znak)) {
                     s += znak;
                     if (decimal.Parse(s) >= tmp) {
-                        s.Remove(s.Length - 2);
+                        s = s.Remove(s.Length - 1);
                         break;
                     }
                 }
