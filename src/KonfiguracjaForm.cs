@@ -21,6 +21,7 @@ namespace ObdaNor
                 this.rbSposMie.Checked = true;
             this.rbRachunek.Checked = Settings.Zajecia.Rachunek == false;
             this.rbFakura.Checked = Settings.Zajecia.Rachunek == true;
+            this.cbRachunki2.Checked = Settings.Zajecia.Rachunki2;
             this.tbDokPrzed.Text = Settings.Faktury.dok_nrroz;
             // With no Minimum or Maximum set, the control allows 0 to 100, and a stored tax
             // outside that range throws here.
@@ -45,11 +46,11 @@ namespace ObdaNor
             Settings.WygladDok.Recept = this.tbRachunek.Text;
             Settings.Faktury.OpisKursu = this.tbNazwaKursu.Text;
             Settings.Faktury.OpisJedn = this.tbNazwaJedn.Text;
-            // The settings above are already changed in memory; a refused login only skips
-            // Settings.Write.
+            // The settings above are already changed in memory; a refused login reads the saved
+            // ones back.
             UserLoginForm ulf = new UserLoginForm();
             if (ulf.ShowDialog() == DialogResult.OK) Settings.Write();
-            else MessageBox.Show("Zmiany mogą zostać zapisane tylko przez administratora programu");
+            else { Settings.Read(); MessageBox.Show("Zmiany mogą zostać zapisane tylko przez administratora programu"); }
             // The caller gets OK whether or not the changes were saved.
             this.DialogResult = DialogResult.OK;
             Dispose();

@@ -21,6 +21,10 @@ namespace ObdaNor
         private ToolStripMenuItem fakturyToolStripMenuItem;
         private ToolStripMenuItem narzedziaToolStripMenuItem;
         private ToolStripMenuItem pomocToolStripMenuItem;
+        private ToolStripMenuItem daneObiektuToolStripMenuItem;
+        private ToolStripMenuItem konfiguracjaToolStripMenuItem;
+        private ToolStripMenuItem rejestracjaToolStripMenuItem;
+        private ToolStripMenuItem zamowProgramToolStripMenuItem;
 
         public MDIParent()
         {
@@ -30,6 +34,40 @@ namespace ObdaNor
         private void koniecToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// Dopóki nie ma danych obiektu (NazwaObiektu, wiersz 0), przy starcie pokazywany jest ich formularz.
+        /// </summary>
+        public static bool BrakDanychObiektu()
+        {
+            return DataBase.Basic.ExecuteDataTable("SELECT * FROM  [NazwaObiektu] WHERE (NazwaObiektuID = 0)").Rows.Count == 0;
+        }
+
+        private void MDIParent_Shown(object sender, EventArgs e)
+        {
+            if (BrakDanychObiektu())
+                new mod_start.RejestracjaForm(true).ShowDialog(this);
+        }
+
+        private void daneObiektuToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new mod_start.RejestracjaForm(true).ShowDialog(this);
+        }
+
+        private void konfiguracjaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new KonfiguracjaForm().ShowDialog(this);
+        }
+
+        private void rejestracjaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new mod_start.RejestracjaForm().ShowDialog(this);
+        }
+
+        private void zamowProgramToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new mod_start.RejestracjaForm(0).ShowDialog(this);
         }
 
         /// <summary>
@@ -84,6 +122,10 @@ namespace ObdaNor
             this.fakturyToolStripMenuItem = new ToolStripMenuItem();
             this.narzedziaToolStripMenuItem = new ToolStripMenuItem();
             this.pomocToolStripMenuItem = new ToolStripMenuItem();
+            this.daneObiektuToolStripMenuItem = new ToolStripMenuItem();
+            this.konfiguracjaToolStripMenuItem = new ToolStripMenuItem();
+            this.rejestracjaToolStripMenuItem = new ToolStripMenuItem();
+            this.zamowProgramToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip.Items.AddRange(new ToolStripItem[] { this.programToolStripMenuItem, this.uczniowieToolStripMenuItem, this.grupyToolStripMenuItem, this.slownikiToolStripMenuItem, this.ksiazkiToolStripMenuItem, this.rachunkiToolStripMenuItem, this.fakturyToolStripMenuItem, this.narzedziaToolStripMenuItem, this.pomocToolStripMenuItem });
@@ -100,6 +142,16 @@ namespace ObdaNor
             this.fakturyToolStripMenuItem.Text = "&Faktury";
             this.narzedziaToolStripMenuItem.Text = "&Narzędzia";
             this.pomocToolStripMenuItem.Text = "Po&moc";
+            this.narzedziaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.daneObiektuToolStripMenuItem, this.konfiguracjaToolStripMenuItem });
+            this.daneObiektuToolStripMenuItem.Text = "&Dane obiektu";
+            this.daneObiektuToolStripMenuItem.Click += new EventHandler(this.daneObiektuToolStripMenuItem_Click);
+            this.konfiguracjaToolStripMenuItem.Text = "&Konfiguracja";
+            this.konfiguracjaToolStripMenuItem.Click += new EventHandler(this.konfiguracjaToolStripMenuItem_Click);
+            this.pomocToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.rejestracjaToolStripMenuItem, this.zamowProgramToolStripMenuItem });
+            this.rejestracjaToolStripMenuItem.Text = "&Rejestracja";
+            this.rejestracjaToolStripMenuItem.Click += new EventHandler(this.rejestracjaToolStripMenuItem_Click);
+            this.zamowProgramToolStripMenuItem.Text = "&Zamów program";
+            this.zamowProgramToolStripMenuItem.Click += new EventHandler(this.zamowProgramToolStripMenuItem_Click);
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Controls.Add(this.menuStrip);
             this.IsMdiContainer = true;
@@ -107,6 +159,7 @@ namespace ObdaNor
             this.Name = "MDIParent";
             this.Text = "EvneRix";
             this.WindowState = FormWindowState.Maximized;
+            this.Shown += new EventHandler(this.MDIParent_Shown);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.ResumeLayout(false);

@@ -1463,6 +1463,7 @@ namespace ObdaNor.mod_start
                     }
                     else
                     {
+                        panel1.Visible = false;
                         MessageBox.Show("Nie udało się przesłać zamówienia. \r\nProsimy złożyć zamówienie na nasz e-mail: biuro@velvenia.example lub telefonicznie.",
                             "Bład wysyłania");
                     }
