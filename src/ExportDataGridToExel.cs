@@ -27,6 +27,21 @@ namespace ObdaNor
             {
                 if ((myStream = saveFileDialog1.OpenFile()) != null)
                 {
+                    Zapisz(dataGridView, tytul, myStream);
+                    System.Diagnostics.Process m = new System.Diagnostics.Process();
+                    // The file is started by name, so the shell opens it with the program
+                    // associated with its extension.
+                    m.StartInfo.FileName = saveFileDialog1.FileNames[0];
+                    m.Start();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the grid to the stream and closes it.
+        /// </summary>
+        public static void Zapisz(DataGridView dataGridView, string tytul, Stream myStream)
+        {
                     // Code to write the stream goes here.
                   
                         StreamWriter outp = new StreamWriter(myStream, Encoding.Unicode);
@@ -69,13 +84,6 @@ namespace ObdaNor
                     outp.Close();
 
                     myStream.Close();
-                    System.Diagnostics.Process m = new System.Diagnostics.Process();
-                    // The file is started by name, so the shell opens it with the program
-                    // associated with its extension.
-                    m.StartInfo.FileName = saveFileDialog1.FileNames[0];
-                    m.Start();
-                }
-            }
         }
     }
 }
