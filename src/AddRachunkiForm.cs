@@ -819,7 +819,6 @@ namespace ObdaNor
 			// prompt and the price/value links alone.
 			ClassToComp();
 
-			rpvBookingConfirmation.RefreshReport();
 			tbTytul.Select();
 			// From here on, user edits trigger the firm search, the firm prompt and the
 			// price/value links.
@@ -901,9 +900,9 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private void dataDateTimePicker_ValueChanged(object sender, EventArgs e)
 		{
+			cRachunki.Data = Helper.ToShortDateString(dtpData.Value);
 			cRachunki.FillRachunekID();
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
-			cRachunki.Data = Helper.ToShortDateString(dtpData.Value);
 			lblRok.Text = cRachunki.rokNr; 
 		}
 		//------------------------------------------------------------------------------------------
@@ -1012,15 +1011,16 @@ namespace ObdaNor
 				bsFirma.DataSource = tabFirma;
 			}
 			cmsSzukaj.Visible = false;
-			// The menu appears only after more than two characters. It lists every firm in
-			// tabFirma in row order, and cmsSzukaj_ItemClicked relies on that order.
+			// The menu appears only after more than two characters. It lists the firms whose name
+			// contains the text, in the order of bsFirma, and cmsSzukaj_ItemClicked relies on that order.
 			if (nazwaFirmaTB.Text.Length > 2)
 			{
                 TextBox tb = nazwaFirmaTB;
 				cmsSzukaj.Items.Clear();
                 cmsSzukaj.AutoSize = true;
                 string sFilter = string.Format("Nazwa LIKE '%{0}%'", nazwaFirmaTB.Text);
-				foreach (DataRow drFound in tabFirma.Rows)
+				bsFirma.Filter = sFilter;
+				foreach (DataRowView drFound in bsFirma)
 				{
 					cmsSzukaj.Items.Add(drFound["Nazwa"].ToString());
 				}
@@ -1042,18 +1042,18 @@ namespace ObdaNor
 			ToolStripItem nazwa = e.ClickedItem;
 			string sFilter = string.Format("Nazwa LIKE '%{0}%'", nazwaFirmaTB.Text);
 			ToolStripItem tsi = e.ClickedItem;
-			// The item index equals the row index in tabFirma, because SzukajFirme adds one item
-			// per row in order.
+			// The item index equals the row index in the filtered bsFirma, because SzukajFirme adds
+			// one item per filtered row in order.
 			int index = cmsSzukaj.Items.IndexOf(tsi);
 			if (index > -1)
 			{
 				bsFirma.CancelEdit();
-				bsFirma.Position = bsFirma.Find("FirmaID", (int)tabFirma.Rows[index]["FirmaID"]);
+				bsFirma.Position = index;
 				DataRowView drv = (DataRowView)bsFirma.Current;
 				nazwaFirmaTB.Text = drv["Nazwa"].ToString();
 				adresFirmaTB.Text = drv["Adres"].ToString();
 				nipTB.Text = drv["NIP"].ToString();
-				cRachunki.FirmaID = (int)tabFirma.Rows[index]["FirmaID"];
+				cRachunki.FirmaID = (int)drv["FirmaID"];
 				// Picking a firm resets _updateFirma, so a later edit of its data asks again.
 				_updateFirma = false;
 			}
@@ -1529,7 +1529,7 @@ namespace ObdaNor
             parms[4] = new ReportParameter("Sprzedawca", sNazwaObiektu2);
             parms[5] = new ReportParameter("Nabywca", sKogoFaktura);
             parms[6] = new ReportParameter("Platnosc", sForma);
-            parms[7] = new ReportParameter("SlownieZl", LSlownie(nudWartosc.Value));
+            parms[7] = new ReportParameter("SlownieZl", VelveNia.KwotaSlownie.LSlownie(nudWartosc.Value));
             parms[8] = new ReportParameter("imageFile", str);
             parms[9] = new ReportParameter("Oryginal", " oryginał");
             rpvBookingConfirmation.LocalReport.SetParameters(parms);

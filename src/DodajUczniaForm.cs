@@ -584,8 +584,7 @@ namespace ObdaNor
 			// blocked.
 			if (!mod_start.LicenceKey.SprLicence(false) && uczenIDTextBox.Text =="0")
 			{
-				int count = Convert.ToInt32(DataBase.Basic.ExecuteScalar("SELECT COUNT(*) FROM Uczen"));
-				if (count > 50)
+				if (LimitUczniow())
 				{
 					MessageBox.Show("Korzystasz z bezpłatnej wersji programu.\r\nWersja ta nie pozwala wprowadzić więcej niż 50 uczniów do bazy.", "Wersja bezpłatna", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return;
@@ -613,6 +612,15 @@ namespace ObdaNor
 				nazwiskoTextBox.Select();
 			}
 
+		}
+
+		/// <summary>
+		/// Wersja bezpłatna pozwala wprowadzić najwyżej 50 uczniów: przy 50 w bazie kolejny jest odrzucany.
+		/// </summary>
+		private static bool LimitUczniow()
+		{
+			int count = Convert.ToInt32(DataBase.Basic.ExecuteScalar("SELECT COUNT(*) FROM Uczen"));
+			return count >= 50;
 		}
 
 		private void btnAnuluj_Click(object sender, EventArgs e)

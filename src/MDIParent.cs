@@ -21,16 +21,106 @@ namespace ObdaNor
         private ToolStripMenuItem fakturyToolStripMenuItem;
         private ToolStripMenuItem narzedziaToolStripMenuItem;
         private ToolStripMenuItem pomocToolStripMenuItem;
+        private ToolStripMenuItem dodajUczniaToolStripMenuItem;
+        private ToolStripMenuItem uczniowieWGrupachToolStripMenuItem;
+        private ToolStripMenuItem wypozyczoneToolStripMenuItem;
+        private ToolStripMenuItem listaRachunkowToolStripMenuItem;
 
         public MDIParent()
         {
             InitializeComponent();
+            // Uproszczony moduł rachunków jest widoczny na menu tylko, gdy włączono go w ustawieniach.
+            rachunkiToolStripMenuItem.Visible = Settings.Zajecia.Rachunki2;
         }
 
         private void koniecToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
         }
+
+        #region Uczniowie, przydziały, książki, rachunki
+        private void dodajUczniaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (DodajUczniaForm f = new DodajUczniaForm())
+                f.ShowDialog();
+        }
+
+        /// <summary>Wartości kolumny z zaznaczonych wierszy listy, w kolejności wierszy.</summary>
+        private static List<int> Zaznaczone(DataGridView dgv, string kolumna)
+        {
+            List<int> ids = new List<int>();
+            foreach (DataGridViewRow r in dgv.Rows)
+                if (r.Selected)
+                    ids.Add((int)r.Cells[kolumna].Value);
+            return ids;
+        }
+
+        private void uczniowieWGrupachToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PokazListe("Uczniowie w grupach",
+                "SELECT Przydziel.PrzydzielID, Przydziel.UczenID, Przydziel.KursID, Uczen.Nazwisko, Uczen.Imie, Kurs.Nazwa AS Grupa " +
+                "FROM Przydziel INNER JOIN Uczen ON Przydziel.UczenID = Uczen.UczenID INNER JOIN Kurs ON Przydziel.KursID = Kurs.KursID " +
+                "ORDER BY Kurs.Nazwa, Uczen.Nazwisko, Uczen.Imie",
+                new KeyValuePair<string, Action<DataGridView>>("Rachunek", delegate(DataGridView dgv)
+                {
+                    if (dgv.CurrentRow == null) return;
+                    using (AddRachunkiForm f = new AddRachunkiForm((int)dgv.CurrentRow.Cells["UczenID"].Value, (int)dgv.CurrentRow.Cells["KursID"].Value))
+                        f.ShowDialog();
+                }),
+                new KeyValuePair<string, Action<DataGridView>>("Świadectwo – przód", delegate(DataGridView dgv)
+                {
+                    using (Drukuj.DrukSwiadP f = new Drukuj.DrukSwiadP(Zaznaczone(dgv, "PrzydzielID")))
+                        f.ShowDialog();
+                }),
+                new KeyValuePair<string, Action<DataGridView>>("Świadectwo – tył", delegate(DataGridView dgv)
+                {
+                    using (Drukuj.DrukSwiadT f = new Drukuj.DrukSwiadT(Zaznaczone(dgv, "PrzydzielID")))
+                        f.ShowDialog();
+                }),
+                new KeyValuePair<string, Action<DataGridView>>("Listy", delegate(DataGridView dgv)
+                {
+                    // Szablon start.rtf wczytuje się przy pierwszym pokazaniu edytora.
+                    MDIChildEdytorRtf edytor = MDIChildEdytorRtf.Instance();
+                    edytor.MdiParent = this;
+                    edytor.Show();
+                    edytor.Drukuj(Zaznaczone(dgv, "PrzydzielID"));
+                }));
+        }
+
+        private void wypozyczoneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PokazListe("Wypożyczone książki",
+                "SELECT Ksiazki.KsiazkaID, Ksiazki.Autor, Ksiazki.Tytul, KsiazkiWypozyczone.DataStart, KsiazkiWypozyczone.DataEnd " +
+                "FROM KsiazkiWypozyczone INNER JOIN Ksiazki ON KsiazkiWypozyczone.KsiazkaID = Ksiazki.KsiazkaID " +
+                "WHERE KsiazkiWypozyczone.Oddana = 0 ORDER BY KsiazkiWypozyczone.DataEnd",
+                new KeyValuePair<string, Action<DataGridView>>("Oddaj", delegate(DataGridView dgv)
+                {
+                    if (dgv.CurrentRow == null) return;
+                    using (AddOddajKsiazkeForm f = new AddOddajKsiazkeForm((int)dgv.CurrentRow.Cells["KsiazkaID"].Value,
+                        dgv.CurrentRow.Cells["Autor"].Value.ToString(), dgv.CurrentRow.Cells["Tytul"].Value.ToString()))
+                        f.ShowDialog();
+                }));
+        }
+
+        private void listaRachunkowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PokazListe("Rachunki",
+                "SELECT Rachunki.RachunekID, Rachunki.RachunekNr, Rachunki.Data, Rachunki.Tytul, Rachunki.Cena AS Wartosc, " +
+                "Uczen.Nazwisko, Uczen.Imie, Firma.Nazwa AS Firma FROM Rachunki LEFT OUTER JOIN Uczen ON Rachunki.UczenID = Uczen.UczenID " +
+                "LEFT OUTER JOIN Firma ON Rachunki.FirmaID = Firma.FirmaID ORDER BY Rachunki.Data, Rachunki.RachunekNr",
+                new KeyValuePair<string, Action<DataGridView>>("Dodaj", delegate(DataGridView dgv)
+                {
+                    using (AddRachunkiForm f = new AddRachunkiForm(0))
+                        f.ShowDialog();
+                }),
+                new KeyValuePair<string, Action<DataGridView>>("Edytuj", delegate(DataGridView dgv)
+                {
+                    if (dgv.CurrentRow == null) return;
+                    using (AddRachunkiForm f = new AddRachunkiForm((int)dgv.CurrentRow.Cells["RachunekID"].Value))
+                        f.ShowDialog();
+                }));
+        }
+        #endregion
 
         /// <summary>
         /// Okno z listą wierszy zapytania i przyciskami, które działają na zaznaczonych wierszach;
@@ -84,6 +174,10 @@ namespace ObdaNor
             this.fakturyToolStripMenuItem = new ToolStripMenuItem();
             this.narzedziaToolStripMenuItem = new ToolStripMenuItem();
             this.pomocToolStripMenuItem = new ToolStripMenuItem();
+            this.dodajUczniaToolStripMenuItem = new ToolStripMenuItem();
+            this.uczniowieWGrupachToolStripMenuItem = new ToolStripMenuItem();
+            this.wypozyczoneToolStripMenuItem = new ToolStripMenuItem();
+            this.listaRachunkowToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip.Items.AddRange(new ToolStripItem[] { this.programToolStripMenuItem, this.uczniowieToolStripMenuItem, this.grupyToolStripMenuItem, this.slownikiToolStripMenuItem, this.ksiazkiToolStripMenuItem, this.rachunkiToolStripMenuItem, this.fakturyToolStripMenuItem, this.narzedziaToolStripMenuItem, this.pomocToolStripMenuItem });
@@ -100,6 +194,18 @@ namespace ObdaNor
             this.fakturyToolStripMenuItem.Text = "&Faktury";
             this.narzedziaToolStripMenuItem.Text = "&Narzędzia";
             this.pomocToolStripMenuItem.Text = "Po&moc";
+            this.uczniowieToolStripMenuItem.DropDownItems.Add(this.dodajUczniaToolStripMenuItem);
+            this.dodajUczniaToolStripMenuItem.Text = "&Dodaj / znajdź ucznia";
+            this.dodajUczniaToolStripMenuItem.Click += new EventHandler(this.dodajUczniaToolStripMenuItem_Click);
+            this.grupyToolStripMenuItem.DropDownItems.Add(this.uczniowieWGrupachToolStripMenuItem);
+            this.uczniowieWGrupachToolStripMenuItem.Text = "&Uczniowie w grupach";
+            this.uczniowieWGrupachToolStripMenuItem.Click += new EventHandler(this.uczniowieWGrupachToolStripMenuItem_Click);
+            this.ksiazkiToolStripMenuItem.DropDownItems.Add(this.wypozyczoneToolStripMenuItem);
+            this.wypozyczoneToolStripMenuItem.Text = "&Wypożyczone";
+            this.wypozyczoneToolStripMenuItem.Click += new EventHandler(this.wypozyczoneToolStripMenuItem_Click);
+            this.rachunkiToolStripMenuItem.DropDownItems.Add(this.listaRachunkowToolStripMenuItem);
+            this.listaRachunkowToolStripMenuItem.Text = "&Lista rachunków";
+            this.listaRachunkowToolStripMenuItem.Click += new EventHandler(this.listaRachunkowToolStripMenuItem_Click);
             this.ClientSize = new System.Drawing.Size(1024, 700);
             this.Controls.Add(this.menuStrip);
             this.IsMdiContainer = true;

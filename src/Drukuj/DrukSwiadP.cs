@@ -112,6 +112,7 @@ WHERE     ([Przydziel].[PrzydzielID] IN (0";
             pictureBox1.Visible = false;
             button1.Visible = false;
             Margins margins = new Margins(5, 5, 5, 5);
+            GalneFen.Tools.FormPrint.Print(this, margins);
             base.Dispose();
         }
 

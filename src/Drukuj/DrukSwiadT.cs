@@ -80,7 +80,6 @@ namespace ObdaNor.Drukuj
         private void CDruk2Form_Shown(object sender, EventArgs e)
         {
             pictureBox1.Visible = false;
-            button1.Visible = false;
 
             // Every row writes the same two labels, so after the loop they hold the last row's
             // values. An empty result leaves the designer texts in place.

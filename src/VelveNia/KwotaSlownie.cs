@@ -109,7 +109,7 @@ namespace VelveNia
         }
 
         /// <summary>
-        /// For 1234,56 the result is "  jeden tysiące. dwieście trzydzieści cztery zł. 56/100".
+        /// For 1234,56 the result is "  jeden tysiąc. dwieście trzydzieści cztery zł. 56/100".
         /// Amounts above 1,000,000 give an empty string.
         /// </summary>
         static public string LSlownie(decimal kwota)
@@ -133,11 +133,14 @@ namespace VelveNia
             else if (kwota >= (decimal)1000)
             {
                 // All digits except the last three form the thousands group: "12345" gives "12",
-                // read as "dwanaście". "tysiące" follows every thousands group, whatever its
-                // count.
+                // read as "dwanaście". The word follows the count: 1 "tysiąc", 2-4 (not 12-14)
+                // "tysiące", otherwise "tysięcy".
                 zSetka = zKwota.Remove(zKwota.Length - 3).ToCharArray();
                 zCel += LSlownie(zSetka);
-                zCel += " tysiące. ";
+                int zTysiace = int.Parse(new string(zSetka));
+                if (zTysiace == 1) { zCel += " tysiąc. "; }
+                else if (zTysiace % 10 >= 2 && zTysiace % 10 <= 4 && zTysiace % 100 / 10 != 1) { zCel += " tysiące. "; }
+                else { zCel += " tysięcy. "; }
             }
 
             // cntDigits ends as the smaller of the length and 3, so the last three digits at most
