@@ -686,13 +686,13 @@ namespace ObdaNor
             _zmiana = true;
             switch (colCurrentChanged)
             {
-                case (Int32)NastawyList.Kolumna.dpoz_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_id:
                     e.Handled = true;
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_dok_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_dok_id:
                     e.Handled = true;
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_asort_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_asort_id:
                     e.Handled = true;
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_nazwa:
@@ -760,11 +760,11 @@ namespace ObdaNor
 
             switch (colCurrentChanged)
             {
-                case (Int32)NastawyList.Kolumna.dpoz_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_id:
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_dok_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_dok_id:
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_asort_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_asort_id:
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_nazwa:
                     //Kontrola długości

@@ -32,6 +32,14 @@ namespace ObdaNor
             this.Close();
         }
 
+        private void fakturyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MelriNia.MDIFaktury faktury = MelriNia.MDIFaktury.Instance();
+            faktury.MdiParent = this;
+            faktury.Show();
+            faktury.Activate();
+        }
+
         /// <summary>
         /// Okno z listą wierszy zapytania i przyciskami, które działają na zaznaczonych wierszach;
         /// po każdym przycisku lista jest wczytywana od nowa.
@@ -98,6 +106,7 @@ namespace ObdaNor
             this.ksiazkiToolStripMenuItem.Text = "&Książki";
             this.rachunkiToolStripMenuItem.Text = "&Rachunki";
             this.fakturyToolStripMenuItem.Text = "&Faktury";
+            this.fakturyToolStripMenuItem.Click += new EventHandler(this.fakturyToolStripMenuItem_Click);
             this.narzedziaToolStripMenuItem.Text = "&Narzędzia";
             this.pomocToolStripMenuItem.Text = "Po&moc";
             this.ClientSize = new System.Drawing.Size(1024, 700);

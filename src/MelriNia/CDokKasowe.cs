@@ -344,8 +344,6 @@ namespace ObdaNor.MelriNia
             // other id updates the existing row.
             if (dks_id == 0)
             {
-                // The insert and update statements also reference @dks_rezgrup_id and
-                // @dks_pole_rez_id, and no parameters are added for those names below.
                 sql = "\r\nINSERT INTO [dok_kasowe] (\r\n[dks_typ] , [dks_nr] , [dks_dodok_id] ,[dks_dataplat] , [dks_user_id] , [dks_klient_id] , [dks_platnosc1_id] , [dks_waluta] , [dks_walutakurs] , [dks_rez_id] , [dks_rezgrup_id] , [dks_pole_rez_id] , [dks_nrpelny] , [dks_kwota] , [dks_tytul] \r\n) VALUES (\r\n @dks_typ, @dks_nr, @dks_dodok_id, @dks_dataplat, @dks_user_id, @dks_klient_id, @dks_platnosc1_id, @dks_waluta, @dks_walutakurs, @dks_rez_id, @dks_rezgrup_id, @dks_pole_rez_id, @dks_nrpelny, @dks_kwota, @dks_tytul\r\n);";
             }
             else
@@ -392,6 +390,8 @@ namespace ObdaNor.MelriNia
                     cmd.AddParameter("@dks_rez_id", SqlDbType.Int, System.Data.SqlTypes.SqlInt32.Null);
             }
             cmd.AddParameter("@dks_tytul", SqlDbType.NVarChar, dks_tytul);
+            cmd.AddParameter("@dks_rezgrup_id", SqlDbType.Int, System.Data.SqlTypes.SqlInt32.Null);
+            cmd.AddParameter("@dks_pole_rez_id", SqlDbType.Int, System.Data.SqlTypes.SqlInt32.Null);
 
             int i = DataBase.Basic.ExecuteNonQuery(cmd);
             // Exactly one affected row counts as success.
@@ -551,9 +551,9 @@ WHERE  (dks_typ = @dks_typ) AND (dks_dataplat >= @DataS) AND (dks_dataplat < @Da
 
             cmd.AddParameter("@dks_nr", SqlDbType.Int, nowyNr);
 
-            // COUNT always returns a row, so the cast of the scalar to int does not meet an empty
+            // COUNT always returns a row, so the conversion of the scalar does not meet an empty
             // result.
-            int ile = (int)DataBase.Basic.ExecuteScalar(cmd);
+            int ile = Convert.ToInt32(DataBase.Basic.ExecuteScalar(cmd));
 
             if (ile == 0)
                 return true;

@@ -1,14 +1,10 @@
 using CKWSQL;
-using CKWSQL.Report;
-using KsiegowoscRP.CDokumenty;
 using ObdaNor.MelriNia;
-using ObdaNor.KWRaporty;
 using System;
 using System.Data;
 using System.Net.Mail;
 using System.Resources;
 using System.Windows.Forms;
-using SKPCore;
 
 namespace ObdaNor.MelriNia
 {

@@ -372,7 +372,7 @@ namespace ObdaNor.MelriNia
 
                 // Payment id 1 counts as cash, 3 as card, and any other id as credit. Each switch
                 // assigns rather than adds, so if both payments are of the same kind, the amount
-                // from the second one is kept.
+                // from the second one is kept. The second switch runs only for a second amount.
                 switch (cDok.dok_platnosc1_id)
                 {
                     case 1: // gotowka:
@@ -386,6 +386,7 @@ namespace ObdaNor.MelriNia
                         break;
                 }
 
+                if (cDok.dok_wbrutto2 != 0)
                 switch (cDok.dok_platnosc2_id)
                 {
                     case 1: // gotowka:
@@ -773,7 +774,7 @@ namespace ObdaNor.MelriNia
 
         /// <summary>
         /// This creates a follow-up receipt linked to this document through dok_dodok_id. It uses
-        /// the same item table. Payment id 2 becomes 4 on the receipt.
+        /// the same item table and the same payment forms.
         /// </summary>
         private void WystawParagon()
         {
@@ -782,10 +783,7 @@ namespace ObdaNor.MelriNia
             CDokument cParag = new CDokument(CDokument.DokumentTyp.Paragon);
             cParag.cUczen = cDok.cUczen;
             cParag.dok_rez_id = cDok.dok_rez_id;
-            if (cDok.dok_platnosc1_id == 2)
-                cParag.dok_platnosc1_id = 4;
-            else
-                cParag.dok_platnosc1_id = cDok.dok_platnosc1_id;
+            cParag.dok_platnosc1_id = cDok.dok_platnosc1_id;
             cParag.dok_platnosc2_id = cDok.dok_platnosc2_id;
 
             cParag.dok_dodok_id = cDok.dok_id;

@@ -8,10 +8,6 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using CKWSQL;
-using dokumentyData;
-using ObdaNor.faktury;
-using ObdaNor.mod_magazyn;
-using ObdaNor.mod_rachunki;
 
 namespace ObdaNor.MelriNia
 {
@@ -269,7 +265,8 @@ namespace ObdaNor.MelriNia
             ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes"))),
             ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes1"))),
             ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes2"))),
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes3")))});
+            ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes3"))),
+            ((System.Windows.Forms.TreeNode)(resources.GetObject("tvMenu.Nodes4")))});
             this.tvMenu.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvMenu_AfterSelect);
             // 
             // ll_FalDodaj
@@ -971,8 +968,8 @@ namespace ObdaNor.MelriNia
                 }
             }
             // SposNumFaktur decides whether the month is put into the built document numbers in
-            // the archive lists.
-            this.SposNumFaktur = Settings.Zajecia.RozRokMie;
+            // the archive lists; RozRokMie on means yearly numbering (as in CDokument).
+            this.SposNumFaktur = !Settings.Zajecia.RozRokMie;
             this.cbSzukaj.SelectedIndex = 0;
             this.tvMenu.ExpandAll();
             if (!mod_start.LicenceKey.SprLicence(false))
@@ -2821,8 +2818,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
 
         private void llRejestrSprzedazy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // A correction node sets no type; the dialog then opens with Null after the correction
-            // view is reloaded.
+            // Nodes without a document list of their own leave the type Null.
             CDokument.DokumentTyp wybranyTyp = CDokument.DokumentTyp.Null;
             TreeNode selectedNode = tvMenu.SelectedNode;
             switch (selectedNode.Name)
@@ -2838,7 +2834,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
                     break;
 
                 case "KorektyFaktur":
-                    widokKorekty();
+                    wybranyTyp = CDokument.DokumentTyp.FakturaKor;
                     break;
 
                 case "Paragony":

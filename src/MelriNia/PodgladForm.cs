@@ -403,6 +403,7 @@ namespace ObdaNor.MelriNia
             this.rpvBookingConfirmation.ZoomMode = ZoomMode.PageWidth;
 
             rpvBookingConfirmation.ShowPrintButton = false;
+            rpvBookingConfirmation.RefreshReport();
         }
 
 
