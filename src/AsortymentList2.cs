@@ -1347,12 +1347,14 @@ namespace ObdaNor
                         Int32 find = bsSuma.Find("VAT2", VATb);
                         if (find == -1)
                         {
+                            // Each new row is ended on itself: under Mono bsSuma.EndEdit ends the row at
+                            // Position, which is not the new one, and the next AddNew drops it.
                             DataRowView rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrPodstawowy.Text + @" " + strVAT + @"  " + VATb + @"%";
                             rowN["WartoscNetto2"] = WartoscNetto;
                             rowN["WartoscBrutto2"] = Wartosc;
-                            bsSuma.EndEdit();                            
+                            rowN.EndEdit();
                         }
                         else
                         {
@@ -1389,21 +1391,21 @@ namespace ObdaNor
                             rowN["Stawka2"] = StrPodstawowy.Text + @" " + strVAT + @"  " + VATb + @"%";
                             rowN["WartoscNetto2"] = WartoscNetto;
                             rowN["WartoscBrutto2"] = Wartosc;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
 
                             rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrKorekta.Text;
                             rowN["WartoscNetto2"] = WartoscNetto2;
                             rowN["WartoscBrutto2"] = Wartosc2;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
 
                             rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrPoKorekcie.Text;
                             rowN["WartoscNetto2"] = WartoscNetto3;
                             rowN["WartoscBrutto2"] = Wartosc3;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
                         }
                         else
                         {
@@ -1593,9 +1595,10 @@ namespace ObdaNor
             // In correction mode lp comes from the source row.
             Boolean blOk = _edit;
             _edit = true;
-            // Taken before AddNew, so it is the new row's 1-based position.
+            // Taken before the add, so it is the new row's 1-based position.
             Int32 i = bsAsort.Count + 1;            
-            DataRowView rv = (DataRowView)bsAsort.AddNew();
+            asortymentDataGridView.AllowUserToAddRows = false;
+            DataRow rv = tabAsort.NewRow();
             for (int j = 0; j < tabAsort.Columns.Count; j++)
             {
                 rv[j] = row[j];
@@ -1605,7 +1608,8 @@ namespace ObdaNor
                 rv["dpoz_lp"] = i;
             }
 
-            bsAsort.EndEdit();
+            tabAsort.Rows.Add(rv);
+            asortymentDataGridView.AllowUserToAddRows = true;
             _edit = blOk;
 
             if (_korekta)
@@ -1651,7 +1655,10 @@ namespace ObdaNor
             tabAsort.Columns["dpoz_asort_id"].ReadOnly = false;//zmiana ze stringh się wysypuje
             tabAsort.Columns["dpoz_lp"].ReadOnly = false;//zmiana ze stringh się wysypuje
             tabAsort.Columns["dpoz_wvat"].ReadOnly = false;//zmiana ze stringh się wysypuje
-            DataRowView newD = (DataRowView)bsAsort.AddNew();
+            // Under Mono the grid fails on BindingSource.AddNew beside its new-row line, so the row
+            // goes straight into the table while that line is off (also in DodajAsortyment(DataRow)).
+            asortymentDataGridView.AllowUserToAddRows = false;
+            DataRow newD = tabAsort.NewRow();
             newD["dpoz_id"] = dpoz_id;
             if (asortymentID != 0)            
                 newD["dpoz_asort_id"] = asortymentID;            
@@ -1691,7 +1698,8 @@ namespace ObdaNor
             newD["dpoz_wnetto"] = decimal.Parse(wNetto.ToString(strNetto));
             newD["dpoz_wvat"] = decimal.Parse(string.Format("{0:F2}", wVat));
             newD["dpoz_wbrutto"] = decimal.Parse(string.Format("{0:F2}", wBrutto));
-            bsAsort.EndEdit();
+            tabAsort.Rows.Add(newD);
+            asortymentDataGridView.AllowUserToAddRows = true;
             tabAsort.Columns["dpoz_id"].ReadOnly = true;
             tabAsort.Columns["dpoz_asort_id"].ReadOnly = true;
             tabAsort.Columns["dpoz_lp"].ReadOnly = true;
