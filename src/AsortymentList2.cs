@@ -58,6 +58,8 @@ namespace ObdaNor
         {
             if (disposing && (components != null))
             {
+                // Under Mono a popup disposed while shown stays on the screen.
+                cmsSzukajA.Hide();
                 components.Dispose();
             }
             base.Dispose(disposing);
@@ -113,6 +115,7 @@ namespace ObdaNor
             this.asortymentDataGridView.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.asortymentDataGridView_EditingControlShowing);
             this.asortymentDataGridView.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.asortymentDataGridView_KeyPress);
             this.asortymentDataGridView.Click += new System.EventHandler(this.asortymentDataGridView_Click);
+            this.asortymentDataGridView.CurrentCellChanged += new System.EventHandler(this.asortymentDataGridView_CurrentCellChanged);
             // 
             // llMinus
             // 
@@ -478,7 +481,6 @@ namespace ObdaNor
             asortymentDataGridView.Columns["dpoz_lp"].Width = 30;
             asortymentDataGridView.Columns["dpoz_id"].Width = 30;
             asortymentDataGridView.Columns["dpoz_asort_id"].Width = 30;
-            asortymentDataGridView.Columns["dpoz_nazwa"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             asortymentDataGridView.Columns["dpoz_pkwiu"].Width = 50;
             asortymentDataGridView.Columns["dpoz_ilosc"].Width = 50;
             asortymentDataGridView.Columns["dpoz_jedn"].Width = 50;
@@ -520,6 +522,10 @@ namespace ObdaNor
                 asortymentDataGridView.Columns["dpoz_netto"].Visible = false;                
             }
 
+            // The name column fills what the others leave; set last, because Mono works the
+            // width out only when the mode is set, not when the other columns change later.
+            asortymentDataGridView.Columns["dpoz_nazwa"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+
             // From here on, rows the user adds get default values in RowsAdded.
             _edit = false;
 
@@ -529,6 +535,36 @@ namespace ObdaNor
             // on the grid removes it.
             cmsSzukajA.Items.Add("Start");
             cmsSzukajA.Show(this.asortymentDataGridView, 0, 40);
+            ZwolnijKlawiature();
+        }
+        /// <summary>
+        /// Under Mono a ContextMenuStrip, once shown, takes every keystroke until a mouse click
+        /// (even after Hide), so typing in a cell would stop after two letters. The capture is
+        /// released; the list stays for the mouse. On .NET there is no such property.
+        /// </summary>
+        private void ZwolnijKlawiature()
+        {
+            System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (p != null)
+                p.SetValue(cmsSzukajA, false, null);
+        }
+        /// <summary>
+        /// Under Mono the grid adds and at once commits a blank row of its own as soon as the
+        /// current cell reaches its new-row line (mono/mono#12017). There the line is switched
+        /// off, a row is added to the table and filled by RowsAdded as on .NET, and the line comes
+        /// back afterwards.
+        /// </summary>
+        private void asortymentDataGridView_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = asortymentDataGridView.CurrentCell;
+            if (_edit || cell == null || cell.RowIndex < 0 || !asortymentDataGridView.Rows[cell.RowIndex].IsNewRow || Type.GetType("Mono.Runtime") == null)
+                return;
+            int col = cell.ColumnIndex;
+            asortymentDataGridView.AllowUserToAddRows = false;
+            tabAsort.Rows.Add(tabAsort.NewRow());
+            asortymentDataGridView.CurrentCell = asortymentDataGridView[col, asortymentDataGridView.Rows.Count - 1];
+            asortymentDataGridView_RowsAdded(sender, null);
+            BeginInvoke((MethodInvoker)delegate { asortymentDataGridView.AllowUserToAddRows = true; });
         }
         private void asortymentDataGridView_Click(object sender, EventArgs e)
         {
@@ -681,6 +717,7 @@ namespace ObdaNor
             if (!(sender is TextBox) || ((rowCurrentChanged >= bsAsort.Count) && colCurrentChanged != 4))
             {
                 e.Handled = true;
+                _edit = blOk;
                 return;
             }
             _zmiana = true;
@@ -986,6 +1023,7 @@ namespace ObdaNor
                 cmsSzukajA.Items.Clear();
                 cmsSzukajA.Show(tb, 0, 20);
                 cmsSzukajA.Hide();
+                ZwolnijKlawiature();
                 cmsSzukajA.AutoSize = true;
                 String expr = String.Format("Nazwa LIKE '%{0}%'", EscapeLike(tb.Text));
                 try
@@ -1006,6 +1044,7 @@ namespace ObdaNor
                             cmsSzukajA.Height = 200;
                         cmsSzukajA.Show(tb, 0, 20);
                         cmsSzukajA.AutoClose = true;
+                        ZwolnijKlawiature();
                         // ItemClicked reruns this same query and uses the clicked item's index
                         // into its results, so the menu items must stay in the order Select(expr,
                         // "Nazwa") returns.
@@ -1028,6 +1067,9 @@ namespace ObdaNor
         /// </summary>
         private void cmsSzukajA_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            // Under Mono the cell editor stays open under the list; it is closed first, so that
+            // its text does not overwrite the chosen name afterwards.
+            asortymentDataGridView.EndEdit();
             _edit = true;
             if (m_asortNazwa != "")
             {

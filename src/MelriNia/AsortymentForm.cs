@@ -68,7 +68,7 @@ namespace ObdaNor.MelriNia
             else
             {
                 jednostkaTextBox.Text = "szt.";
-                podatekTextBox.Text = "22";
+                podatekTextBox.Text = Settings.Faktury.DefaultTax.ToString();
                 cbActive.Checked = true;
             }
         }

@@ -759,9 +759,12 @@ namespace ObdaNor.MelriNia
             com.AddParameter("@DataS", SqlDbType.DateTime, new DateTime(rok, 1, 1));
             com.AddParameter("@DataK", SqlDbType.DateTime, new DateTime(rok + 1, 1, 1));
             DataTable dt = DataBase.Basic.ExecuteDataTable2(com);
+            // GetTableView leaves some columns of a new row empty (dok_wnetto of bills), so they
+            // may stay null.
             foreach (DataColumn col in dt.Columns)
             {
                 col.ReadOnly = false;
+                col.AllowDBNull = true;
             }
             return dt;
         }

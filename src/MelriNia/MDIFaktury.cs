@@ -944,6 +944,13 @@ namespace ObdaNor.MelriNia
         public MDIFaktury()
         {
             InitializeComponent();
+            // Under Mono a deserialized TreeNode loses its Name; the resources repeat it in Tag.
+            foreach (TreeNode tn in this.tvMenu.Nodes)
+            {
+                tn.Name = tn.Tag.ToString();
+                foreach (TreeNode tn2 in tn.Nodes)
+                    tn2.Name = tn2.Tag.ToString();
+            }
             this.WindowState = FormWindowState.Maximized;
             splitContainer1.SplitterDistance = 120;
             // The Fiskalizacja branch is removed from the tree when the product version is below
@@ -1198,6 +1205,8 @@ namespace ObdaNor.MelriNia
             }
             TreeNode selectedNode = this.tvMenu.SelectedNode;
             tvMenu.HideSelection = false;
+            // The archive views switch the links off; every other view starts with them on.
+            llDodaj.Enabled = llEdytuj.Enabled = llUsun.Enabled = true;
             switch (selectedNode.Name)
             {
                 case "Fakturowanie":
@@ -1731,8 +1740,8 @@ namespace ObdaNor.MelriNia
 
         private void widokFaktury2()
         {
-            // Archive views disable add, edit and delete; nothing in the current views turns them
-            // back on, so they stay disabled after leaving the archive.
+            // Archive views disable add, edit and delete; Widok turns them back on for the other
+            // views.
             this.llDodaj.Enabled = false;
             this.llEdytuj.Enabled = false;
             this.llUsun.Enabled = false;
@@ -2463,7 +2472,9 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
         {
             DataRowView dRV;
             // The new row is added to the binding source before the dialog; cancelling the dialog
-            // removes it again through CancelEdit.
+            // removes it again through CancelEdit. The row is ended on itself and the list reset
+            // (here and in the other Dodaj methods): under Mono the binding source ends the row
+            // at its position, and the grid keeps an extra blank row after the add.
             dRV = (DataRowView)widokBindingSource.AddNew();
             // dok_fiskalny is set at once so the pending row holds a value there while the dialog
             // is open.
@@ -2475,13 +2486,13 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
                 // The final true marks a new row, so the view columns are filled from the saved
                 // document.
                 CDokument.GetTableView(dok, dRV, true);
-                widokBindingSource.EndEdit();
+                dRV.EndEdit();
             }
             else
             {
-                widokBindingSource.CancelEdit();
+                dRV.CancelEdit();
             }
-            widokGridView.Refresh();
+            widokBindingSource.ResetBindings(false);
         }
 
         private void DokumentEdytuj()
@@ -2527,13 +2538,13 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             if (view.ShowDialog() == DialogResult.OK)
             {
                 CDokKasowe.GetTableView(dks, dRV, true);
-                widokBindingSource.EndEdit();
+                dRV.EndEdit();
             }
             else
             {
-                widokBindingSource.CancelEdit();
+                dRV.CancelEdit();
             }
-            widokGridView.Refresh();
+            widokBindingSource.ResetBindings(false);
         }
 
         private void edytujKasowy()
@@ -2575,18 +2586,20 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             AsortymentForm view = new AsortymentForm(dRV, true);
             if (view.ShowDialog() == DialogResult.OK)
             {
-                widokBindingSource.EndEdit();
+                dRV.EndEdit();
             }
             else
             {
-                widokBindingSource.CancelEdit();
+                dRV.CancelEdit();
             }
-            widokGridView.Refresh();
+            widokBindingSource.ResetBindings(false);
         }
 
         private void edytujAsortyment()
         {
             DataRowView selectedRow = (DataRowView)widokBindingSource.Current;
+            if (selectedRow == null)
+                return;
             AsortymentForm view = new AsortymentForm(selectedRow, false);
             // On OK the form has already written into the row, so only the cancel path needs
             // handling here.
@@ -2646,6 +2659,8 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
         private void edytujGrupeAsortymentu()
         {
             DataRowView selectedRow = (DataRowView)widokBindingSource.Current;
+            if (selectedRow == null)
+                return;
             GrupaAsortymentuForm view = new GrupaAsortymentuForm(Convert.ToInt32(selectedRow["GrupaID"]), selectedRow["Nazwa"].ToString(), Convert.ToBoolean(selectedRow["Active"]));
             if (view.ShowDialog() == DialogResult.OK)
             {
@@ -2708,8 +2723,15 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             }
             // Single quotes are doubled so that search text cannot break the filter expression.
             string szukaj = this.tbSzukaj.Text.Replace("'", "''");
-            // Index 0 and any unlisted index clear the filter; the columns named here must exist
-            // in the current table, or setting the filter throws.
+            // Not every list has every search column (receipts have no buyer, cash documents no
+            // NIP); a missing one leaves the list unfiltered instead of throwing.
+            string[] kolumny = { "", "dok_firma", "NIP", "Adres", "Email" };
+            if (cbSzukaj.SelectedIndex > 0 && !widokDataTable.Columns.Contains(kolumny[cbSzukaj.SelectedIndex]))
+            {
+                widokBindingSource.RemoveFilter();
+                return;
+            }
+            // Index 0 and any unlisted index clear the filter.
             switch (cbSzukaj.SelectedIndex)
             {
                 case 1:
