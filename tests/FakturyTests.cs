@@ -183,6 +183,7 @@ namespace EvneRix.Tests
                 Wspolne.Klik(f, "DokKasoweForm_Load");
                 Wspolne.Pole<TextBox>(f, "tbTytul").Text = "Wpłata za kurs";
                 Wspolne.Pole<NumericUpDown>(f, "nudKwota").Value = 150.5M;
+                Wspolne.Pole<ComboBox>(f, "cbFormaPlatnosci").SelectedValue = 2;
                 Wspolne.Klik(f, "btnZapisz_Click");
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
@@ -191,6 +192,7 @@ namespace EvneRix.Tests
             Assert.Equal(kp.dks_nrpelny, odczyt.dks_nrpelny);
             Assert.Equal(150.5M, odczyt.dks_kwota);
             Assert.Equal("Wpłata za kurs", odczyt.dks_tytul);
+            Assert.Equal(2, odczyt.dks_platnosc1_id);
             // Numer zajęty w tym miesiącu jest odrzucany, wolny przyjmowany.
             CDokKasowe kp2 = new CDokKasowe(CDokKasowe.DokKasTyp.KP);
             Assert.False(kp2.SprawdzNumer(kp.Dks_nr, DateTime.Today));

@@ -93,11 +93,10 @@ namespace ObdaNor.MelriNia
 
         public CDokKasowe(int dks_id)
         {
-            // Odczytaj derives dks_roznr and dks_rok from the stored full number. CDokKasowe_ then
-            // overwrites dks_roznr from the type and sets dks_platnosc1_id to the type's default,
-            // replacing the value that was read.
-            Odczytaj(dks_id);
+            // The type defaults come first, so that the stored payment form and the prefix and
+            // dks_rok that Odczytaj derives from the full number are what remains.
             CDokKasowe_();
+            Odczytaj(dks_id);
         }
 
         
