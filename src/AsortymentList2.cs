@@ -58,6 +58,8 @@ namespace ObdaNor
         {
             if (disposing && (components != null))
             {
+                // Under Mono a popup disposed while shown stays on the screen.
+                cmsSzukajA.Hide();
                 components.Dispose();
             }
             base.Dispose(disposing);
@@ -113,6 +115,7 @@ namespace ObdaNor
             this.asortymentDataGridView.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.asortymentDataGridView_EditingControlShowing);
             this.asortymentDataGridView.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.asortymentDataGridView_KeyPress);
             this.asortymentDataGridView.Click += new System.EventHandler(this.asortymentDataGridView_Click);
+            this.asortymentDataGridView.CurrentCellChanged += new System.EventHandler(this.asortymentDataGridView_CurrentCellChanged);
             // 
             // llMinus
             // 
@@ -478,7 +481,6 @@ namespace ObdaNor
             asortymentDataGridView.Columns["dpoz_lp"].Width = 30;
             asortymentDataGridView.Columns["dpoz_id"].Width = 30;
             asortymentDataGridView.Columns["dpoz_asort_id"].Width = 30;
-            asortymentDataGridView.Columns["dpoz_nazwa"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             asortymentDataGridView.Columns["dpoz_pkwiu"].Width = 50;
             asortymentDataGridView.Columns["dpoz_ilosc"].Width = 50;
             asortymentDataGridView.Columns["dpoz_jedn"].Width = 50;
@@ -520,6 +522,10 @@ namespace ObdaNor
                 asortymentDataGridView.Columns["dpoz_netto"].Visible = false;                
             }
 
+            // The name column fills what the others leave; set last, because Mono works the
+            // width out only when the mode is set, not when the other columns change later.
+            asortymentDataGridView.Columns["dpoz_nazwa"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+
             // From here on, rows the user adds get default values in RowsAdded.
             _edit = false;
 
@@ -529,6 +535,36 @@ namespace ObdaNor
             // on the grid removes it.
             cmsSzukajA.Items.Add("Start");
             cmsSzukajA.Show(this.asortymentDataGridView, 0, 40);
+            ZwolnijKlawiature();
+        }
+        /// <summary>
+        /// Under Mono a ContextMenuStrip, once shown, takes every keystroke until a mouse click
+        /// (even after Hide), so typing in a cell would stop after two letters. The capture is
+        /// released; the list stays for the mouse. On .NET there is no such property.
+        /// </summary>
+        private void ZwolnijKlawiature()
+        {
+            System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (p != null)
+                p.SetValue(cmsSzukajA, false, null);
+        }
+        /// <summary>
+        /// Under Mono the grid adds and at once commits a blank row of its own as soon as the
+        /// current cell reaches its new-row line (mono/mono#12017). There the line is switched
+        /// off, a row is added to the table and filled by RowsAdded as on .NET, and the line comes
+        /// back afterwards.
+        /// </summary>
+        private void asortymentDataGridView_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = asortymentDataGridView.CurrentCell;
+            if (_edit || cell == null || cell.RowIndex < 0 || !asortymentDataGridView.Rows[cell.RowIndex].IsNewRow || Type.GetType("Mono.Runtime") == null)
+                return;
+            int col = cell.ColumnIndex;
+            asortymentDataGridView.AllowUserToAddRows = false;
+            tabAsort.Rows.Add(tabAsort.NewRow());
+            asortymentDataGridView.CurrentCell = asortymentDataGridView[col, asortymentDataGridView.Rows.Count - 1];
+            asortymentDataGridView_RowsAdded(sender, null);
+            BeginInvoke((MethodInvoker)delegate { asortymentDataGridView.AllowUserToAddRows = true; });
         }
         private void asortymentDataGridView_Click(object sender, EventArgs e)
         {
@@ -681,18 +717,19 @@ namespace ObdaNor
             if (!(sender is TextBox) || ((rowCurrentChanged >= bsAsort.Count) && colCurrentChanged != 4))
             {
                 e.Handled = true;
+                _edit = blOk;
                 return;
             }
             _zmiana = true;
             switch (colCurrentChanged)
             {
-                case (Int32)NastawyList.Kolumna.dpoz_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_id:
                     e.Handled = true;
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_dok_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_dok_id:
                     e.Handled = true;
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_asort_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_asort_id:
                     e.Handled = true;
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_nazwa:
@@ -760,11 +797,11 @@ namespace ObdaNor
 
             switch (colCurrentChanged)
             {
-                case (Int32)NastawyList.Kolumna.dpoz_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_id:
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_dok_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_dok_id:
                     break;
-                case (Int32)NastawyList.Kolumna.dpoz_asort_id:
+                case (Int32)AsortymentList2.Kolumna.dpoz_asort_id:
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_nazwa:
                     //Kontrola długości
@@ -986,6 +1023,7 @@ namespace ObdaNor
                 cmsSzukajA.Items.Clear();
                 cmsSzukajA.Show(tb, 0, 20);
                 cmsSzukajA.Hide();
+                ZwolnijKlawiature();
                 cmsSzukajA.AutoSize = true;
                 String expr = String.Format("Nazwa LIKE '%{0}%'", EscapeLike(tb.Text));
                 try
@@ -1006,6 +1044,7 @@ namespace ObdaNor
                             cmsSzukajA.Height = 200;
                         cmsSzukajA.Show(tb, 0, 20);
                         cmsSzukajA.AutoClose = true;
+                        ZwolnijKlawiature();
                         // ItemClicked reruns this same query and uses the clicked item's index
                         // into its results, so the menu items must stay in the order Select(expr,
                         // "Nazwa") returns.
@@ -1028,6 +1067,9 @@ namespace ObdaNor
         /// </summary>
         private void cmsSzukajA_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            // Under Mono the cell editor stays open under the list; it is closed first, so that
+            // its text does not overwrite the chosen name afterwards.
+            asortymentDataGridView.EndEdit();
             _edit = true;
             if (m_asortNazwa != "")
             {
@@ -1347,12 +1389,14 @@ namespace ObdaNor
                         Int32 find = bsSuma.Find("VAT2", VATb);
                         if (find == -1)
                         {
+                            // Each new row is ended on itself: under Mono bsSuma.EndEdit ends the row at
+                            // Position, which is not the new one, and the next AddNew drops it.
                             DataRowView rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrPodstawowy.Text + @" " + strVAT + @"  " + VATb + @"%";
                             rowN["WartoscNetto2"] = WartoscNetto;
                             rowN["WartoscBrutto2"] = Wartosc;
-                            bsSuma.EndEdit();                            
+                            rowN.EndEdit();
                         }
                         else
                         {
@@ -1389,21 +1433,21 @@ namespace ObdaNor
                             rowN["Stawka2"] = StrPodstawowy.Text + @" " + strVAT + @"  " + VATb + @"%";
                             rowN["WartoscNetto2"] = WartoscNetto;
                             rowN["WartoscBrutto2"] = Wartosc;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
 
                             rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrKorekta.Text;
                             rowN["WartoscNetto2"] = WartoscNetto2;
                             rowN["WartoscBrutto2"] = Wartosc2;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
 
                             rowN = (DataRowView)bsSuma.AddNew();
                             rowN["VAT2"] = VATb;
                             rowN["Stawka2"] = StrPoKorekcie.Text;
                             rowN["WartoscNetto2"] = WartoscNetto3;
                             rowN["WartoscBrutto2"] = Wartosc3;
-                            bsSuma.EndEdit();
+                            rowN.EndEdit();
                         }
                         else
                         {
@@ -1593,9 +1637,10 @@ namespace ObdaNor
             // In correction mode lp comes from the source row.
             Boolean blOk = _edit;
             _edit = true;
-            // Taken before AddNew, so it is the new row's 1-based position.
+            // Taken before the add, so it is the new row's 1-based position.
             Int32 i = bsAsort.Count + 1;            
-            DataRowView rv = (DataRowView)bsAsort.AddNew();
+            asortymentDataGridView.AllowUserToAddRows = false;
+            DataRow rv = tabAsort.NewRow();
             for (int j = 0; j < tabAsort.Columns.Count; j++)
             {
                 rv[j] = row[j];
@@ -1605,7 +1650,8 @@ namespace ObdaNor
                 rv["dpoz_lp"] = i;
             }
 
-            bsAsort.EndEdit();
+            tabAsort.Rows.Add(rv);
+            asortymentDataGridView.AllowUserToAddRows = true;
             _edit = blOk;
 
             if (_korekta)
@@ -1651,7 +1697,10 @@ namespace ObdaNor
             tabAsort.Columns["dpoz_asort_id"].ReadOnly = false;//zmiana ze stringh się wysypuje
             tabAsort.Columns["dpoz_lp"].ReadOnly = false;//zmiana ze stringh się wysypuje
             tabAsort.Columns["dpoz_wvat"].ReadOnly = false;//zmiana ze stringh się wysypuje
-            DataRowView newD = (DataRowView)bsAsort.AddNew();
+            // Under Mono the grid fails on BindingSource.AddNew beside its new-row line, so the row
+            // goes straight into the table while that line is off (also in DodajAsortyment(DataRow)).
+            asortymentDataGridView.AllowUserToAddRows = false;
+            DataRow newD = tabAsort.NewRow();
             newD["dpoz_id"] = dpoz_id;
             if (asortymentID != 0)            
                 newD["dpoz_asort_id"] = asortymentID;            
@@ -1691,7 +1740,8 @@ namespace ObdaNor
             newD["dpoz_wnetto"] = decimal.Parse(wNetto.ToString(strNetto));
             newD["dpoz_wvat"] = decimal.Parse(string.Format("{0:F2}", wVat));
             newD["dpoz_wbrutto"] = decimal.Parse(string.Format("{0:F2}", wBrutto));
-            bsAsort.EndEdit();
+            tabAsort.Rows.Add(newD);
+            asortymentDataGridView.AllowUserToAddRows = true;
             tabAsort.Columns["dpoz_id"].ReadOnly = true;
             tabAsort.Columns["dpoz_asort_id"].ReadOnly = true;
             tabAsort.Columns["dpoz_lp"].ReadOnly = true;
