@@ -260,6 +260,8 @@ namespace EvneRix.Tests
             string slownie = Regex.Replace(VelveNia.KwotaSlownie.LSlownie(123.45M), @"\s+", " ");
             Assert.Contains("sto dwadzieścia trzy", slownie);
             Assert.Contains("45/100", slownie);
+            // Korekta na minus: znak zostaje, a tysiące są czytane jak w kwocie dodatniej.
+            Assert.Equal("minus " + VelveNia.KwotaSlownie.LSlownie(1500.25M), VelveNia.KwotaSlownie.LSlownie(-1500.25M));
         }
 
         [Fact]

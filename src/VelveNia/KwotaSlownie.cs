@@ -118,6 +118,7 @@ namespace VelveNia
             string zKwota = "";
             char[] zSetka = new char[] { ' ', ' ', ' ' };
 
+            if (kwota < 0) return "minus " + LSlownie(-kwota);
             // Keeps characters up to the first ',', so the integer part is cut off only when the
             // current culture's decimal separator is a comma.
             foreach (char c in kwota.ToString().ToCharArray())
