@@ -68,8 +68,8 @@ namespace ObdaNor {
 
       tabPoziom=CPoziom.GetTable();
       bsPoziom.DataSource=tabPoziom;
-      poziomListBox.DataSource=tabPoziom;
-      if(bsPrzedmiot.Count<1||bsPoziom.Count<1) {
+      poziomListBox.DataSource=bsPoziom;
+      if(bsPrzedmiot.Count<1||tabPoziom.Rows.Count<1) {
         MessageBox.Show(
           "Aby dodać nową grupę, muszą być wcześniej stworzone przedmioty i poziomy",
           "Uwaga",

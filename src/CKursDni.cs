@@ -32,9 +32,9 @@ namespace ObdaNor
                 KursID= (int)tabKurs.Rows[0]["KursID"];
                 LektorID= (int)tabKurs.Rows[0]["LektorID"];
                 SalaID= (int)tabKurs.Rows[0]["SalaID"];
-                Dni= (int)tabKurs.Rows[0]["Dni"];
-                MinutStart= (int)tabKurs.Rows[0]["MinutStart"];
-                MinutEnd= (int)tabKurs.Rows[0]["MinutEnd"];
+                Dni= System.Convert.ToByte(tabKurs.Rows[0]["Dni"]);
+                MinutStart= (short)tabKurs.Rows[0]["MinutStart"];
+                MinutEnd= (short)tabKurs.Rows[0]["MinutEnd"];
             }
             else
             {
@@ -44,8 +44,7 @@ namespace ObdaNor
         public  bool Zapis()
         {
             string SQL = "";
-            // The choice between INSERT and UPDATE is made on KursID, not on KursDniID.
-            if (KursID <= 0)
+            if (KursDniID <= 0)
             {
                 SQL = @"INSERT INTO KursDni (KursID, LektorID, SalaID, Dni, MinutStart, MinutEnd) 
                         VALUES (@KursID, @LektorID, @SalaID, @Dni, @MinutStart, @MinutEnd)";
@@ -68,11 +67,11 @@ namespace ObdaNor
             // Success means exactly one row was affected; zero or several rows return false.
             if (DataBase.Basic.ExecuteNonQuery(KWCmd) == 1)
             {
-                if (KursID == 0)
+                if (KursDniID == 0)
                 {
                     // The new id is read back as the highest KursDniID for this teacher, so it
                     // relies on no other entry for the same teacher being added in between.
-                    SQL = "SELECT MAX (KursDniID) FROM KursDzien WHERE LektorID = @LektorID";
+                    SQL = "SELECT MAX (KursDniID) FROM KursDni WHERE LektorID = @LektorID";
                     KWCmd = new CKWSQL.Command(SQL);
                     KWCmd.AddParameter("LektorID", System.Data.SqlDbType.Int, LektorID);
                     KursDniID = int.Parse(DataBase.Basic.ExecuteScalar(KWCmd).ToString());

@@ -45,7 +45,7 @@ namespace ObdaNor
                     this.Data = new DateTime(0);
                 else
                     this.Data = DateTime.Parse(tab.Rows[0]["Data"].ToString());
-                this.Minut = (int)tab.Rows[0]["Minut"];
+                this.Minut = (short)tab.Rows[0]["Minut"];
             }
             else
                 MessageBox.Show("Dane kursu nie zostały pobrane");

@@ -41,6 +41,7 @@ namespace ObdaNor
             { 
 
                 DataRowView rowView = (DataRowView)bsKursDniWolne.AddNew();
+                bsKursDniWolne.Position = bsKursDniWolne.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
 
                         rowView["DataStart"] = dataStartDateTimePicker.Value;
 

@@ -7,8 +7,6 @@ namespace ObdaNor
   using System.Drawing;
   using System.Windows.Forms;
 
-  using Generics.KList;
-
   public class KursDniForm : Form
   {
     #region controls
@@ -127,6 +125,8 @@ namespace ObdaNor
 
       foreach (DataGridViewRow row in this.dgvDni.Rows)
       {
+        if (row.DataBoundItem == null) // pod Mono siatka dokłada puste wiersze przy dodawaniu
+          continue;
         row.Cells["dzienColumnDGV"].Value = weekDay.GetNazwe(Convert.ToByte(row.Cells["Dni"].Value));
         // MinutStart and MinutEnd are minutes after midnight stored as short, and the cast fails
         // for any other column type. 1050 becomes "17:30", while 540 is shown as "9:0" because the
@@ -241,6 +241,7 @@ namespace ObdaNor
           if (startDate <= data && !this.CzyDzienWolny(data))
           {
             DataRowView dzienRV = (DataRowView)this.bsDzien.AddNew();
+            this.bsDzien.Position = this.bsDzien.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
             dzienRV["KursID"] = this.m_kursID;
             dzienRV["LektorID"] = (int)dniRV["LektorID"];
             dzienRV["SalaID"] = 1;
@@ -325,6 +326,7 @@ namespace ObdaNor
           if (startDate <= data && !this.CzyDzienWolny(data) && !this.CzyDzienIstnieje(data))
           {
             DataRowView dzienRV = (DataRowView)this.bsDzien.AddNew();
+            this.bsDzien.Position = this.bsDzien.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
             dzienRV["KursID"] = this.m_kursID;
             dzienRV["LektorID"] = (int)dniRV["LektorID"];
             dzienRV["SalaID"] = 1;
@@ -413,6 +415,7 @@ namespace ObdaNor
       if (this.SprawdzDni() == true)
       {
         DataRowView drv = (DataRowView)this.bsDni.AddNew();
+        this.bsDni.Position = this.bsDni.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
         drv["KursID"] = this.m_kursID;
         drv["LektorID"] = (int)this.dniLektorComboBox.SelectedValue;
         drv["SalaID"] = 1;
@@ -456,6 +459,7 @@ namespace ObdaNor
       if (this.SprawdzDzien() == true)
       {
         DataRowView drv = (DataRowView)this.bsDzien.AddNew();
+        this.bsDzien.Position = this.bsDzien.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
         drv["KursID"] = this.m_kursID;
         drv["LektorID"] = (int)this.dzienLektorComboBox.SelectedValue;
         drv["SalaID"] = 1;
@@ -633,7 +637,7 @@ namespace ObdaNor
     private void exportBtn_Click(object sender, EventArgs e)
     {
       string grupa = "Plan zajęć dla grupy " + this.m_kursID.ToString();
-      Generics.Functions.ExportDataGridToExel.Drukuj(this.dzienDataGridView, grupa);
+      ExportDataGridToExel.Drukuj(this.dzienDataGridView, grupa);
     }
 
     private void PoprawDniWolneWBazie(int rozneOdGrupaID)

@@ -21,6 +21,11 @@ namespace ObdaNor
         private ToolStripMenuItem fakturyToolStripMenuItem;
         private ToolStripMenuItem narzedziaToolStripMenuItem;
         private ToolStripMenuItem pomocToolStripMenuItem;
+        private ToolStripMenuItem okresyNaukiToolStripMenuItem;
+        private ToolStripMenuItem grupyListaToolStripMenuItem;
+        private ToolStripMenuItem przedmiotyToolStripMenuItem;
+        private ToolStripMenuItem ocenyToolStripMenuItem;
+        private ToolStripMenuItem dniWolneToolStripMenuItem;
 
         public MDIParent()
         {
@@ -30,6 +35,45 @@ namespace ObdaNor
         private void koniecToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        private void okresyNaukiToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PokazListe("Okresy nauki", "SELECT SemestrID, Nazwa, DataRozp, DataKonc FROM Semestr ORDER BY DataRozp",
+                new KeyValuePair<string, Action<DataGridView>>("Dodaj", dgv => new AddOkresForm().ShowDialog()),
+                new KeyValuePair<string, Action<DataGridView>>("Edytuj", dgv =>
+                {
+                    if (dgv.CurrentRow != null)
+                        new AddOkresForm((DataRowView)dgv.CurrentRow.DataBoundItem).ShowDialog();
+                }));
+        }
+
+        private void grupyListaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PokazListe("Grupy", @"SELECT Kurs.KursID, Kurs.Nazwa, Semestr.Nazwa AS Okres, Przedmiot.Rzeczownik AS Przedmiot, Poziom.Nazwa AS Poziom,
+                    Kurs.LpGodzin, Kurs.Cena, Kurs.Active FROM Kurs LEFT JOIN Semestr ON Semestr.SemestrID = Kurs.SemestrID
+                    LEFT JOIN Przedmiot ON Przedmiot.PrzedmiotID = Kurs.PrzedmiotID LEFT JOIN Poziom ON Poziom.PoziomID = Kurs.PoziomID ORDER BY Kurs.Nazwa",
+                new KeyValuePair<string, Action<DataGridView>>("Dodaj", dgv => new AddGrupeForm(new CKurs(0)).ShowDialog()),
+                new KeyValuePair<string, Action<DataGridView>>("Edytuj", dgv =>
+                {
+                    if (dgv.CurrentRow != null)
+                        new AddGrupeForm((DataRowView)dgv.CurrentRow.DataBoundItem).ShowDialog();
+                }));
+        }
+
+        private void przedmiotyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new OperationPrzedmiot().ShowDialog();
+        }
+
+        private void ocenyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new OperationOcena().ShowDialog();
+        }
+
+        private void dniWolneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new DniWolneForm().ShowDialog();
         }
 
         /// <summary>
@@ -84,6 +128,11 @@ namespace ObdaNor
             this.fakturyToolStripMenuItem = new ToolStripMenuItem();
             this.narzedziaToolStripMenuItem = new ToolStripMenuItem();
             this.pomocToolStripMenuItem = new ToolStripMenuItem();
+            this.okresyNaukiToolStripMenuItem = new ToolStripMenuItem();
+            this.grupyListaToolStripMenuItem = new ToolStripMenuItem();
+            this.przedmiotyToolStripMenuItem = new ToolStripMenuItem();
+            this.ocenyToolStripMenuItem = new ToolStripMenuItem();
+            this.dniWolneToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip.Items.AddRange(new ToolStripItem[] { this.programToolStripMenuItem, this.uczniowieToolStripMenuItem, this.grupyToolStripMenuItem, this.slownikiToolStripMenuItem, this.ksiazkiToolStripMenuItem, this.rachunkiToolStripMenuItem, this.fakturyToolStripMenuItem, this.narzedziaToolStripMenuItem, this.pomocToolStripMenuItem });
@@ -94,7 +143,19 @@ namespace ObdaNor
             this.koniecToolStripMenuItem.Click += new EventHandler(this.koniecToolStripMenuItem_Click);
             this.uczniowieToolStripMenuItem.Text = "&Uczniowie";
             this.grupyToolStripMenuItem.Text = "&Grupy";
+            this.grupyToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.okresyNaukiToolStripMenuItem, this.grupyListaToolStripMenuItem });
+            this.okresyNaukiToolStripMenuItem.Text = "&Okresy nauki";
+            this.okresyNaukiToolStripMenuItem.Click += new EventHandler(this.okresyNaukiToolStripMenuItem_Click);
+            this.grupyListaToolStripMenuItem.Text = "&Grupy";
+            this.grupyListaToolStripMenuItem.Click += new EventHandler(this.grupyListaToolStripMenuItem_Click);
             this.slownikiToolStripMenuItem.Text = "&Słowniki";
+            this.slownikiToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.przedmiotyToolStripMenuItem, this.ocenyToolStripMenuItem, this.dniWolneToolStripMenuItem });
+            this.przedmiotyToolStripMenuItem.Text = "&Przedmioty i poziomy";
+            this.przedmiotyToolStripMenuItem.Click += new EventHandler(this.przedmiotyToolStripMenuItem_Click);
+            this.ocenyToolStripMenuItem.Text = "&Oceny";
+            this.ocenyToolStripMenuItem.Click += new EventHandler(this.ocenyToolStripMenuItem_Click);
+            this.dniWolneToolStripMenuItem.Text = "&Dni wolne";
+            this.dniWolneToolStripMenuItem.Click += new EventHandler(this.dniWolneToolStripMenuItem_Click);
             this.ksiazkiToolStripMenuItem.Text = "&Książki";
             this.rachunkiToolStripMenuItem.Text = "&Rachunki";
             this.fakturyToolStripMenuItem.Text = "&Faktury";

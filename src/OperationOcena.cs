@@ -91,6 +91,7 @@ namespace ObdaNor
                 // The new row lives only in tabOcena until saved with Zapisz. An empty name adds
                 // nothing.
                 DataRowView rowV = (DataRowView)bsOcena.AddNew();
+                bsOcena.Position = bsOcena.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
                 rowV["Nazwa"] = nazwaTextBox.Text;
                 rowV["Active"] = true;
             }
@@ -145,9 +146,7 @@ namespace ObdaNor
                 this.Validate();
                 this.bsOcena.EndEdit();
 
-                // daOcena holds whatever the last fill or update returned and is passed back
-                // unchanged to the next update.
-                daOcena = COcena.UpdateDataTable(tabOcena, daOcena);
+                COcena.UpdateDataTable(tabOcena, daOcena);
 
                 //przekazuje wybór glównemu formowi
                 DialogResult = DialogResult.OK;

@@ -63,6 +63,7 @@ namespace ObdaNor
             // The new row stays pending until EndEdit; CancelEdit discards it. Active is set so
             // the row passes the Active = 1 filter.
             DataRowView przedmiot = (DataRowView)bsPrzedmiot.AddNew();
+            bsPrzedmiot.Position = bsPrzedmiot.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
             przedmiot["Active"] = true;
             EditPrzedmiot dialog1 = new EditPrzedmiot(przedmiot);
             if (dialog1.ShowDialog() == DialogResult.OK)
@@ -118,6 +119,7 @@ namespace ObdaNor
         private void dodajbtn2_Click(object sender, EventArgs e)
         {
             DataRowView poziom = (DataRowView)bsPoziom.AddNew();
+            bsPoziom.Position = bsPoziom.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
             DataRowView przedmiot = (DataRowView)bsPrzedmiot.Current;
             // The new level is tied to the selected subject and gets a default name for the
             // dialog.

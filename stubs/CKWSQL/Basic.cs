@@ -133,8 +133,8 @@ namespace DataBase
             {
                 if (col.AutoIncrement)
                 {
-                    col.AutoIncrementSeed = -1;
                     col.AutoIncrementStep = -1;
+                    col.AutoIncrementSeed = -1;
                 }
             }
             a.cb = new MySqlCommandBuilder(a.da);
