@@ -224,13 +224,17 @@ namespace EvneRix.Tests
             using (OperationPrzedmiot f = new OperationPrzedmiot())
             {
                 f.Show();
-                // to, co robi dodajBtn_Click po zatwierdzeniu okna EditPrzedmiot
+                // to, co robi dodajBtn_Click po zatwierdzeniu okna EditPrzedmiot, dwa razy z rzędu
                 BindingSource bsPrzedmiot = Wspolne.Pole<BindingSource>(f, "bsPrzedmiot");
-                DataRowView przedmiot = (DataRowView)bsPrzedmiot.AddNew();
-                przedmiot["Active"] = true;
-                przedmiot["Rzeczownik"] = nazwa;
-                przedmiot.EndEdit();
-                CPrzedmiot.UpdateDataTable(Wspolne.Pole<DataTable>(f, "tabPrzedmiot"), Wspolne.Pole<object>(f, "daPrzedmiot"));
+                DataRowView przedmiot = null;
+                foreach (string rzeczownik in new[] { nazwa + "x", nazwa })
+                {
+                    przedmiot = (DataRowView)bsPrzedmiot.AddNew();
+                    przedmiot["Active"] = true;
+                    przedmiot["Rzeczownik"] = rzeczownik;
+                    przedmiot.EndEdit();
+                    CPrzedmiot.UpdateDataTable(Wspolne.Pole<DataTable>(f, "tabPrzedmiot"), Wspolne.Pole<object>(f, "daPrzedmiot"));
+                }
                 // a to dodajbtn2_Click po zatwierdzeniu okna AddPoziom
                 BindingSource bsPoziom = Wspolne.Pole<BindingSource>(f, "bsPoziom");
                 DataRowView poziom = (DataRowView)bsPoziom.AddNew();

@@ -162,6 +162,7 @@ namespace DataBase
             using (MySqlConnection con = Polacz())
             {
                 a.da.SelectCommand.Connection = con;
+                a.cb.RefreshSchema(); // polecenia zapisu od nowa, na tym połączeniu (poprzednie jest już zamknięte)
                 return a.da.Update(table);
             }
         }
