@@ -133,8 +133,8 @@ namespace DataBase
             {
                 if (col.AutoIncrement)
                 {
-                    col.AutoIncrementSeed = -1;
                     col.AutoIncrementStep = -1;
+                    col.AutoIncrementSeed = -1;
                 }
             }
             a.cb = new MySqlCommandBuilder(a.da);
@@ -162,6 +162,7 @@ namespace DataBase
             using (MySqlConnection con = Polacz())
             {
                 a.da.SelectCommand.Connection = con;
+                a.cb.RefreshSchema(); // polecenia zapisu od nowa, na tym połączeniu (poprzednie jest już zamknięte)
                 return a.da.Update(table);
             }
         }
