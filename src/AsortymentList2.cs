@@ -535,18 +535,7 @@ namespace ObdaNor
             // on the grid removes it.
             cmsSzukajA.Items.Add("Start");
             cmsSzukajA.Show(this.asortymentDataGridView, 0, 40);
-            ZwolnijKlawiature();
-        }
-        /// <summary>
-        /// Under Mono a ContextMenuStrip, once shown, takes every keystroke until a mouse click
-        /// (even after Hide), so typing in a cell would stop after two letters. The capture is
-        /// released; the list stays for the mouse. On .NET there is no such property.
-        /// </summary>
-        private void ZwolnijKlawiature()
-        {
-            System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            if (p != null)
-                p.SetValue(cmsSzukajA, false, null);
+            Helper.ZwolnijKlawiature(cmsSzukajA);
         }
         /// <summary>
         /// Under Mono the grid adds and at once commits a blank row of its own as soon as the
@@ -1023,7 +1012,7 @@ namespace ObdaNor
                 cmsSzukajA.Items.Clear();
                 cmsSzukajA.Show(tb, 0, 20);
                 cmsSzukajA.Hide();
-                ZwolnijKlawiature();
+                Helper.ZwolnijKlawiature(cmsSzukajA);
                 cmsSzukajA.AutoSize = true;
                 String expr = String.Format("Nazwa LIKE '%{0}%'", EscapeLike(tb.Text));
                 try
@@ -1044,7 +1033,7 @@ namespace ObdaNor
                             cmsSzukajA.Height = 200;
                         cmsSzukajA.Show(tb, 0, 20);
                         cmsSzukajA.AutoClose = true;
-                        ZwolnijKlawiature();
+                        Helper.ZwolnijKlawiature(cmsSzukajA);
                         // ItemClicked reruns this same query and uses the clicked item's index
                         // into its results, so the menu items must stay in the order Select(expr,
                         // "Nazwa") returns.

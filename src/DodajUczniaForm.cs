@@ -663,7 +663,7 @@ namespace ObdaNor
 						cmsSzukaj.Height = 180;
 					cmsSzukaj.Show(txt, 200, 0);
 					cmsSzukaj.AutoClose = true;
-					ZwolnijKlawiature();
+					Helper.ZwolnijKlawiature(cmsSzukaj);
 				}
 				else
 				{
@@ -680,23 +680,12 @@ namespace ObdaNor
 					cmsSzukaj.Show(txt, 200, 0);
 					cmsSzukaj.AutoClose = true;
 					cmsSzukaj.Close();
-					ZwolnijKlawiature();
+					Helper.ZwolnijKlawiature(cmsSzukaj);
 				} 
 
 			} 
 
 			return true;
-		}
-
-		/// <summary>
-		/// Under Mono a shown ContextMenuStrip keeps taking the keystrokes until a mouse click, so
-		/// the name could not be typed on; the capture is released. On .NET there is no such property.
-		/// </summary>
-		private void ZwolnijKlawiature()
-		{
-			System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-			if (p != null)
-				p.SetValue(cmsSzukaj, false, null);
 		}
 
 		private void cmsSzukaj_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

@@ -15,6 +15,17 @@ namespace ObdaNor {
         /// decimal.Parse also uses the current culture, so the two agree.
         /// </summary>
         private static char _znakUlamka = 0.ToString("F2")[1];
+
+        /// <summary>
+        /// Under Mono a ContextMenuStrip, once shown, takes every keystroke until a mouse click
+        /// (even after Hide), so a text box under a suggestion list could not be typed on. The
+        /// capture is released; the list stays for the mouse. On .NET there is no such property.
+        /// </summary>
+        public static void ZwolnijKlawiature(ToolStrip lista) {
+            System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            if (p != null)
+                p.SetValue(lista, false, null);
+        }
         #region Funkcje Prywatne
         private int CountUczenKurs(int kursID) {
             CKWSQL.Command Command = new CKWSQL.Command("SELECT COUNT(*) FROM Przydziel WHERE KursID = @KursID");

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -15,10 +14,7 @@ namespace ObdaNor.mod_start
         public static bool SprLicence(bool komunikat)
         {
             object klucz = DataBase.Basic.ExecuteScalar("SELECT [Key] FROM [Key] WHERE [KeyID] = 0");
-            bool licencja = klucz != null && klucz.ToString() == KMail.LicenceKey.Hash("EvneRix12" + string.Concat(GetCPUIdList()));
-            if (!licencja && komunikat)
-                System.Windows.Forms.MessageBox.Show("Korzystasz z bezpłatnej wersji programu.");
-            return licencja;
+            return klucz != null && klucz.ToString() == KMail.LicenceKey.Hash("EvneRix12" + string.Concat(GetCPUIdList()));
         }
 
         /// <summary>
@@ -43,11 +39,6 @@ namespace ObdaNor.mod_start
                     }
                 }
                 if (id != "") lista.Add(id);
-            }
-            else
-            {
-                for (int i = 0; i < Environment.ProcessorCount; i++)
-                    lista.Add(Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER"));
             }
             return lista.ToArray();
         }
