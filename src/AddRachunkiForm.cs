@@ -37,7 +37,7 @@ namespace ObdaNor
 		private bool _rozliczRokMie = Settings.Zajecia.RozRokMie;
 		/// <summary>
 		/// True while the original is being rendered. reportViewer1_RenderingComplete uses it to
-		/// print the original first and then the copy.
+		/// print the original first and then, when cbDrukujKopie is ticked, the copy.
 		/// </summary>
 		private bool oryginal;
         private System.Windows.Forms.Label adressLabel;
@@ -1033,6 +1033,7 @@ namespace ObdaNor
 				cmsSzukaj.Show(tb, 300, 0);
                 cmsSzukaj.AutoSize = false;
                 cmsSzukaj.AutoClose = true;
+				Helper.ZwolnijKlawiature(cmsSzukaj);
 			}
 			return true;
 		}
@@ -1418,7 +1419,7 @@ namespace ObdaNor
         private void drukujBtn_Click(object sender, EventArgs e)
         {
             // Printing starts only after a successful save. RefreshReport renders the original;
-            // reportViewer1_RenderingComplete then prints it and renders the copy.
+            // reportViewer1_RenderingComplete then prints it and renders the copy, if one is wanted.
             if (Zapisz())
             {
                 oryginal = true;
@@ -1964,10 +1965,10 @@ namespace ObdaNor
 
         private void reportViewer1_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
         {
-            // Runs after each render. With oryginal set, the original is printed and the report is
-            // rebuilt as the copy. The next render goes to the else branch, which prints the copy
-            // and closes the form with OK.
-            if (oryginal)
+            // Runs after each render. With oryginal set and the copy ticked, the original is printed
+            // and the report is rebuilt as the copy. The next render (or the first, with the copy
+            // unticked) goes to the else branch, which prints and closes the form with OK.
+            if (oryginal && cbDrukujKopie.Checked)
             {
                 rpvBookingConfirmation.PrintDialog();
                 PodgladForm(false);

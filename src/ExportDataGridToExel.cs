@@ -11,7 +11,7 @@ namespace ObdaNor
         }
         /// <summary>
         /// Writes the title, a blank line, the quoted visible headers and then each row's quoted
-        /// visible values, all tab-separated, and then opens the saved file.
+        /// visible values, all tab-separated, and then opens the saved file where the system can.
         /// </summary>
         public static void Drukuj(DataGridView dataGridView,string tytul)
         {
@@ -30,9 +30,10 @@ namespace ObdaNor
                     Zapisz(dataGridView, tytul, myStream);
                     System.Diagnostics.Process m = new System.Diagnostics.Process();
                     // The file is started by name, so the shell opens it with the program
-                    // associated with its extension.
+                    // associated with its extension. Where no such program can be started (under
+                    // Mono), the file stays saved and the export ends there.
                     m.StartInfo.FileName = saveFileDialog1.FileNames[0];
-                    m.Start();
+                    try { m.Start(); } catch (System.ComponentModel.Win32Exception) { }
                 }
             }
         }

@@ -25,6 +25,10 @@ namespace ObdaNor {
             System.Reflection.PropertyInfo p = typeof(ToolStrip).GetProperty("KeyboardActive", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             if (p != null)
                 p.SetValue(lista, false, null);
+            // Under Mono an empty list is shown as a blank strip that stays and takes the next
+            // click; on .NET an empty list does not open.
+            if (lista.Items.Count == 0)
+                lista.Hide();
         }
         #region Funkcje Prywatne
         private int CountUczenKurs(int kursID) {
@@ -157,7 +161,11 @@ namespace ObdaNor {
             }
 
             // zamiast . na , 
+            // Under Mono the assignment moves the caret to 0, and the TextChanged it raises keeps it
+            // there, so the caret and selection are put back before the key is handled.
+            int poczatek = textBox.SelectionStart, dlugosc = textBox.SelectionLength;
             textBox.Text = decimal.Parse(textBox.Text).ToString("F" + maxE.ToString());
+            textBox.Select(poczatek, dlugosc);
 
             maxS = maxS - maxE;
             // Only digits, backspace and the culture separator get past this point.
@@ -283,7 +291,11 @@ namespace ObdaNor {
             }
 
             // zamiast . na , 
+            // Under Mono the assignment moves the caret to 0, and the TextChanged it raises keeps it
+            // there, so the caret and selection are put back before the key is handled.
+            int poczatek = textBox.SelectionStart, dlugosc = textBox.SelectionLength;
             textBox.Text = decimal.Parse(textBox.Text).ToString("F" + maxE.ToString());
+            textBox.Select(poczatek, dlugosc);
 
             maxS = maxS - maxE;
             if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {

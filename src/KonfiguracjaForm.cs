@@ -34,6 +34,16 @@ namespace ObdaNor
 
         private void zastosujBtn_Click(object sender, EventArgs e)
         {
+            // The settings are changed in memory only after the administrator's login; a refused
+            // login leaves them as they were.
+            UserLoginForm ulf = new UserLoginForm();
+            if (ulf.ShowDialog() != DialogResult.OK)
+            {
+                MessageBox.Show("Zmiany mogą zostać zapisane tylko przez administratora programu");
+                this.DialogResult = DialogResult.OK;
+                Dispose();
+                return;
+            }
             // GodzLek true means the 45-minute lesson, the inverse of the 60-minute button,
             // matching how Load reads it.
             Settings.Zajecia.GodzLek = rbGodzina60.Checked == false;
@@ -46,11 +56,7 @@ namespace ObdaNor
             Settings.WygladDok.Recept = this.tbRachunek.Text;
             Settings.Faktury.OpisKursu = this.tbNazwaKursu.Text;
             Settings.Faktury.OpisJedn = this.tbNazwaJedn.Text;
-            // The settings above are already changed in memory; a refused login reads the saved
-            // ones back.
-            UserLoginForm ulf = new UserLoginForm();
-            if (ulf.ShowDialog() == DialogResult.OK) Settings.Write();
-            else { Settings.Read(); MessageBox.Show("Zmiany mogą zostać zapisane tylko przez administratora programu"); }
+            Settings.Write();
             // The caller gets OK whether or not the changes were saved.
             this.DialogResult = DialogResult.OK;
             Dispose();

@@ -78,13 +78,16 @@ namespace ObdaNor
                 }),
                 new KeyValuePair<string, Action<DataGridView>>("Świadectwo – przód", delegate(DataGridView dgv)
                 {
-                    using (Drukuj.DrukSwiadP f = new Drukuj.DrukSwiadP(Zaznaczone(dgv, "PrzydzielID")))
-                        f.ShowDialog();
+                    // Formularz świadectwa mieści jednego ucznia, więc każdy przydział dostaje swój.
+                    foreach (int id in Zaznaczone(dgv, "PrzydzielID"))
+                        using (Drukuj.DrukSwiadP f = new Drukuj.DrukSwiadP(new List<int> { id }))
+                            f.ShowDialog();
                 }),
                 new KeyValuePair<string, Action<DataGridView>>("Świadectwo – tył", delegate(DataGridView dgv)
                 {
-                    using (Drukuj.DrukSwiadT f = new Drukuj.DrukSwiadT(Zaznaczone(dgv, "PrzydzielID")))
-                        f.ShowDialog();
+                    foreach (int id in Zaznaczone(dgv, "PrzydzielID"))
+                        using (Drukuj.DrukSwiadT f = new Drukuj.DrukSwiadT(new List<int> { id }))
+                            f.ShowDialog();
                 }),
                 new KeyValuePair<string, Action<DataGridView>>("Listy", delegate(DataGridView dgv)
                 {

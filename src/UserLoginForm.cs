@@ -42,6 +42,7 @@ namespace ObdaNor
             if (tbUzytkownik.Text == "" || tbHaslo.Text == "")
             {
                 lblKomunikat.Text = "Wpisz nazwę użytkownika i hasło.";
+                (tbUzytkownik.Text == "" ? tbUzytkownik : tbHaslo).Focus();
                 return;
             }
             CKWSQL.Command command = new CKWSQL.Command("SELECT [UserID], [UserType] FROM [Users] WHERE ([UserName] = @UserName) AND ([Password] = @Password) AND ([Active] = 1)");
@@ -51,6 +52,8 @@ namespace ObdaNor
             if (dt.Rows.Count != 1)
             {
                 lblKomunikat.Text = "Nieprawidłowa nazwa użytkownika lub hasło.";
+                tbHaslo.SelectAll();
+                tbHaslo.Focus();
                 return;
             }
             string typ = dt.Rows[0]["UserType"].ToString();
@@ -63,6 +66,8 @@ namespace ObdaNor
             else if (typ != CUser.UserTypes.admin.ToString())
             {
                 lblKomunikat.Text = "Użytkownik nie jest administratorem programu.";
+                tbUzytkownik.SelectAll();
+                tbUzytkownik.Focus();
                 return;
             }
             this.DialogResult = DialogResult.OK;

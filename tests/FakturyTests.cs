@@ -251,6 +251,11 @@ namespace EvneRix.Tests
                 Assert.Equal(31M, t.Compute("SUM(dok_wvat)", ""));
                 Assert.Equal(231M, t.Compute("SUM(dok_wbrutto)", ""));
                 Assert.Contains("brutto 231,00", Wspolne.Pole<Label>(f, "lblSuma").Text);
+
+                Wspolne.Pole<DateTimePicker>(f, "dtpOd").Value = new DateTime(1990, 1, 1);
+                Wspolne.Pole<DateTimePicker>(f, "dtpDo").Value = new DateTime(1990, 1, 31);
+                Wspolne.Klik(f, "btnPokaz_Click");
+                Assert.Equal("Razem: netto 0,00   VAT 0,00   brutto 0,00", Wspolne.Pole<Label>(f, "lblSuma").Text);
             }
         }
 
@@ -332,6 +337,17 @@ namespace EvneRix.Tests
                 CUser.ActiveUserPoziom = (int)CUser.UserTypes.admin;
                 Wywolaj(m, "widokFaktury");
                 Assert.True(Wspolne.Pole<LinkLabel>(m, "llUsun").Enabled);
+
+                // Archiwum → Korekty faktur pokazuje tabelę archiwum KorektyFaktur.
+                CKWSQL.Command cmd = new CKWSQL.Command("INSERT INTO KorektyFaktur (KorektaNr, DataWystawienia, Netto, UczenID) VALUES (7, '2022-03-03', 10, @UczenID)");
+                cmd.AddParameter("@UczenID", SqlDbType.Int, fak.cUczen.UczenID);
+                DataBase.Basic.ExecuteNonQuery(cmd);
+                m.GetType().GetField("_edit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(m, false);
+                TreeView drzewo = Wspolne.Pole<TreeView>(m, "tvMenu");
+                drzewo.SelectedNode = drzewo.Nodes["Archiwum"].Nodes["KorektyFaktur2"];
+                Wywolaj(m, "Widok");
+                Assert.Equal(1, Wspolne.Pole<DataTable>(m, "widokDataTable").Select("Numer LIKE 'KFS 7/%' AND Nazwisko = '" + fak.cUczen.Nazwisko + "'").Length);
+                Assert.Equal("Usuń korektę", Wspolne.Pole<LinkLabel>(m, "llUsun").Text);
             }
         }
     }

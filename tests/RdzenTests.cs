@@ -114,6 +114,23 @@ namespace EvneRix.Tests
                 Settings.Zajecia.Rachunki2 = false;
                 Settings.Write();
             }
+
+            // Odmowa logowania: nic, co formularz zmienił, nie zostaje w pamięci. Bez pliku INI
+            // Settings.Read nie miałby skąd przywrócić wartości.
+            File.Delete(Application.StartupPath + @"\EvneRix.ini");
+            string przedrostek = Settings.Faktury.dok_nrroz;
+            System.Collections.Generic.List<string> okna = new System.Collections.Generic.List<string>();
+            using (KonfiguracjaForm f = new KonfiguracjaForm())
+            {
+                Wspolne.Klik(f, "ConfiguracjaForm_Load");
+                Wspolne.Pole<TextBox>(f, "tbDokPrzed").Text = "SJ" + przedrostek;
+                Wspolne.Pole<CheckBox>(f, "cbRachunki2").Checked = true;
+                Wspolne.PrzyOknach(() => Wspolne.Klik(f, "zastosujBtn_Click"), okno => { okna.Add(okno.Text); okno.Close(); });
+            }
+            Assert.Equal("Logowanie administratora", okna[0]);
+            Assert.Equal(2, okna.Count);
+            Assert.Equal(przedrostek, Settings.Faktury.dok_nrroz);
+            Assert.False(Settings.Zajecia.Rachunki2);
         }
 
         [Fact]
@@ -184,6 +201,16 @@ namespace EvneRix.Tests
                 tb.Text = "123456789";
                 Helper.NumericTextBox_TextChanged(tb, 9, 2);
                 Assert.Equal("1234567" + u + "00", tb.Text);
+
+                // Pole ceny brutto jak w AsortymentForm: cyfra wpisana po "8" staje za nią, choć
+                // klawisz najpierw przepisuje tekst z czterema miejscami po przecinku.
+                Settings.Faktury.ObliczanieCenyBrutto = true;
+                tb.TextChanged += delegate { Helper.Money2TextBox_TextChanged(tb); };
+                tb.Text = "8" + u + "00";
+                tb.Select(1, 0);
+                Helper.Money4TextBox_KeyPress(tb, new KeyPressEventArgs('9'));
+                Assert.Equal("8" + u + "00", tb.Text);
+                Assert.Equal(1, tb.SelectionStart);
             }
         }
     }

@@ -44,8 +44,10 @@ namespace EvneRix.Tests
         private static UserLoginForm Zaloguj(bool start, string uzytkownik, string haslo)
         {
             UserLoginForm f = new UserLoginForm(start);
+            f.Show();
             Wspolne.Pole<TextBox>(f, "tbUzytkownik").Text = uzytkownik;
             Wspolne.Pole<TextBox>(f, "tbHaslo").Text = haslo;
+            Wspolne.Pole<Button>(f, "btnOK").Focus();
             Wspolne.Klik(f, "btnOK_Click");
             return f;
         }
@@ -66,10 +68,17 @@ namespace EvneRix.Tests
         [Fact]
         public void Logowanie_ZleHasloLubPustePole_Odrzucone()
         {
+            // Po odmowie kursor wraca do pola do wypełnienia, nie zostaje na przyciskach.
             using (UserLoginForm f = Zaloguj(true, "admin", "zle"))
+            {
                 Assert.NotEqual(DialogResult.OK, f.DialogResult);
-            using (UserLoginForm f = Zaloguj(false, "admin", ""))
+                Assert.Same(Wspolne.Pole<TextBox>(f, "tbHaslo"), f.ActiveControl);
+            }
+            using (UserLoginForm f = Zaloguj(false, "", "admin"))
+            {
                 Assert.NotEqual(DialogResult.OK, f.DialogResult);
+                Assert.Same(Wspolne.Pole<TextBox>(f, "tbUzytkownik"), f.ActiveControl);
+            }
         }
 
         [Fact]

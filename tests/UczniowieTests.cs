@@ -247,8 +247,30 @@ namespace EvneRix.Tests
             }
         }
 
+        /// <summary>
+        /// Zaznacza na liście „Uczniowie w grupach” podane przydziały, naciska przycisk i zwraca
+        /// okna, które po kolei otworzył (każde zamknięte), z tekstami ich etykiet.
+        /// </summary>
+        private static List<Dictionary<string, string>> PrzyciskListy(MDIParent m, List<int> ids, string przycisk)
+        {
+            Form lista = m.MdiChildren[0];
+            DataGridView dgv = lista.Controls.OfType<DataGridView>().First();
+            foreach (DataGridViewRow r in dgv.Rows)
+                r.Selected = ids.Contains((int)r.Cells["PrzydzielID"].Value);
+            Button b = lista.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<Button>().First(x => x.Text == przycisk);
+            List<Dictionary<string, string>> okna = new List<Dictionary<string, string>>();
+            Wspolne.PrzyOknach(() => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b, new object[] { EventArgs.Empty }),
+                okno =>
+                {
+                    okna.Add(okno.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>()))
+                        .Where(c => c is Label || c is Button).ToDictionary(c => c.Name, c => c is Button ? c.Visible.ToString() : c.Text));
+                    okno.Close();
+                });
+            return okna;
+        }
+
         [Fact]
-        public void Swiadectwa_DwochPrzydzialow_WczytaneIDoWydruku()
+        public void Swiadectwa_KazdyZaznaczonyPrzydzialWeWlasnymOknie()
         {
             string nazwa = "Świad" + Unikat();
             int[] grupa = Grupa(nazwa);
@@ -256,27 +278,26 @@ namespace EvneRix.Tests
                 Przydziel(Uczen("Anna", "Pierwsza" + nazwa, false), grupa),
                 Przydziel(Uczen("Piotr", "Drugi" + nazwa, true), grupa) };
 
-            using (DrukSwiadP f = new DrukSwiadP(ids))
+            using (MDIParent m = new MDIParent())
             {
-                f.Show();
-                Application.DoEvents();
-                Assert.Equal(2, Wspolne.Pole<DataTable>(f, "dataTableUczen").Rows.Count);
-                // Oba wiersze wypełniają te same pola, więc zostaje ostatni.
-                Assert.Equal("Piotr Drugi" + nazwa, Wspolne.Pole<Label>(f, "nazwiskoLabel").Text);
-                Assert.Equal("y", Wspolne.Pole<Label>(f, "plecLabel").Text);
-                Assert.Equal("03.02.2001", Wspolne.Pole<Label>(f, "dataUrLabel").Text);
-                Assert.Equal("kurs język niemiecki z wynikiem -", Wspolne.Pole<Label>(f, "kursLabel").Text);
-                Assert.Equal("języka niemieckiego na poziomie A2", Wspolne.Pole<Label>(f, "poziomLabel").Text);
-                Assert.True(Wspolne.Pole<Button>(f, "button1").Visible);
-            }
-            using (DrukSwiadT f = new DrukSwiadT(ids))
-            {
-                f.Show();
-                Application.DoEvents();
-                Assert.Equal(2, Wspolne.Pole<DataTable>(f, "dataTableUczen").Rows.Count);
-                Assert.Equal("kurs języka niemieckiego", Wspolne.Pole<Label>(f, "przedmiotLabel").Text);
-                Assert.Equal("30", Wspolne.Pole<Label>(f, "lpGodzLabel").Text);
-                Assert.True(Wspolne.Pole<Button>(f, "button1").Visible);
+                Wspolne.Klik(m, "uczniowieWGrupachToolStripMenuItem_Click");
+                List<Dictionary<string, string>> przod = PrzyciskListy(m, ids, "Świadectwo – przód");
+                // W kolejności listy, czyli nazwisk.
+                Assert.Equal(new[] { "Piotr Drugi" + nazwa, "Anna Pierwsza" + nazwa }, przod.Select(o => o["nazwiskoLabel"]).ToArray());
+                Assert.Equal("y", przod[0]["plecLabel"]);
+                Assert.Equal("a", przod[1]["plecLabel"]);
+                Assert.Equal("03.02.2001", przod[0]["dataUrLabel"]);
+                Assert.Equal("1 września 2024", przod[0]["dataRozpLabel"]);
+                Assert.Equal("31 stycznia 2025", przod[0]["dniaLabel"]);
+                Assert.Equal("kurs język niemiecki z wynikiem -", przod[0]["kursLabel"]);
+                Assert.Equal("języka niemieckiego na poziomie A2", przod[0]["poziomLabel"]);
+                Assert.Equal("True", przod[0]["button1"]);
+
+                List<Dictionary<string, string>> tyl = PrzyciskListy(m, ids, "Świadectwo – tył");
+                Assert.Equal(2, tyl.Count);
+                Assert.Equal("kurs języka niemieckiego", tyl[0]["przedmiotLabel"]);
+                Assert.Equal("30", tyl[0]["lpGodzLabel"]);
+                Assert.Equal("True", tyl[0]["button1"]);
             }
         }
 

@@ -97,11 +97,11 @@ WHERE     ([Przydziel].[PrzydzielID] IN (0";
             {
                 poziomLabel.Text += " na poziomie " + row["Poziom"].ToString();
             }
-            // DataRozp and DataKonc must not be DBNull. The "D" format gives the long date of the
-            // current culture, as in "2 października 2006".
-            dataRozpLabel.Text = string.Format("{0:D}", (DateTime)row["DataRozp"]);
-            dataKoncLabel.Text = string.Format("{0:D}", (DateTime)row["DataKonc"]);
-            dniaLabel.Text = string.Format("{0:D}", (DateTime)row["DataKonc"]);
+            // DataRozp and DataKonc must not be DBNull. The "d MMMM yyyy" format gives the date
+            // with the month's name in the current culture, as in "2 października 2006".
+            dataRozpLabel.Text = string.Format("{0:d MMMM yyyy}", (DateTime)row["DataRozp"]);
+            dataKoncLabel.Text = string.Format("{0:d MMMM yyyy}", (DateTime)row["DataKonc"]);
+            dniaLabel.Text = string.Format("{0:d MMMM yyyy}", (DateTime)row["DataKonc"]);
             
 
             return true;

@@ -1285,9 +1285,7 @@ namespace ObdaNor.MelriNia
                     break;
 
                 case "KorektyFaktur2":
-                    // The archived corrections node reuses the current corrections view, so
-                    // widokKorekty2 is not reached from the tree.
-                    widokKorekty();
+                    widokKorekty2();
                     break;
             }
         }
@@ -2354,7 +2352,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             labTytul.Text = lbl_Korekty.Text;
             lblOpis.Text = lbl_OpKorekty.Text;
             llEdytuj.Text = ll_KorEdit.Text;
-            llUsun.Text = ll_KorEdit.Text;
+            llUsun.Text = ll_KorUsun.Text;
 
             llDodaj.Visible = false;
             dodajPicBox.Visible = false;

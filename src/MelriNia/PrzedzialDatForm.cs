@@ -138,9 +138,10 @@ ORDER BY dok_datawyst, dok_nrpelny";
                 rejestrGridView.Columns[kol].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             }
 
+            // Suma z okresu bez dokumentów to DBNull; pokazywane jest wtedy 0,00.
             lblSuma.Text = string.Format("Razem: netto {0:N2}   VAT {1:N2}   brutto {2:N2}",
-                rejestrDataTable.Compute("SUM(dok_wnetto)", ""), rejestrDataTable.Compute("SUM(dok_wvat)", ""),
-                rejestrDataTable.Compute("SUM(dok_wbrutto)", ""));
+                rejestrDataTable.Compute("SUM(dok_wnetto)", "") as decimal? ?? 0M, rejestrDataTable.Compute("SUM(dok_wvat)", "") as decimal? ?? 0M,
+                rejestrDataTable.Compute("SUM(dok_wbrutto)", "") as decimal? ?? 0M);
         }
 
         private void llExportCsv_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
