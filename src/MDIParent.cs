@@ -79,15 +79,14 @@ namespace ObdaNor
                 new KeyValuePair<string, Action<DataGridView>>("Świadectwo – przód", delegate(DataGridView dgv)
                 {
                     // Formularz świadectwa mieści jednego ucznia, więc każdy przydział dostaje swój.
+                    // Show, nie ShowDialog: formularz sam się zamyka przez Dispose po wydruku.
                     foreach (int id in Zaznaczone(dgv, "PrzydzielID"))
-                        using (Drukuj.DrukSwiadP f = new Drukuj.DrukSwiadP(new List<int> { id }))
-                            f.ShowDialog();
+                        new Drukuj.DrukSwiadP(new List<int> { id }).Show(this);
                 }),
                 new KeyValuePair<string, Action<DataGridView>>("Świadectwo – tył", delegate(DataGridView dgv)
                 {
                     foreach (int id in Zaznaczone(dgv, "PrzydzielID"))
-                        using (Drukuj.DrukSwiadT f = new Drukuj.DrukSwiadT(new List<int> { id }))
-                            f.ShowDialog();
+                        new Drukuj.DrukSwiadT(new List<int> { id }).Show(this);
                 }),
                 new KeyValuePair<string, Action<DataGridView>>("Listy", delegate(DataGridView dgv)
                 {

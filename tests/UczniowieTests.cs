@@ -258,14 +258,16 @@ namespace EvneRix.Tests
             foreach (DataGridViewRow r in dgv.Rows)
                 r.Selected = ids.Contains((int)r.Cells["PrzydzielID"].Value);
             Button b = lista.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<Button>().First(x => x.Text == przycisk);
-            List<Dictionary<string, string>> okna = new List<Dictionary<string, string>>();
+            List<Form> znane = Application.OpenForms.Cast<Form>().ToList();
+            // Okno modalne (dawny ShowDialog) zegar zamyka, aby test nie zawisł.
             Wspolne.PrzyOknach(() => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b, new object[] { EventArgs.Empty }),
-                okno =>
-                {
-                    okna.Add(okno.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>()))
-                        .Where(c => c is Label || c is Button).ToDictionary(c => c.Name, c => c is Button ? c.Visible.ToString() : c.Text));
-                    okno.Close();
-                });
+                okno => okno.Close());
+            // Okna świadectw otwierają się obok siebie i nie blokują głównego okna.
+            List<Form> nowe = Application.OpenForms.Cast<Form>().Except(znane).ToList();
+            Assert.True(m.Enabled);
+            List<Dictionary<string, string>> okna = nowe.Select(okno => okno.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>()))
+                .Where(c => c is Label || c is Button).ToDictionary(c => c.Name, c => c is Button ? c.Visible.ToString() : c.Text)).ToList();
+            nowe.ForEach(okno => okno.Close());
             return okna;
         }
 
