@@ -71,8 +71,10 @@ namespace ObdaNor
                             {
                                 dane += "\"";
                                 // A null cell value becomes an empty string here, so the row still
-                                // writes "" for that column.
-                                dane += Convert.ToString(dataGridView[item, row].Value);
+                                // writes "" for that column. A quote inside the value is doubled, so
+                                // the field ends at its own closing quote; tabs and line breaks stay
+                                // inside the quoted field.
+                                dane += Convert.ToString(dataGridView[item, row].Value).Replace("\"", "\"\"");
                                 dane += "\"\t";
                             }
                         }

@@ -126,7 +126,8 @@ namespace ObdaNor {
                     }
                 }
                 if (textBox.Text != newText) {
-                    if (int.Parse(newText) > minS) {
+                    // Text with no digits left (e.g. pasted letters) is taken as minS.
+                    if (newText != "" && int.Parse(newText) > minS) {
                         textBox.Text = newText;
                     } else {
                         textBox.Text = minS.ToString();

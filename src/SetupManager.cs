@@ -27,9 +27,15 @@ namespace ObdaNor
             if (File.Exists(filename))
             {
                 FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                _Log = new XmlDocument();
-                _Log.Load(fs);
-                fs.Close();
+                try
+                {
+                    _Log = new XmlDocument();
+                    _Log.Load(fs);
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             else
             {
@@ -135,9 +141,9 @@ namespace ObdaNor
             get
             {
                 EnsureLogLoaded();
-                // This and the following properties read under an /update root, not /Settings.
-                // With the defaults file written above they return null or false.
-                XmlElement el = _Log.SelectSingleNode("/update/publishUri") as XmlElement;
+                // This and the following properties are kept under the same /Settings root as
+                // Edytor. Until they are set, they read as null or false.
+                XmlElement el = _Log.SelectSingleNode("/Settings/publishUri") as XmlElement;
                 if (el != null)
                     return new Uri(el.InnerText);
                 return null;
@@ -145,9 +151,9 @@ namespace ObdaNor
             set
             {
                 EnsureLogLoaded();
-                XmlElement el = _Log.SelectSingleNode("/update/publishUri") as XmlElement;
+                XmlElement el = _Log.SelectSingleNode("/Settings/publishUri") as XmlElement;
                 if (el == null)
-                    el = _Log.SelectSingleNode("/update").AppendChild(
+                    el = _Log.SelectSingleNode("/Settings").AppendChild(
                       _Log.CreateElement("publishUri")) as XmlElement;
                 el.InnerText = value.ToString();
             }
@@ -157,7 +163,7 @@ namespace ObdaNor
             get
             {
                 EnsureLogLoaded();
-                XmlElement el = _Log.SelectSingleNode("/update/updateNotifierType") as XmlElement;
+                XmlElement el = _Log.SelectSingleNode("/Settings/updateNotifierType") as XmlElement;
                 // Stored as the assembly-qualified name so Type.GetType can resolve a type from
                 // another assembly. Type.GetType returns null when it cannot.
                 if (el != null)
@@ -167,15 +173,15 @@ namespace ObdaNor
             set
             {
                 EnsureLogLoaded();
-                XmlElement el = _Log.SelectSingleNode("/update/updateNotifierType") as XmlElement;
+                XmlElement el = _Log.SelectSingleNode("/Settings/updateNotifierType") as XmlElement;
                 if (el == null)
-                    el = _Log.SelectSingleNode("/update").AppendChild(
+                    el = _Log.SelectSingleNode("/Settings").AppendChild(
                       _Log.CreateElement("updateNotifierType")) as XmlElement;
                 // A null value removes the element, creating it first if it was absent.
                 if (value != null)
                     el.InnerText = value.AssemblyQualifiedName;
                 else
-                    _Log.SelectSingleNode("/update").RemoveChild(el);
+                    _Log.SelectSingleNode("/Settings").RemoveChild(el);
             }
         }
         static public bool RequiresDeploymentManifest
@@ -183,18 +189,22 @@ namespace ObdaNor
             get
             {
                 EnsureLogLoaded();
-                XmlElement el = _Log.SelectSingleNode("/update/requiresDeploymentManifest") as XmlElement;
+                XmlElement el = _Log.SelectSingleNode("/Settings/requiresDeploymentManifest") as XmlElement;
                 // A missing element reads as false.
                 return (el != null && Convert.ToBoolean(el.InnerText));
             }
             set
             {
                 EnsureLogLoaded();
-                XmlElement el = _Log.SelectSingleNode("/update/requiresDeploymentManifest") as XmlElement;
+                XmlElement el = _Log.SelectSingleNode("/Settings/requiresDeploymentManifest") as XmlElement;
                 if (el == null)
-                    el = _Log.SelectSingleNode("/update").AppendChild(
+                    el = _Log.SelectSingleNode("/Settings").AppendChild(
                       _Log.CreateElement("requiresDeploymentManifest")) as XmlElement;
-                _Log.SelectSingleNode("/update").RemoveChild(el);
+                // False removes the element, which reads as false.
+                if (value)
+                    el.InnerText = value.ToString();
+                else
+                    _Log.SelectSingleNode("/Settings").RemoveChild(el);
             }
         }
     }

@@ -171,17 +171,40 @@ namespace EvneRix.Tests
                 dgv.Columns.Add("Nabywca", "Nabywca");
                 dgv.Columns[1].Visible = false;
                 dgv.Rows.Add("FV 1/2026", "x", "Łukasz Żak");
+                dgv.Rows.Add("FV 2/2026", "x", "Szkoła \"Alfa\"");
                 string plik = Path.GetTempFileName();
                 try
                 {
                     ExportDataGridToExel.Zapisz(dgv, "Rejestr sprzedaży", File.Create(plik));
                     string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Unicode);
-                    Assert.Equal(new[] { "Rejestr sprzedaży", "", "\"Numer\"\t\"Nabywca\"\t", "\"FV 1/2026\"\t\"Łukasz Żak\"\t" }, linie);
+                    Assert.Equal(new[] { "Rejestr sprzedaży", "", "\"Numer\"\t\"Nabywca\"\t", "\"FV 1/2026\"\t\"Łukasz Żak\"\t",
+                        "\"FV 2/2026\"\t\"Szkoła \"\"Alfa\"\"\"\t" }, linie);
                 }
                 finally
                 {
                     File.Delete(plik);
                 }
+            }
+        }
+
+        [Fact]
+        public void SetupManager_UstawieniaAktualizacjiWPlikuDomyslnym()
+        {
+            // Plik zakładany od nowa ma tylko korzeń Settings z Edytor i SzybkiStart.
+            File.Delete("setup.xml");
+            try
+            {
+                SetupManager.PublishUri = new Uri("http://localhost/aktualizacje/");
+                SetupManager.UpdateNotifierType = typeof(Helper);
+                SetupManager.RequiresDeploymentManifest = true;
+                Assert.Equal(new Uri("http://localhost/aktualizacje/"), SetupManager.PublishUri);
+                Assert.Equal(typeof(Helper), SetupManager.UpdateNotifierType);
+                Assert.True(SetupManager.RequiresDeploymentManifest);
+                Assert.Equal("rtf", SetupManager.Edytor);
+            }
+            finally
+            {
+                File.Delete("setup.xml");
             }
         }
 
@@ -193,6 +216,10 @@ namespace EvneRix.Tests
                 tb.Text = "235";
                 Helper.IntTextBox_TextChanged(tb, 2, 0);
                 Assert.Equal("23", tb.Text);
+                // Wklejony tekst bez cyfr daje wartość najmniejszą.
+                tb.Text = "zwol";
+                Helper.IntTextBox_TextChanged(tb, 2, 0);
+                Assert.Equal("0", tb.Text);
 
                 string u = Helper.ZnakUlamka.ToString();
                 tb.Text = "1234567" + u + "5";

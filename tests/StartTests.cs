@@ -17,6 +17,36 @@ namespace EvneRix.Tests
         }
 
         [Fact]
+        public void Aktualizuj_BazaBezWersji_ZapisujeWersjeOstatniegoKroku()
+        {
+            // Baza sprzed 0.8 oznaczona wersją 0.0: tabela [Version] już jest, w Przydziel brak
+            // Rata5-Rata0. Krok 0.8 przechodzi, krok 0.9 (kolumna Uwagi już jest) przerywa aktualizację.
+            string[] raty = { "Rata5", "Rata6", "Rata7", "Rata8", "Rata9", "Rata0" };
+            DataBase.Basic.ExecuteNonQuery("UPDATE [Version] SET [Assembly] = '0.0' WHERE [VersionID] = 0");
+            foreach (string r in raty)
+                DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Przydziel] DROP COLUMN [" + r + "]");
+            try
+            {
+                Assert.Equal(0, BazaDanych.SprawdzWersje());
+                // Pytanie o aktualizację: OK; pytania o brak kopii zapasowej: Tak.
+                Wspolne.PrzyOknach(() => Assert.ThrowsAny<Exception>(() => BazaDanych.Aktualizuj()),
+                    okno => okno.DialogResult = okno.Text == "Uwaga" ? DialogResult.Yes : DialogResult.OK);
+                Assert.Equal("0.8", DataBase.Basic.ExecuteScalar("SELECT [Assembly] FROM [Version] WHERE [VersionID] = 0"));
+            }
+            finally
+            {
+                string poprzednia = "Rata4";
+                foreach (string r in raty)
+                {
+                    DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Przydziel] ADD COLUMN IF NOT EXISTS [" + r + "] int NULL");
+                    DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Przydziel] MODIFY COLUMN [" + r + "] DECIMAL(9,2) NULL AFTER [" + poprzednia + "]");
+                    poprzednia = r;
+                }
+                DataBase.Basic.ExecuteNonQuery("UPDATE [Version] SET [Assembly] = '0.30' WHERE [VersionID] = 0");
+            }
+        }
+
+        [Fact]
         public void Settings_ZapisIOdczyt_ZachowujaPrzelacznikIWartoscIni()
         {
             Settings.Read();

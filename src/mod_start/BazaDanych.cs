@@ -54,7 +54,7 @@ namespace ObdaNor.mod_start
                 // Any failure reading the version row, such as a missing [Version] table, is taken
                 // to mean a pre-0.8 database. The 0.8 step runs here, before Aktualizuj and before
                 // any backup, and v is then treated as 0.8.
-                Aktualizacja_0_8();
+                Aktualizacja_0_8(true);
                 v = new System.Version(0, 8);
             }
 
@@ -81,8 +81,8 @@ namespace ObdaNor.mod_start
 
             System.Version v = new System.Version(wersja);
             // Version 0.0 is the marker for a database with no recorded version. Such a database
-            // is first taken through the 0.8 step, and then falls into the 0.8 block below in the
-            // same call.
+            // already has the [Version] table; it is first taken through the rest of the 0.8 step,
+            // and then falls into the 0.8 block below in the same call.
             if (v == new System.Version(0, 0)) // brak wersji w bazie
             {
                 // The backup name is the version being left behind. BackupBazy never overwrites an
@@ -91,10 +91,10 @@ namespace ObdaNor.mod_start
                     if (MessageBox.Show("Zaleca się przerwanie aktualizacji.\r\nCzy mimo braku kopi zapasowej starej bazy chcesz kontynuować aktualizację programu?", "Uwaga", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                         return false;
 
-                Aktualizacja_0_8();
+                Aktualizacja_0_8(false);
                 v = new System.Version(0, 8);
                 konieczneZapisanieWersji = true;
-                ZapiszWersje();
+                ZapiszWersje(v);
             }
 
 
@@ -109,7 +109,7 @@ namespace ObdaNor.mod_start
                 Aktualizacja_0_9();
                 v = new System.Version(0, 9);
                 konieczneZapisanieWersji = true;
-                ZapiszWersje();
+                ZapiszWersje(v);
             }
 
             if (v == new System.Version(0, 9))
@@ -120,7 +120,7 @@ namespace ObdaNor.mod_start
                 Aktualizacja_0_10();
                 v = new System.Version(0, 10);
                 konieczneZapisanieWersji = true;
-                ZapiszWersje();
+                ZapiszWersje(v);
             }
 
             if (v == new System.Version(0, 10))
@@ -131,7 +131,7 @@ namespace ObdaNor.mod_start
                 Aktualizacja_0_11();
                 v = new System.Version(0, 11);
                 konieczneZapisanieWersji = true;
-                ZapiszWersje();
+                ZapiszWersje(v);
             }
 
             if (v == new System.Version(0, 11))
@@ -142,7 +142,7 @@ namespace ObdaNor.mod_start
                 Aktualizacja_0_12();
                 v = new System.Version(0, 12);
                 konieczneZapisanieWersji = true;
-                ZapiszWersje();
+                ZapiszWersje(v);
             }
 
             // This check only applies when at least one step ran. If the stored version is unknown
@@ -158,21 +158,21 @@ namespace ObdaNor.mod_start
         }
 
         /// <summary>
-        /// This always writes the program's two-part version, whichever step has just finished. It
-        /// assumes the row with VersionID 0 already exists, because an UPDATE of a missing row
-        /// changes nothing.
+        /// This writes the version that the step just finished has reached, so a later step that
+        /// fails leaves the database marked at the last step done. It assumes the row with
+        /// VersionID 0 already exists, because an UPDATE of a missing row changes nothing.
         /// </summary>
-        static void ZapiszWersje()
+        static void ZapiszWersje(System.Version wersja)
         {
             Command cmd = new Command("UPDATE [Version] SET [Assembly] = @KAssembly WHERE (VersionID = 0)");
-            cmd.AddParameter("@KAssembly", SqlDbType.NVarChar, versjaAktualna.ToString());
+            cmd.AddParameter("@KAssembly", SqlDbType.NVarChar, wersja.ToString());
             DataBase.Basic.ExecuteNonQuery(cmd);
 
         }
 
         /// <summary>
         /// This creates the base tables. Any error, such as a table that already exists, is
-        /// swallowed, and the result is always 1.
+        /// swallowed for that table alone, and the result is always 1.
         /// </summary>
         public static int Aktualizacja_0_7()
         {
@@ -184,10 +184,16 @@ namespace ObdaNor.mod_start
             {
                 tekst = "CREATE TABLE [NazwaObiektu] ( [NazwaObiektuID] bit NOT NULL PRIMARY KEY, [Nazwisko] NVARCHAR(30)  NOT NULL, [Nazwa] NVARCHAR(60)  NOT NULL, [Ulica] nvarchar(100) NULL, [KodPocztowy] nvarchar(15) NULL, [Miejscowosc] nvarchar(100) NULL, [Kraj] nvarchar(20) NULL, [NIP] NVARCHAR(20)  NOT NULL, [Telefon] NVARCHAR(20)  NOT NULL, [Email] NVARCHAR(40)  NOT NULL, [Bank] nvarchar(50) NULL, [NrKontaBankowego] nvarchar(100) NULL, [WWW] nvarchar(100) NULL, [Referencje] bit NOT NULL DEFAULT 0, CONSTRAINT uNazwaObiektuID UNIQUE (NazwaObiektuID))";
                 DataBase.Basic.ExecuteNonQuery(tekst);
-
+            }
+            catch { }
+            try
+            {
                 tekst = "CREATE TABLE [Key] ([KeyID] tinyint NOT NULL PRIMARY KEY, [Key] NVARCHAR(32)  NOT NULL, CONSTRAINT uKeyID UNIQUE (KeyID))";
                 DataBase.Basic.ExecuteNonQuery(tekst);
-
+            }
+            catch { }
+            try
+            {
                 // użytkownicy
                 tekst = "\r\n" +
                     "CREATE TABLE [Users] ([UserID] int IDENTITY (1,1) PRIMARY KEY\r\n" +
@@ -207,17 +213,21 @@ namespace ObdaNor.mod_start
 
         /// <summary>
         /// The statements are not wrapped in a transaction. If one fails part way, the tables and
-        /// columns created before it remain, and a rerun fails on them.
+        /// columns created before it remain, and a rerun fails on them. The [Version] table and its
+        /// row are made only when tabelaWersji is true; a database marked 0.0 already has them.
         /// </summary>
-        static void Aktualizacja_0_8()
+        static void Aktualizacja_0_8(bool tabelaWersji)
         {
             // Zapis wersji
-            DataBase.Basic.ExecuteNonQuery("CREATE TABLE [Version] ([VersionID] bit NOT NULL, [Assembly] nvarchar(8) NOT NULL);");
-            DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Version] ADD PRIMARY KEY ([VersionID]);");
-            DataBase.Basic.ExecuteNonQuery("CREATE UNIQUE INDEX [uVersionID] ON [Version] ([VersionID] Asc);");
-            // The bit key is written as the string 'False', which is stored as 0. That matches the
-            // VersionID = 0 lookups.
-            DataBase.Basic.ExecuteNonQuery("INSERT INTO [Version] ([VersionID],[Assembly]) Values ('False','0.8');");
+            if (tabelaWersji)
+            {
+                DataBase.Basic.ExecuteNonQuery("CREATE TABLE [Version] ([VersionID] bit NOT NULL, [Assembly] nvarchar(8) NOT NULL);");
+                DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Version] ADD PRIMARY KEY ([VersionID]);");
+                DataBase.Basic.ExecuteNonQuery("CREATE UNIQUE INDEX [uVersionID] ON [Version] ([VersionID] Asc);");
+                // The bit key is written as the string 'False', which is stored as 0. That matches the
+                // VersionID = 0 lookups.
+                DataBase.Basic.ExecuteNonQuery("INSERT INTO [Version] ([VersionID],[Assembly]) Values ('False','0.8');");
+            }
 
             // zmiany wersji 0.8
             DataBase.Basic.ExecuteNonQuery("ALTER TABLE [Przydziel] ADD COLUMN [Rata5] int NULL");
