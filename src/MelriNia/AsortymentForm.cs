@@ -37,8 +37,10 @@ namespace ObdaNor.MelriNia
         private void AsortymentForm_Load(object sender, System.EventArgs e)
         {
             UsersWidokOkna();
-            // Only active groups are offered, so an inactive group cannot be newly chosen.
-            Command asortymentGrupyCmd = new Command("SELECT * FROM [AsortymentGrupy] WHERE ([Active] = 1)");
+            // Only active groups are offered, and the edited item's own group, so an inactive group
+            // cannot be newly chosen.
+            Command asortymentGrupyCmd = new Command("SELECT * FROM [AsortymentGrupy] WHERE ([Active] = 1) OR ([GrupaID] = @GrupaID)");
+            asortymentGrupyCmd.AddParameter("@GrupaID", SqlDbType.Int, m_rowAsortyment["GrupaID"]);
             asortymentGrupyTab = DataBase.Basic.ExecuteDataTable(asortymentGrupyCmd);
             asortymentGrupyBindingSource.DataSource = asortymentGrupyTab;
 
@@ -56,12 +58,11 @@ namespace ObdaNor.MelriNia
                 nettoTextBox.Text = m_rowAsortyment["Netto"].ToString();
                 cbActive.Checked = Convert.ToBoolean(m_rowAsortyment["Active"]);
                 // nettoTextBox.Text was set above with m_edit false, so brutto has already been
-                // derived from it. This pass recomputes netto from that brutto so netto shows in
-                // the strNetto format.
+                // derived from it. This pass writes the stored netto again in the strNetto format.
                 if (!m_edit)
                 {
                     m_edit = true;
-                    ObliczNetto();
+                    nettoTextBox.Text = Convert.ToDecimal(m_rowAsortyment["Netto"]).ToString(strNetto);
                     m_edit = false;
                 }
             }
@@ -202,9 +203,10 @@ namespace ObdaNor.MelriNia
 
             if(m_nowy)
             {
-                // Takes the highest key in the table as the id of the row just inserted, and
-                // stores it back into the caller's row.
-                cmd = new Command("SELECT MAX(AsortymentID) FROM [Asortyment]");
+                // Takes the highest key carrying the same name as the id of the row just
+                // inserted, and stores it back into the caller's row.
+                cmd = new Command("SELECT MAX(AsortymentID) FROM [Asortyment] WHERE ([Nazwa] = @Nazwa)");
+                cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, m_rowAsortyment["Nazwa"]);
                 m_rowAsortyment["AsortymentID"] = (int)DataBase.Basic.ExecuteScalar(cmd);
             }
 

@@ -69,13 +69,14 @@ namespace ObdaNor.MelriNia
 
             this.dks_dodok_id = dks_dodok_id;
             dks_user_id = UserLoginForm.UserID;
+            // The type defaults come first, so that a row loaded by popraw keeps its payment form.
+            CDokKasowe_();
             if (popraw)
             {
                 Odczytaj(dks_dodok_id, dokKasTyp);
             }
-            CDokKasowe_();
             // When popraw loaded a row, this reassignment rebuilds dks_nrpelny from the loaded
-            // date and number, using the prefix that CDokKasowe_ has just set.
+            // date, number and prefix.
             Dks_dataplat = dks_dataplat;
         }
 
@@ -609,7 +610,7 @@ ORDER BY dks_dataplat
                 T("dks_dataplat");
             dgv.Columns["dks_dataplat"].Width = 110;
             dgv.Columns["dks_dataplat"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dgv.Columns["dks_dataplat"].DefaultCellStyle.Format = "yyyy-MM-dd hh:mm";
+            dgv.Columns["dks_dataplat"].DefaultCellStyle.Format = "yyyy-MM-dd HH:mm";
 
             dgv.Columns[col].Name = dgv.Columns[col++].DataPropertyName = "dks_nrpelny";
             dgv.Columns["dks_nrpelny"].HeaderText =

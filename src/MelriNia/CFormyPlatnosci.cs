@@ -91,7 +91,11 @@ namespace ObdaNor.MelriNia
       DataTable myDane = DataBase.Basic.ExecuteDataTable("Select FormyPlatnosciID, Nazwa From [FormyPlatnosci] ORDER BY [Nazwa]");
       cbForma.DataSource = myDane;
       if (pierwszyPusty)
-        myDane.Rows.Add(new object[] { 0, "-- All --" });
+      {
+        DataRow pusty = myDane.NewRow();
+        pusty.ItemArray = new object[] { 0, "-- All --" };
+        myDane.Rows.InsertAt(pusty, 0);
+      }
       cbForma.DisplayMember = "Nazwa";
       cbForma.ValueMember = "FormyPlatnosciID";
       if (pierwszyPusty)

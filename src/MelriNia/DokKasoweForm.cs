@@ -73,6 +73,7 @@ namespace ObdaNor.MelriNia
                 cDokKasowe.cUczen = cUczen;
                 CUczenToComp();
             }
+            form.Dispose();
         }
 
         private void btnEdytuj_Click(object sender, EventArgs e)
@@ -82,6 +83,7 @@ namespace ObdaNor.MelriNia
             {
                 CUczenToComp();
             }
+            form.Dispose();
         }
 
         private void dtpData_ValueChanged(object sender, EventArgs e)
@@ -215,8 +217,9 @@ namespace ObdaNor.MelriNia
             cDokKasowe.dks_rok = tbRok.Text;
             cDokKasowe.dks_tytul = tbTytul.Text;
             cDokKasowe.dks_kwota = nudKwota.Value;
-            cDokKasowe.dks_platnosc1_id = (int)cbFormaPlatnosci.SelectedValue;
-            // With no user selected, the previously stored user ID is kept.
+            // With no payment form or no user selected, the previously stored ID is kept.
+            if (cbFormaPlatnosci.SelectedValue != null)
+                cDokKasowe.dks_platnosc1_id = (int)cbFormaPlatnosci.SelectedValue;
             if (cbUser.SelectedValue != null)
                 cDokKasowe.dks_user_id = (int)cbUser.SelectedValue;
             cDokKasowe.dks_klient_id = cDokKasowe.cUczen.UczenID;
