@@ -114,8 +114,10 @@ namespace ObdaNor.MelriNia
 
             if (m_GrupaID == 0)
             {
-                // Jak w AsortymentForm: nowy klucz to największy GrupaID w tabeli.
-                m_GrupaID = Convert.ToInt32(DataBase.Basic.ExecuteScalar(new Command("SELECT MAX(GrupaID) FROM [AsortymentGrupy]")));
+                // Jak w AsortymentForm: nowy klucz to największy GrupaID grupy o tej nazwie.
+                cmd = new Command("SELECT MAX(GrupaID) FROM [AsortymentGrupy] WHERE ([Nazwa] = @Nazwa)");
+                cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, m_Nazwa);
+                m_GrupaID = Convert.ToInt32(DataBase.Basic.ExecuteScalar(cmd));
             }
 
             this.DialogResult = DialogResult.OK;
