@@ -184,7 +184,7 @@ namespace ObdaNor.MelriNia
 
             string sql = "";
             if(m_nowy)
-                sql = @"INSERT INTO [Asortyment] ([GrupaID], [PKWiU], [Nazwa], [Jednostka], [Netto], [VAT], [Active]) VALUES ( @GrupaID, @PKWiU, @Nazwa, @Jednostka, @Netto, @VAT, @Active)";
+                sql = @"INSERT INTO [Asortyment] ([GrupaID], [PKWiU], [Nazwa], [Jednostka], [Netto], [VAT], [Active]) VALUES ( @GrupaID, @PKWiU, @Nazwa, @Jednostka, @Netto, @VAT, @Active); SELECT @@IDENTITY";
             else
                 sql = @"UPDATE [Asortyment] SET [GrupaID] = @GrupaID, [PKWiU] = @PKWiU, [Nazwa] = @Nazwa, [Jednostka] = @Jednostka, [Netto] = @Netto, [VAT] = @VAT , [Active] = @Active WHERE (([AsortymentID] = @AsortymentID))";
 
@@ -199,16 +199,15 @@ namespace ObdaNor.MelriNia
             cmd.AddParameter("@Netto", SqlDbType.Decimal, m_rowAsortyment["Netto"]);
             cmd.AddParameter("@VAT", SqlDbType.TinyInt, m_rowAsortyment["VAT"]);
             cmd.AddParameter("@Active", SqlDbType.Bit, m_rowAsortyment["Active"]);
-            DataBase.Basic.ExecuteNonQuery(cmd);
 
             if(m_nowy)
             {
-                // Takes the highest key carrying the same name as the id of the row just
-                // inserted, and stores it back into the caller's row.
-                cmd = new Command("SELECT MAX(AsortymentID) FROM [Asortyment] WHERE ([Nazwa] = @Nazwa)");
-                cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, m_rowAsortyment["Nazwa"]);
-                m_rowAsortyment["AsortymentID"] = (int)DataBase.Basic.ExecuteScalar(cmd);
+                // The id of the row just inserted comes back from the insert's own command, and
+                // is stored back into the caller's row.
+                m_rowAsortyment["AsortymentID"] = Convert.ToInt32(DataBase.Basic.ExecuteScalar(cmd));
             }
+            else
+                DataBase.Basic.ExecuteNonQuery(cmd);
 
             this.DialogResult = DialogResult.OK;
             // The result is set before Dispose so the caller still reads OK or Cancel.

@@ -103,22 +103,21 @@ namespace ObdaNor.MelriNia
 
             string sql;
             if (m_GrupaID == 0)
-                sql = "INSERT INTO [AsortymentGrupy] ([Nazwa], [Active]) VALUES (@Nazwa, @Active)";
+                sql = "INSERT INTO [AsortymentGrupy] ([Nazwa], [Active]) VALUES (@Nazwa, @Active); SELECT @@IDENTITY";
             else
                 sql = "UPDATE [AsortymentGrupy] SET [Nazwa] = @Nazwa, [Active] = @Active WHERE ([GrupaID] = @GrupaID)";
             Command cmd = new Command(sql);
             cmd.AddParameter("@GrupaID", SqlDbType.Int, m_GrupaID);
             cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, m_Nazwa);
             cmd.AddParameter("@Active", SqlDbType.Bit, m_Active);
-            DataBase.Basic.ExecuteNonQuery(cmd);
 
             if (m_GrupaID == 0)
             {
-                // Jak w AsortymentForm: nowy klucz to największy GrupaID grupy o tej nazwie.
-                cmd = new Command("SELECT MAX(GrupaID) FROM [AsortymentGrupy] WHERE ([Nazwa] = @Nazwa)");
-                cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, m_Nazwa);
+                // Jak w AsortymentForm: nowy klucz zwraca samo polecenie INSERT.
                 m_GrupaID = Convert.ToInt32(DataBase.Basic.ExecuteScalar(cmd));
             }
+            else
+                DataBase.Basic.ExecuteNonQuery(cmd);
 
             this.DialogResult = DialogResult.OK;
             this.Dispose();
