@@ -521,7 +521,7 @@ namespace ObdaNor
 			this.nudWartosc.DecimalPlaces = 2;
 			this.nudWartosc.Location = new System.Drawing.Point(299, 210);
 			this.nudWartosc.Maximum = new decimal(new int[] {
-            10000,
+            100000000,
             0,
             0,
             0});
@@ -592,7 +592,6 @@ namespace ObdaNor
 			this.dtpTermin.Name = "dtpTermin";
 			this.dtpTermin.Size = new System.Drawing.Size(154, 20);
 			this.dtpTermin.TabIndex = 3;
-			this.dtpTermin.ValueChanged += new System.EventHandler(this.dataDateTimePicker_ValueChanged);
 			// 
 			// label3
 			// 
@@ -1174,7 +1173,7 @@ namespace ObdaNor
 					}
 					else if (iZnak == '1')
 					{
-						sJednosci = "jedynaście";
+						sJednosci = "jedenaście";
 					}
 					else if (iZnak == '2')
 					{
@@ -1186,7 +1185,7 @@ namespace ObdaNor
 					}
 					else if (iZnak == '4')
 					{
-						sJednosci = "czterynaście";
+						sJednosci = "czternaście";
 					}
 					else if (iZnak == '5')
 					{
@@ -1198,11 +1197,11 @@ namespace ObdaNor
 					}
 					else if (iZnak == '7')
 					{
-						sJednosci = "siedemnascie";
+						sJednosci = "siedemnaście";
 					}
 					else if (iZnak == '8')
 					{
-						sJednosci = "osiemnascie";
+						sJednosci = "osiemnaście";
 					}
 					else if (iZnak == '9')
 					{
@@ -2146,8 +2145,7 @@ namespace ObdaNor
             }
 			// Setting nudWartosc raises nudWartosc_ValueChanged, which would recompute nudCena and
 			// fire this handler again; the flag breaks that loop. Example: 3 × 45,50 gives 136,50.
-			// A product above the 10000 Maximum makes the Value setter throw
-			// ArgumentOutOfRangeException.
+			// The value's Maximum is the product of the quantity's and the price's, so any product fits.
 			_edit = true;
             nudWartosc.Value = decimal.Parse((nudIlosc.Value * nudCena.Value).ToString("F2"));
 			_edit = false;

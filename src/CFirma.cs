@@ -50,7 +50,7 @@ namespace ObdaNor
             string SQL = "";
             if (this.FirmaID <= 0)
             {
-                SQL = "INSERT INTO Firma (Nazwa ,Adres ,NIP) VALUES (@Nazwa, @Adres, @NIP)";
+                SQL = "INSERT INTO Firma (Nazwa ,Adres ,NIP) VALUES (@Nazwa, @Adres, @NIP); SELECT @@IDENTITY";
             }
             else
             {
@@ -63,18 +63,15 @@ namespace ObdaNor
 
             cmd.AddParameter("NIP", SqlDbType.NVarChar, this.NIP);
 
+            // A new company (FirmaID 0 or less) gets its ID back from the insert's own command, so
+            // a company of the same Nazwa saved elsewhere at the same time is never taken for it.
+            if (this.FirmaID <= 0)
+            {
+                this.FirmaID = System.Convert.ToInt32(DataBase.Basic.ExecuteScalar(cmd));
+                return true;
+            }
             if (DataBase.Basic.ExecuteNonQuery(cmd) == 1)
             {               
-                // The new ID is the highest FirmaID with the same Nazwa, so among companies
-                // sharing a name the latest insert is taken.
-                if (this.FirmaID == 0)
-                {                    
-                    SQL = "SELECT MAX(FirmaID) FROM Firma WHERE Nazwa = @Nazwa";
-                    cmd = new Command(SQL);
-                    cmd.AddParameter("Nazwa", SqlDbType.NVarChar, this.Nazwa);          
-
-                    this.FirmaID = (int)DataBase.Basic.ExecuteScalar(cmd);
-                }
                 return true;
             }
             return false;

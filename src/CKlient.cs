@@ -52,6 +52,8 @@ namespace ObdaNor
             {
                 this.klientID=(int)t.Rows[0]["klientID"];
                 nazwisko = t.Rows[0]["nazwisko"].ToString();
+                if (t.Rows[0]["firmaID"].ToString() != "")
+                    firmaID = (int)t.Rows[0]["firmaID"];
             }
             else MessageBox.Show("Dane klienta nie zostały wprowadzone");
 
@@ -63,7 +65,7 @@ namespace ObdaNor
             string cmd="";
             if (klientID <= 0)
             {
-                cmd = "Insert Into [Klient] ([nazwisko], [firmaID]) Values (@nazwisko, @firmaID);";
+                cmd = "Insert Into [Klient] ([nazwisko], [firmaID]) Values (@nazwisko, @firmaID); SELECT @@IDENTITY;";
 
             }
             else
@@ -82,19 +84,15 @@ namespace ObdaNor
             else if (DataBase.Basic.ToString() == "CMySQL")
                 DataBase.Basic.SetParameters("@FirmaID", SqlDbType.Int, DBNull.Value);
             else DataBase.Basic.SetParameters("@FirmaID", SqlDbType.Int, System.Data.SqlTypes.SqlInt32.Null);
+            // A new record (klientID 0 or less) gets its id back from the insert's own command,
+            // so a client with the same surname saved elsewhere at the same time is never taken.
+            if (klientID <= 0)
+            {
+                klientID = Convert.ToInt32(DataBase.Basic.ExecuteScalar());
+                return true;
+            }
             if (DataBase.Basic.ExecuteNonQuery() == 1)
             {
-                // A new record is recognised by klientID == 0 only; a negative id is inserted but
-                // never gets its new id read back.
-                if (klientID == 0)
-                {
-                    // The new id is found as the highest klientID with this surname, so two
-                    // concurrent inserts of the same surname can both read the same id.
-                    cmd = "SELECT MAX([klientID]) FROM [Klient] WHERE (nazwisko = @nazwisko)";
-                    DataBase.Basic.NewCommand(cmd);
-                    DataBase.Basic.SetParameters("@nazwisko", SqlDbType.NVarChar, nazwisko);
-                    klientID = int.Parse(DataBase.Basic.ExecuteScalar().ToString());
-                }
                 return true;
             }
             else
@@ -117,7 +115,7 @@ namespace ObdaNor
 
         public static DataTable GetTable()
         {
-            DataTable dt = DataBase.Basic.ExecuteDataTable("SELECT * FROM Klient ORDER BY Nazwa");
+            DataTable dt = DataBase.Basic.ExecuteDataTable("SELECT * FROM Klient ORDER BY nazwisko");
 
 
             return dt;

@@ -47,7 +47,8 @@ namespace ObdaNor
 			{
 				this.klientID = (int)dt.Rows[0]["klientID"];
 				this.nazwisko = dt.Rows[0]["nazwisko"].ToString();
-				
+				if (dt.Rows[0]["firmaID"].ToString() != "")
+				{ this.firmaID = (int)dt.Rows[0]["firmaID"]; }
 			}
 			else
 			{ MessageBox.Show("Dane klienta nie zostały wprowadzone"); return;}
@@ -57,7 +58,7 @@ namespace ObdaNor
 		{
 			string txtSql = "";
 			if (klientID <= 0)
-			{ txtSql = "Insert Into [Klient] ([nazwisko], [firmaID]) Values (@nazwisko, @firmaID);"; }
+			{ txtSql = "Insert Into [Klient] ([nazwisko], [firmaID]) Values (@nazwisko, @firmaID); SELECT @@IDENTITY;"; }
 			else
 			{ txtSql = "UPDATE [Klient] SET [nazwisko] = @nazwisko, [firmaID] = @firmaID WHERE ([klientID] = @klientID)"; }
 
@@ -71,17 +72,15 @@ namespace ObdaNor
 			{ cmd.AddParameter("@FirmaID", SqlDbType.Int, DBNull.Value); }
 			else
 			{ cmd.AddParameter("@FirmaID", SqlDbType.Int, System.Data.SqlTypes.SqlInt32.Null); }
+			// A new client gets its ID back from the insert's own command, so a client with the
+			// same nazwisko saved elsewhere at the same time is never taken for it.
+			if (klientID <= 0)
+			{
+				klientID = Convert.ToInt32(Basic.ExecuteScalar(cmd));
+				return true;
+			}
 			if (Basic.ExecuteNonQuery(cmd) == 1)
 			{
-				// The new ID is taken as the highest klientID with this nazwisko, so two clients
-				// with the same name saved together can get the wrong one.
-				if (klientID == 0)
-				{
-					txtSql = "SELECT MAX([klientID]) FROM [Klient] WHERE (nazwisko = @nazwisko)";
-					cmd = new Command(txtSql);
-					cmd.AddParameter("@nazwisko", SqlDbType.NVarChar, nazwisko);
-					klientID = int.Parse(Basic.ExecuteScalar(cmd).ToString());
-				}
 				return true;
 			}
 			else
@@ -100,7 +99,7 @@ namespace ObdaNor
 		
 		public static DataTable GetTable()
 		{
-			DataTable dt = Basic.ExecuteDataTable("SELECT * FROM Klient ORDER BY Nazwa");
+			DataTable dt = Basic.ExecuteDataTable("SELECT * FROM Klient ORDER BY nazwisko");
 			return dt;
 		}
 		

@@ -160,6 +160,10 @@ namespace EvneRix.Tests
                     int nr = int.Parse(Wspolne.Pole<TextBox>(f, "tbRachunekNr").Text);
                     Assert.Equal(nr, Convert.ToInt32(DataBase.Basic.ExecuteScalar(
                         "SELECT IFNULL(MAX(RachunekNr), 0) FROM Rachunki WHERE YEAR(Data) = YEAR(CURDATE()) AND MONTH(Data) = MONTH(CURDATE())")) + 1);
+                    // Wartość to ilość razy cena, także ponad 10000.
+                    Wspolne.Pole<NumericUpDown>(f, "nudIlosc").Value = 200;
+                    Wspolne.Pole<NumericUpDown>(f, "nudCena").Value = 100;
+                    Assert.Equal(20000m, Wspolne.Pole<NumericUpDown>(f, "nudWartosc").Value);
                     Wspolne.Pole<NumericUpDown>(f, "nudWartosc").Value = 1250.50m;
                     Assert.True(f.PodgladForm(true));
                     Microsoft.Reporting.WinForms.ReportViewer raport = Wspolne.Pole<Microsoft.Reporting.WinForms.ReportViewer>(f, "rpvBookingConfirmation");
@@ -204,6 +208,10 @@ namespace EvneRix.Tests
                     Assert.Equal("/03/" + rok, Wspolne.Pole<Label>(f, "lblRok").Text);
                     data.Value = new DateTime(rok, 4, 2);
                     Assert.Equal("1", nr.Text);
+                    // Termin płatności nie zmienia wpisanego numeru.
+                    nr.Text = "5";
+                    Wspolne.Pole<DateTimePicker>(f, "dtpTermin").Value = new DateTime(rok, 4, 20);
+                    Assert.Equal("5", nr.Text);
 
                     Settings.Zajecia.RozRokMie = true;
                     data.Value = new DateTime(rok, 5, 2);
@@ -226,6 +234,26 @@ namespace EvneRix.Tests
             Assert.StartsWith("  dziesięć tysięcy. ", VelveNia.KwotaSlownie.LSlownie(10000m));
             Assert.StartsWith("  dwanaście tysięcy. ", VelveNia.KwotaSlownie.LSlownie(12000m));
             Assert.StartsWith(" dwadzieścia dwa tysiące. ", VelveNia.KwotaSlownie.LSlownie(22000m));
+        }
+
+        [Fact]
+        public void Klient_ZFirma_PoWczytaniuIZapisieZachowujeFirme()
+        {
+            CFirma firma = new CFirma(0);
+            firma.Nazwa = "Firma" + Unikat();
+            Assert.True(firma.Zapis());
+            CKlient klient = new CKlient(0);
+            klient.nazwisko = "Klient" + Unikat();
+            klient.firmaID = firma.FirmaID;
+            Assert.True(klient.Zapis());
+            CKlient wczytany = new CKlient(klient.klientID);
+            Assert.Equal(firma.FirmaID, wczytany.firmaID);
+            Assert.True(wczytany.Zapis());
+            CUczen5 klient5 = new CUczen5(klient.klientID);
+            Assert.True(klient5.Zapis());
+            Assert.Equal(firma.FirmaID, Pole("SELECT firmaID FROM Klient WHERE klientID = @p0", klient.klientID));
+            Assert.Contains(klient.nazwisko, CKlient.GetTable().Rows.Cast<DataRow>().Select(r => r["nazwisko"].ToString()));
+            Assert.Contains(klient.nazwisko, CUczen5.GetTable().Rows.Cast<DataRow>().Select(r => r["nazwisko"].ToString()));
         }
 
         [Fact]
