@@ -834,9 +834,9 @@ namespace ObdaNor
                 }
 
                 PrzeliczSume();
-                _edit = false;
 
             }
+            _edit = false;
         }
         #endregion
         #region Przelicz...
@@ -1485,7 +1485,7 @@ namespace ObdaNor
             m_AsortymentDataTable.Rows[rowCurrentChanged - 1]["WartoscNetto"] = wartoscNetto - (decimal)m_AsortymentDataTable.Rows[rowCurrentChanged - 2]["WartoscNetto"];
             m_AsortymentDataTable.Rows[rowCurrentChanged - 1]["Vat"] = m_AsortymentDataTable.Rows[rowCurrentChanged]["Vat"];
             m_AsortymentDataTable.Columns["WartoscVat"].ReadOnly = false;
-            m_AsortymentDataTable.Rows[rowCurrentChanged - 1]["WartoscVat"] = wartoscBrutto - wartoscNetto - (decimal)m_AsortymentDataTable.Rows[rowCurrentChanged - 2]["WartoscVat"];
+            m_AsortymentDataTable.Rows[rowCurrentChanged - 1]["WartoscVat"] = wartoscVat - (decimal)m_AsortymentDataTable.Rows[rowCurrentChanged - 2]["WartoscVat"];
             m_AsortymentDataTable.Columns["WartoscVat"].ReadOnly = true;
             m_AsortymentDataTable.Rows[rowCurrentChanged - 1]["WartoscBrutto"] = wartoscBrutto - (decimal)m_AsortymentDataTable.Rows[rowCurrentChanged - 2]["WartoscBrutto"];
         }

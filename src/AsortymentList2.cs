@@ -1134,8 +1134,8 @@ namespace ObdaNor
 
                 }
                 PrzeliczSume();
-                _edit = false;
             }
+            _edit = false;
         }
 
         //Dodatkowe   
@@ -1715,8 +1715,9 @@ namespace ObdaNor
             brutto = decimal.Parse(brutto.ToString("F2"));
             decimal wNetto = OblwNetto(netto, ilosc, rabat);
             // Example with net leading: net 10.00, VAT 23, quantity 3, no discount gives gross
-            // 12.30, value net 30.00, value gross 36.90 and VAT 6.90.
-            decimal wBrutto = OblwBrutto(brutto, ilosc, rabat);
+            // 12.30, value net 30.00, value gross 36.90 and VAT 6.90. Value gross comes from the
+            // value net, as in PrzeliczWiersz, not from the rounded unit gross.
+            decimal wBrutto = OblwBrutto(wNetto, vat);
             if (!WiodaceNetto)
             {
                 wBrutto = OblwBrutto(brutto,ilosc,rabat);
@@ -1987,8 +1988,8 @@ namespace ObdaNor
             tabAsort.Rows[rowCurrentChanged - 1]["dpoz_wnetto"] = wartoscNetto - (decimal)tabAsort.Rows[rowCurrentChanged - 2]["dpoz_wnetto"];
                                     tabAsort.Rows[rowCurrentChanged - 1]["dpoz_vat"] = tabAsort.Rows[rowCurrentChanged]["dpoz_vat"];
             tabAsort.Columns["dpoz_wvat"].ReadOnly = false;
-            // Correction VAT value is (after gross - after net) - before VAT value.
-            tabAsort.Rows[rowCurrentChanged - 1]["dpoz_wvat"] = wartoscBrutto - wartoscNetto - (decimal)tabAsort.Rows[rowCurrentChanged - 2]["dpoz_wvat"];
+            // Correction VAT value is after VAT value - before VAT value.
+            tabAsort.Rows[rowCurrentChanged - 1]["dpoz_wvat"] = wartoscVat - (decimal)tabAsort.Rows[rowCurrentChanged - 2]["dpoz_wvat"];
             tabAsort.Columns["dpoz_wvat"].ReadOnly = true;            
             tabAsort.Rows[rowCurrentChanged - 1]["dpoz_wbrutto"] = wartoscBrutto - (decimal)tabAsort.Rows[rowCurrentChanged - 2]["dpoz_wbrutto"];
             if (colCurrentChanged == (Int32)AsortymentList2.Kolumna.dpoz_vat)

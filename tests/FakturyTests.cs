@@ -87,6 +87,8 @@ namespace EvneRix.Tests
             Assert.Equal(2, poz.Rows.Count);
             Assert.Equal("Kurs angielskiego", poz.Rows[0]["dpoz_nazwa"]);
             Assert.Equal(46M, Convert.ToDecimal(poz.Rows[0]["dpoz_wvat"]));
+            // Faktura zapłacona gotówką ma swój dokument KP na kwotę brutto.
+            Assert.Equal(300M, Convert.ToDecimal(DataBase.Basic.ExecuteScalar("SELECT dks_kwota FROM dok_kasowe WHERE dks_typ = 1 AND dks_dodok_id = " + dok.dok_id)));
 
             using (DokumentForm f = Okno(new DokumentForm(odczyt)))
             {
@@ -158,7 +160,9 @@ namespace EvneRix.Tests
                     Wspolne.Klik(d, "DrukujDokumentForm_Load");
                     Assert.True(Wspolne.Pole<CheckBox>(d, "cbFiskalizuj").Checked);
                     Assert.False(Wspolne.Pole<CheckBox>(d, "cbOryginal").Checked);
-                    Wspolne.Klik(d, "btnDrukuj_Click");
+                    // Kasa odmawia rozpoczęcia (otwarta transakcja); "Tak" ponawia i paragon przechodzi.
+                    KWKasiarz.Kasiarz.Drukarka.TransactionStart();
+                    Wspolne.PrzyOknach(() => Wspolne.Klik(d, "btnDrukuj_Click"), okno => okno.DialogResult = DialogResult.Yes);
                     Assert.Equal(DialogResult.OK, d.DialogResult);
                 }
             }
@@ -166,6 +170,8 @@ namespace EvneRix.Tests
 
             CDokument odczyt = new CDokument(par.dok_id);
             Assert.True(odczyt.dok_fiskalny);
+            Assert.True(odczyt.ZapiszZafiskalizowano());
+            Assert.True(odczyt.ZapiszWydrukowano());
             Assert.StartsWith("PA 10/", odczyt.dok_nrpelny);
             Assert.Equal(fak.dok_id, odczyt.dok_dodok_id);
             Assert.Equal(2, odczyt.dok_platnosc1_id);
@@ -319,6 +325,22 @@ namespace EvneRix.Tests
                 Assert.Equal(0.01M, r23["WartoscVat2"]);
                 Assert.Equal(0.8M, vat.Select("VAT2 = 8")[0]["WartoscVat2"]);
                 Assert.Equal(10.07M, Pozycje(f).SumaNetto);
+            }
+            // Ceny netto wiodące: brutto i VAT wiersza z wartości netto (0,03 × 1,23), nie z zaokrąglonej ceny brutto.
+            CDokument dok = new CDokument(CDokument.DokumentTyp.Faktura);
+            dok.oblNetto = true;
+            using (DokumentForm f = Okno(new DokumentForm(dok)))
+            {
+                // Kliknięcie podpowiedzi "Start" (bez wyszukiwania) nie blokuje listy.
+                ContextMenuStrip menu = Wspolne.Pole<ContextMenuStrip>(Pozycje(f), "cmsSzukajA");
+                Pozycje(f).GetType().GetMethod("cmsSzukajA_ItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Pozycje(f), new object[] { menu, new ToolStripItemClickedEventArgs(menu.Items[0]) });
+                Assert.False(Wspolne.Pole<bool>(Pozycje(f), "_edit"));
+
+                Pozycje(f).DodajAsortyment(0, 0, "D", "", 3M, "szt.", 0, 23, 0.01M, 0M);
+                DataRow r = Pozycje(f).AsortymentDataTable.Rows[0];
+                Assert.Equal(0.04M, r["dpoz_wbrutto"]);
+                Assert.Equal(0.01M, r["dpoz_wvat"]);
             }
         }
 

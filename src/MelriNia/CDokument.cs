@@ -279,7 +279,7 @@ namespace ObdaNor.MelriNia
 
         public bool Zapisz(AsortymentList2 asList)
         {
-            bool sprz = false;
+            bool sprz = true;
             bool nowy = false;
             string command = "";
             if (this.cPrzydziel != null)
@@ -601,7 +601,7 @@ namespace ObdaNor.MelriNia
                 return false;
             }
             else
-                return false;
+                return true;
         }
 
         public bool ZapiszWydrukowano()
@@ -618,7 +618,7 @@ namespace ObdaNor.MelriNia
                 return false;
             }
             else
-                return false;
+                return true;
         }
 
         public static bool Usun(int dok_id, string dok_nrpelny, DateTime datWyst, bool fisk)

@@ -110,8 +110,8 @@ namespace ObdaNor.MelriNia
         }
 
         /// <summary>
-        /// Returns the last character of the description of the first matching rate, or a space
-        /// when none matches.
+        /// Returns the last character of the description of the first matching rate that has
+        /// one, or a space when none matches.
         /// </summary>
         public static char PTU(decimal vat)
         {
@@ -120,10 +120,10 @@ namespace ObdaNor.MelriNia
             foreach (System.Data.DataRow row in tabVat.Rows)
             {
                 // A zero rate also matches the row stored as 100, which is how a non-numeric name
-                // is saved above.
-                if ((decimal)row["vat_wartosc"] == vat || (vat == 0 && (decimal)row["vat_wartosc"] == 100))
+                // is saved above. A row with an empty description has no letter and is passed
+                // over.
+                if (((decimal)row["vat_wartosc"] == vat || (vat == 0 && (decimal)row["vat_wartosc"] == 100)) && row["vat_opis"].ToString() != "")
                 {
-                    // An empty description here throws on index -1.
                     ptu = row["vat_opis"].ToString()[row["vat_opis"].ToString().Length - 1];
                     return ptu;
                 }

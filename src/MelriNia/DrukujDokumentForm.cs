@@ -202,11 +202,13 @@ namespace ObdaNor.MelriNia
             {
                 PodgladForm fpodgl = new PodgladForm(cDok, reportPath, rds1, rds2, p);
                 fpodgl.ShowDialog();
+                fpodgl.Dispose();
             }
             else
             {
                 PodgladForm fpodgl = new PodgladForm(cDok, reportPath, rds1, rds2, rds3, p);
                 fpodgl.ShowDialog();
+                fpodgl.Dispose();
             }
         }
 
@@ -301,13 +303,12 @@ namespace ObdaNor.MelriNia
             {
                 if (Kasiarz.Drukarka.TransactionStart() == false)
                 {
-                    // On "Yes" the open transaction is cancelled and the whole method runs again.
-                    // This call still returns false whatever the retry returns, so the caller does
-                    // not mark the document as fiscalized on this path.
+                    // On "Yes" the open transaction is cancelled and the whole method runs again;
+                    // its result is this call's result.
                     if (MessageBox.Show(CDokument.T("Fiskal_BladTransactionStart"), "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         Kasiarz.Drukarka.TransactionCancel();
-                        DrukujParagon();
+                        return DrukujParagon();
                     }
                     return false;
                 }
@@ -794,6 +795,7 @@ namespace ObdaNor.MelriNia
             // after.
             this.Visible = false;
             dokForm.ShowDialog();
+            dokForm.Dispose();
         }
     }
 }

@@ -1805,7 +1805,7 @@ SELECT     Faktury.FakturaID, Faktury.DataWystawienia AS Data, Faktury.FakturaNr
                       Uczen ON Faktury.UczenID = Uczen.UczenID
  WHERE     (Faktury.DataWystawienia >= @DataS) AND (Faktury.DataWystawienia < @DataK)
  GROUP BY Faktury.FakturaID, Faktury.FakturaNr, Faktury.DataWystawienia, Uczen.Nazwisko, Uczen.Firma, FakturaAsortyment.Netto, Faktury.TerminPlatnosci, Faktury.Zaplacono, Faktury.Zaliczkowa, Uczen.Wojewodztwo, Uczen.Adres, Uczen.Email
- ORDER BY Data";
+ ORDER BY Data, Faktury.FakturaID";
                 #endregion
 
                 Command comm = new Command(cmd);
@@ -1834,10 +1834,10 @@ SELECT     Faktury.FakturaID, Faktury.DataWystawienia AS Data, Faktury.FakturaNr
                             continue;
                         }
                         // The CE query groups by line Netto too, so one document can come back as
-                        // several rows; rows sharing an ID sit next to each other after ORDER BY
-                        // Data only when dates match, and this backward walk folds each run of
-                        // equal IDs into the earliest row of the run. Example: three rows for
-                        // FakturaID 7 worth 10.00, 5.00 and 2.50 end as one row worth 17.50.
+                        // several rows; ORDER BY Data, FakturaID keeps rows sharing an ID next to
+                        // each other, and this backward walk folds each run of equal IDs into the
+                        // earliest row of the run. Example: three rows for FakturaID 7 worth
+                        // 10.00, 5.00 and 2.50 end as one row worth 17.50.
                         dr2["Wartosc"] = (decimal)dr2["Wartosc"] + (decimal)dr1["Wartosc"];
                         widokDataTable.Rows.Remove(dr1);
                     }
@@ -2043,7 +2043,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
                       Uczen ON Proformy.UczenID = Uczen.UczenID
  WHERE     (Proformy.DataWystawienia >= @DataS) AND (Proformy.DataWystawienia < @DataK)
  GROUP BY Proformy.ProformaID, Proformy.FakturaID, Proformy.ProformaNr, Proformy.DataWystawienia, Proformy.TerminPlatnosci, Uczen.Nazwisko, Uczen.Firma, ProformaAsortyment.Netto, Proformy.Anulowano, Uczen.Wojewodztwo, Uczen.Adres, Uczen.Email
- ORDER BY Data";
+ ORDER BY Data, Proformy.ProformaID";
                 #endregion
 
                 Command comm = new Command(cmd);
@@ -2719,8 +2719,9 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
                 widokBindingSource.RemoveFilter();
                 return;
             }
-            // Single quotes are doubled so that search text cannot break the filter expression.
-            string szukaj = this.tbSzukaj.Text.Replace("'", "''");
+            // Wildcards and brackets are bracketed and single quotes doubled, so that search text
+            // cannot break the filter expression: 50%' becomes 50[%]''.
+            string szukaj = System.Text.RegularExpressions.Regex.Replace(this.tbSzukaj.Text, @"[\[\]*%]", "[$0]").Replace("'", "''");
             // Not every list has every search column (receipts have no buyer, cash documents no
             // NIP); a missing one leaves the list unfiltered instead of throwing.
             string[] kolumny = { "", "dok_firma", "NIP", "Adres", "Email" };

@@ -165,12 +165,13 @@ namespace ObdaNor.MelriNia
         /// This constructor builds a bill from Rachunek.rdlc with the assortment data set only. Its
         /// parameter list has no DoZaplatyOpis, VAT0 or VAT0opis.
         /// </summary>
-        public PodgladForm(string opisFak1, string opisFak2, string opisFak3, DataRowView klientView, DataTable asortymentDT, decimal sumaBrutto, DateTime dataSprzedazy, DateTime dataWystawienia, DateTime dataPlatnosci, string forma, string uwagi, bool oryginal, string wystawil)
+        public PodgladForm(String numerDoc, string opisFak1, string opisFak2, string opisFak3, DataRowView klientView, DataTable asortymentDT, decimal sumaBrutto, DateTime dataSprzedazy, DateTime dataWystawienia, DateTime dataPlatnosci, string forma, string uwagi, bool oryginal, string wystawil)
         {
             InitializeComponent();
             if (wystawil == "Administrator")
                 wystawil = " ";
 
+            this.numerDoc = numerDoc;
             this.opis1 = opisFak1;
             this.rpvBookingConfirmation.LocalReport.ReportPath = Settings.Pozostale.pathDoc + "Rachunek.rdlc";
             this.rpvBookingConfirmation.LocalReport.EnableExternalImages = true;
@@ -246,12 +247,13 @@ namespace ObdaNor.MelriNia
         /// This constructor builds a correction invoice from Korekta.rdlc. A third data set,
         /// DataSet_Suma3, holds the correction and after-correction totals.
         /// </summary>
-        public PodgladForm(string opisFak1, string opisFak2, string opisFak3, DataRowView klientView, DataTable asortymentDT, DataTable sumaVatDT, decimal sumaBrutto, DateTime dataWystawienia, DateTime dataPlatnosci, string forma, string uwagi, bool oryginal, string wystawil)
+        public PodgladForm(String numerDoc, string opisFak1, string opisFak2, string opisFak3, DataRowView klientView, DataTable asortymentDT, DataTable sumaVatDT, decimal sumaBrutto, DateTime dataWystawienia, DateTime dataPlatnosci, string forma, string uwagi, bool oryginal, string wystawil)
         {
             InitializeComponent();
             if (wystawil == "Administrator")
                 wystawil = " ";
 
+            this.numerDoc = numerDoc;
             this.opis1 = opisFak1;
             this.rpvBookingConfirmation.LocalReport.ReportPath = Settings.Pozostale.pathDoc + "Korekta.rdlc";
             this.rpvBookingConfirmation.LocalReport.EnableExternalImages = true;

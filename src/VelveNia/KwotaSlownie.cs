@@ -110,7 +110,7 @@ namespace VelveNia
 
         /// <summary>
         /// For 1234,56 the result is "  jeden tysiąc. dwieście trzydzieści cztery zł. 56/100".
-        /// Amounts above 1,000,000 give an empty string.
+        /// Amounts from 1,000,000 up give an empty string.
         /// </summary>
         static public string LSlownie(decimal kwota)
         {
@@ -119,15 +119,15 @@ namespace VelveNia
             char[] zSetka = new char[] { ' ', ' ', ' ' };
 
             if (kwota < 0) return "minus " + LSlownie(-kwota);
-            // Keeps characters up to the first ',', so the integer part is cut off only when the
-            // current culture's decimal separator is a comma.
+            // Keeps characters up to the current culture's decimal separator, so zKwota is the
+            // integer part.
             foreach (char c in kwota.ToString().ToCharArray())
             {
-                if (c == ',') break;
+                if (c == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0]) break;
                 zKwota += c;
             }
 
-            if (kwota > (decimal)1000000)
+            if (kwota >= (decimal)1000000)
             {
                 return "";
             }
