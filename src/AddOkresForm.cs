@@ -50,11 +50,6 @@ namespace ObdaNor
 				}
 				else
 				{
-					// The new values go into the row view too, so a list bound to it shows them
-					// without reloading.
-					viewSem["DataRozp"] = dataRozpDateTimePicker.Value;
-					viewSem["DataKonc"] = dataKoncDateTimePicker.Value;
-					viewSem["Nazwa"] = nazwaTextBox.Text;
 					txtSql = "UPDATE [Semestr] SET [DataRozp] = @DataRozp, [DataKonc] = @DataKonc, [Nazwa] = @Nazwa WHERE (([SemestrID] = @SemestrID))";
 				}
 				Command cmd = new Command(txtSql);
@@ -65,6 +60,14 @@ namespace ObdaNor
 				cmd.AddParameter("@DataKonc", SqlDbType.DateTime, Helper.ToShortDateString(dataKoncDateTimePicker.Value));
 				cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, nazwaTextBox.Text);
 				Basic.ExecuteNonQuery(cmd);
+				if (viewSem != null)
+				{
+					// Once saved, the new values go into the row view too, so a list bound to it
+					// shows them without reloading.
+					viewSem["DataRozp"] = dataRozpDateTimePicker.Value;
+					viewSem["DataKonc"] = dataKoncDateTimePicker.Value;
+					viewSem["Nazwa"] = nazwaTextBox.Text;
+				}
 				DialogResult = DialogResult.OK;
 				// Closes the dialog after DialogResult is set, so the caller sees OK.
 				Dispose();

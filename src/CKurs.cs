@@ -38,10 +38,10 @@ namespace ObdaNor
 				this.PrzedmiotID = (int)dt.Rows[0]["PrzedmiotID"];
 				this.PoziomID = (int)dt.Rows[0]["PoziomID"];
 				this.Nazwa = dt.Rows[0]["Nazwa"].ToString();
-				// Active is not read here, so a loaded course always reports true. LpGodzin must
-				// fit a byte (0–255), or Convert.ToByte throws.
+				// LpGodzin must fit a byte (0–255), or Convert.ToByte throws.
 				this.LpGodzin = Convert.ToByte(dt.Rows[0]["LpGodzin"]);
 				this.Cena = Convert.ToDecimal(dt.Rows[0]["Cena"]);
+				this.Active = Convert.ToBoolean(dt.Rows[0]["Active"]);
 			}
 			else { MessageBox.Show("Dane kursu nie zostały pobrane"); return; }
 		}

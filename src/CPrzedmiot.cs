@@ -115,7 +115,7 @@ namespace ObdaNor
         {
             string sql = "DELETE FROM Przedmiot WHERE PrzedmiotID = @PrzedmiotID";
             Command command = new Command(sql);
-            command.AddParameter("@PrzedmiotID", SqlDbType.NVarChar, PrzedmiotID);
+            command.AddParameter("@PrzedmiotID", SqlDbType.Int, PrzedmiotID);
 
             if (DataBase.Basic.ExecuteNonQuery(command) == 1)
                 return true;

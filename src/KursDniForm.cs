@@ -129,14 +129,13 @@ namespace ObdaNor
           continue;
         row.Cells["dzienColumnDGV"].Value = weekDay.GetNazwe(Convert.ToByte(row.Cells["Dni"].Value));
         // MinutStart and MinutEnd are minutes after midnight stored as short, and the cast fails
-        // for any other column type. 1050 becomes "17:30", while 540 is shown as "9:0" because the
-        // format does not pad.
+        // for any other column type. 1050 becomes "17:30" and 545 becomes "9:05".
         hour = (short)row.Cells["MinutStart"].Value / 60;
         min = (short)row.Cells["MinutStart"].Value - hour * 60;
-        row.Cells["odColumnDGV"].Value = String.Format("{0}:{1}", hour, min);
+        row.Cells["odColumnDGV"].Value = String.Format("{0}:{1:00}", hour, min);
         hour = (short)row.Cells["MinutEnd"].Value / 60;
         min = (short)row.Cells["MinutEnd"].Value - hour * 60;
-        row.Cells["doColumnDGV"].Value = String.Format("{0}:{1}", hour, min);
+        row.Cells["doColumnDGV"].Value = String.Format("{0}:{1:00}", hour, min);
       }
     }
     #endregion
@@ -200,10 +199,9 @@ namespace ObdaNor
         DataRowView dzienRV = (DataRowView)this.bsDzien.Current;
         DateTime data = (DateTime)dzienRV["Data"];
 
-        // Sessions up to the start date are kept and counted, and later ones are dropped and
-        // regenerated from the weekday rows. startDate keeps the picker's time of day, so a
-        // session later on the start day itself is dropped and rebuilt.
-        if (data <= startDate)
+        // Sessions before the start day are kept and counted, and those from the start day on
+        // are dropped and regenerated from the weekday rows, whatever the picker's time of day.
+        if (data < startDate.Date)
         {
           min += (short)dzienRV["Minut"];
         }
@@ -444,6 +442,7 @@ namespace ObdaNor
     {
       DniWolneForm dnIrf = new DniWolneForm();
       DialogResult res = dnIrf.ShowDialog();
+      dnIrf.Dispose();
 
       if (res == DialogResult.OK)
       {

@@ -28,7 +28,7 @@ namespace ObdaNor
             catch
             {
                 MessageBox.Show("Zmiany nie mogły zostały zapisane! \n Jest to spowodowane najprawdopodobniej tym, \n że próbujesz usunięta ocena już przydzielona uczynią. \n Zamiast usuwać sugerowane jest odznaczenie pola ‘Active’.", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                daOcena = DataBase.Basic.FillDataTable("", tabOcena);
+                daOcena = COcena.FillDataTable(tabOcena);
             }
         }
 

@@ -118,9 +118,12 @@ namespace ObdaNor
 
         private void dodajbtn2_Click(object sender, EventArgs e)
         {
+            DataRowView przedmiot = (DataRowView)bsPrzedmiot.Current;
+            // A level needs a subject; with none listed nothing is added.
+            if (przedmiot == null)
+                return;
             DataRowView poziom = (DataRowView)bsPoziom.AddNew();
             bsPoziom.Position = bsPoziom.Count - 1; // pod Mono AddNew nie przechodzi na nowy wiersz
-            DataRowView przedmiot = (DataRowView)bsPrzedmiot.Current;
             // The new level is tied to the selected subject and gets a default name for the
             // dialog.
             poziom["PrzedmiotID"] = przedmiot["PrzedmiotID"];
@@ -202,7 +205,12 @@ namespace ObdaNor
                 this.bsPoziom.EndEdit();
                 CPoziom.UpdateDataTable(this.tabPoziom, daPoziom);
             }
-            catch {}
+            catch
+            {
+                // The window stays open, so the changes can be corrected or given up with Anuluj.
+                MessageBox.Show("Zmiany nie zostały zapisane!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             DialogResult = DialogResult.OK;
             Dispose();
         }

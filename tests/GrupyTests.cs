@@ -163,6 +163,13 @@ namespace EvneRix.Tests
                 Settings.Zajecia.GodzLek = false;
                 using (KursDniForm f = Plan(NowaGrupa(), 4, pon, 17 * 60, 18 * 60))
                     Assert.Equal(4, Zajecia(f).Length);
+                // drugi dzień tygodnia, gdy zajęcia pierwszego dnia są przed godziną z pola początku (10:00)
+                using (KursDniForm f = Plan(NowaGrupa(), 2, pon, 8 * 60, 9 * 60))
+                {
+                    Wspolne.Pole<ComboBox>(f, "dniComboBox").SelectedIndex = 3;
+                    Wspolne.Klik(f, "addDzienTBtn_Click");
+                    Assert.Equal(new[] { pon.AddHours(8), pon.AddDays(2).AddHours(8) }, Zajecia(f));
+                }
             }
             finally { Settings.Zajecia.GodzLek = godzLek; }
         }
@@ -193,6 +200,19 @@ namespace EvneRix.Tests
             DataRow kurs = Tabela("SELECT * FROM Kurs WHERE Nazwa = @Nazwa", nazwa).Rows[0];
             Assert.Equal(new object[] { semestrID, przedmiotB, poziomB, (short)30 },
                 new[] { kurs["SemestrID"], kurs["PrzedmiotID"], kurs["PoziomID"], kurs["LpGodzin"] });
+
+            // grupa nieaktywna poprawiona w oknie zostaje nieaktywna
+            DataBase.Basic.ExecuteNonQuery("UPDATE Kurs SET Active = 0 WHERE KursID = " + kurs["KursID"]);
+            using (AddGrupeForm f = new AddGrupeForm(Tabela("SELECT * FROM Kurs WHERE Nazwa = @Nazwa", nazwa).DefaultView[0]))
+            {
+                f.Show();
+                Wspolne.Pole<NumericUpDown>(f, "nudGodzin").Value = 40;
+                Wspolne.Klik(f, "zastosujBtn_Click");
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+            kurs = Tabela("SELECT * FROM Kurs WHERE Nazwa = @Nazwa", nazwa).Rows[0];
+            Assert.Equal((short)40, kurs["LpGodzin"]);
+            Assert.False((bool)kurs["Active"]);
         }
 
         [Fact]
@@ -247,6 +267,16 @@ namespace EvneRix.Tests
             int przedmiotID = (int)Tabela("SELECT PrzedmiotID FROM Przedmiot WHERE Rzeczownik = @Nazwa", nazwa).Rows[0][0];
             DataTable poziomy = Tabela("SELECT Nazwa FROM Poziom WHERE PrzedmiotID = " + przedmiotID);
             Assert.Equal("A1", ((DataRow)Assert.Single(poziomy.Rows))["Nazwa"]);
+
+            // wszystkie przedmioty usunięte z listy: dodanie poziomu nic nie dodaje
+            using (OperationPrzedmiot f = new OperationPrzedmiot())
+            {
+                f.Show();
+                while (Wspolne.Pole<BindingSource>(f, "bsPrzedmiot").Count > 0)
+                    Wspolne.Klik(f, "usunBtn_Click");
+                Wspolne.Klik(f, "dodajbtn2_Click");
+                Assert.Null(Wspolne.Pole<DataTable>(f, "tabPoziom").GetChanges(DataRowState.Added));
+            }
         }
 
         [Fact]
@@ -275,6 +305,25 @@ namespace EvneRix.Tests
             DataTable poziomy = Tabela("SELECT PoziomID, Active FROM Poziom WHERE PrzedmiotID = " + przedmiotID);
             Assert.Equal(uzywany, ((DataRow)Assert.Single(poziomy.Rows))["PoziomID"]);
             Assert.False((bool)poziomy.Rows[0]["Active"]);
+
+            // poziom usunięty w oknie, a w tym czasie dany grupie (np. na innym stanowisku): zapis się nie udaje,
+            // okno mówi o tym i zostaje otwarte
+            wolny = NowyPoziom(przedmiotID, true);
+            using (OperationPrzedmiot f = new OperationPrzedmiot())
+            {
+                f.Show();
+                BindingSource bsPrzedmiot = Wspolne.Pole<BindingSource>(f, "bsPrzedmiot");
+                bsPrzedmiot.Position = bsPrzedmiot.Find("PrzedmiotID", przedmiotID);
+                Wspolne.Klik(f, "przedmiotDataGridView_SelectionChanged");
+                BindingSource bsPoziom = Wspolne.Pole<BindingSource>(f, "bsPoziom");
+                bsPoziom.Position = bsPoziom.Find("PoziomID", wolny);
+                Wspolne.Klik(f, "usunBtn2_Click");
+                NowaGrupa(wolny);
+                int okna = 0;
+                Wspolne.PrzyOknach(() => Wspolne.Klik(f, "zapiszBtn_Click"), okno => { okna++; okno.Close(); });
+                Assert.Equal(1, okna);
+                Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            }
         }
 
         [Fact]
