@@ -38,7 +38,7 @@ namespace EvneRix.Tests
 
             using (RejestracjaForm g = new RejestracjaForm(true))
             {
-                Wspolne.Klik(g, "RezerwacjaForm_Load");
+                Wspolne.Klik(g, "RejestracjaForm_Load");
                 Assert.Equal(nazwa, Wspolne.Pole<TextBox>(g, "nazwaTextBox").Text);
                 Assert.Equal("Kraków", Wspolne.Pole<TextBox>(g, "miejscowoscTextBox").Text);
                 Assert.Equal("12 3456 7890", Wspolne.Pole<TextBox>(g, "nrKontaTextBox").Text);

@@ -787,7 +787,7 @@ namespace ObdaNor.mod_start
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Internetowa rejestracja programu";
-            this.Load += new System.EventHandler(this.RezerwacjaForm_Load);
+            this.Load += new System.EventHandler(this.RejestracjaForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
@@ -802,7 +802,7 @@ namespace ObdaNor.mod_start
         }
         #endregion
 
-        private void RezerwacjaForm_Load(object sender, System.EventArgs e)
+        private void RejestracjaForm_Load(object sender, System.EventArgs e)
         {
             Odczytaj();
         }
