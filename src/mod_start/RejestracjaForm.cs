@@ -807,7 +807,7 @@ namespace ObdaNor.mod_start
             Odczytaj();
         }
 
-        private string  TB64(string data)
+        private string  KodujBase64(string data)
         {
             if (data != null)
                 return Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(data));
@@ -815,7 +815,7 @@ namespace ObdaNor.mod_start
                 return null;
         }
 
-        private string BT64(string data)
+        private string DekodujBase64(string data)
         {
             if (data != null)
                 return System.Text.Encoding.Default.GetString(Convert.FromBase64String(data));
@@ -875,20 +875,20 @@ namespace ObdaNor.mod_start
                 string val = "http://register.velvenia.example/VelveNia/users/ProgramRegister.aspx?";
 
                 val += String.Format("Nazwisko={0}&Nazwa={1}&Ulica={2}&"
-                    , TB64(this.nazwiskoTextBox.Text)
-                    , TB64(this.nazwaTextBox.Text)
-                    , TB64(this.ulicaTextBox.Text));
+                    , KodujBase64(this.nazwiskoTextBox.Text)
+                    , KodujBase64(this.nazwaTextBox.Text)
+                    , KodujBase64(this.ulicaTextBox.Text));
 
                 val += String.Format("KodPocztowy={0}&Miejscowosc={1}&NIP={2}&"
-                    , TB64(this.kodTextBox.Text)
-                    , TB64(this.miejscowoscTextBox.Text)
-                    , TB64(this.nipTextBox.Text));
+                    , KodujBase64(this.kodTextBox.Text)
+                    , KodujBase64(this.miejscowoscTextBox.Text)
+                    , KodujBase64(this.nipTextBox.Text));
 
                 val += String.Format("Telefon={0}&WWW={1}&Email={2}&Program={3}&Ref={4}&Version={5}&CPU={6}"
-                    , TB64(this.telefonTextBox.Text)
-                    , TB64(this.wwwTextBox.Text)
-                    , TB64(this.emailTextBox.Text)
-                    , TB64(program)
+                    , KodujBase64(this.telefonTextBox.Text)
+                    , KodujBase64(this.wwwTextBox.Text)
+                    , KodujBase64(this.emailTextBox.Text)
+                    , KodujBase64(program)
                     , this.referencjeCB.Checked.ToString()
                     , ver.ToString()
                     , key
@@ -1396,20 +1396,20 @@ namespace ObdaNor.mod_start
                     string val = "http://register.velvenia.example/VelveNia/users/ProgramRegister.aspx?";
 
                     val += String.Format("Nazwisko={0}&Nazwa={1}&Ulica={2}&"
-                        , TB64(this.nazwiskoTextBox.Text)
-                        , TB64(this.nazwaTextBox.Text)
-                        , TB64(this.ulicaTextBox.Text));
+                        , KodujBase64(this.nazwiskoTextBox.Text)
+                        , KodujBase64(this.nazwaTextBox.Text)
+                        , KodujBase64(this.ulicaTextBox.Text));
 
                     val += String.Format("KodPocztowy={0}&Miejscowosc={1}&NIP={2}&"
-                        , TB64(this.kodTextBox.Text)
-                        , TB64(this.miejscowoscTextBox.Text)
-                        , TB64(this.nipTextBox.Text));
+                        , KodujBase64(this.kodTextBox.Text)
+                        , KodujBase64(this.miejscowoscTextBox.Text)
+                        , KodujBase64(this.nipTextBox.Text));
 
                     val += String.Format("Telefon={0}&WWW={1}&Email={2}&Program={3}&Ref={4}&Version={5}&CPU={6}"
-                        , TB64(this.telefonTextBox.Text)
-                        , TB64(this.wwwTextBox.Text)
-                        , TB64(this.emailTextBox.Text)
-                        , TB64(program)
+                        , KodujBase64(this.telefonTextBox.Text)
+                        , KodujBase64(this.wwwTextBox.Text)
+                        , KodujBase64(this.emailTextBox.Text)
+                        , KodujBase64(program)
                         , this.referencjeCB.Checked.ToString()
                         , ver.ToString()
                         , key
