@@ -149,8 +149,8 @@ namespace ObdaNor {
         public static void Money2TextBox_KeyPress(object sender, KeyPressEventArgs e){
             // maxS is the total digit count and maxE the fraction digits. After the subtraction
             // below, 7 - 2 = 5 integer digits are allowed, e.g. 99999,99.
-            int maxS = (int)7;
-            int maxE = (int)2;
+            int maxS = 7;
+            int maxE = 2;
 
             bool tekstZaznaczony = false;
 
@@ -392,8 +392,8 @@ namespace ObdaNor {
         /// assignment finds nothing to change and stops.
         /// </summary>
         public static void Money2TextBox_TextChanged(object sender) {
-            int maxS = (int)7;
-            int maxE = (int)2;
+            int maxS = 7;
+            int maxE = 2;
             TextBox textBox = (TextBox)sender;
 
             maxS = maxS - maxE;
