@@ -232,7 +232,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 // With no separator present, the separator and "00" are appended and the caret is
                 // put back where it was.
@@ -350,7 +350,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 int selectionStart = textBox.SelectionStart;
                 textBox.Text = textBox.Text + _znakUlamka + "00";
@@ -414,7 +414,7 @@ namespace ObdaNor {
             int selectionStart = textBox.SelectionStart;
             int selectionLenth = 0;
 
-            // czy pierwszy znak jest ¿le wpisany
+            // czy pierwszy znak jest źle wpisany
             if (textBox.Text[0] == _znakUlamka) {
                 s = "0";
                 selectionStart = 0;
@@ -486,7 +486,7 @@ namespace ObdaNor {
             int selectionStart = textBox.SelectionStart;
             int selectionLenth = 0;
 
-            // czy pierwszy znak jest ¿le wpisany
+            // czy pierwszy znak jest źle wpisany
             if (textBox.Text[0] == _znakUlamka) {
                 s = "0";
                 selectionStart = 0;
@@ -584,7 +584,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 int selectionStart = textBox.SelectionStart;
                 textBox.Text = textBox.Text + _znakUlamka + "00";
