@@ -99,7 +99,7 @@ namespace ObdaNor {
         /// all swallowed.
         /// </summary>
         public static void IntTextBox_KeyPress(KeyPressEventArgs e) {
-            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != 0x08;
+            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
         }
 
         public static char ZnakUlamka {
@@ -170,13 +170,13 @@ namespace ObdaNor {
 
             maxS = maxS - maxE;
             // Only digits, backspace and the culture separator get past this point.
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
             
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     // A backspace right after the separator moves the caret one step left, so the
                     // digit before the separator is deleted instead of the separator. At position
@@ -299,13 +299,13 @@ namespace ObdaNor {
             textBox.Select(poczatek, dlugosc);
 
             maxS = maxS - maxE;
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
             
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     if (textBox.Text[textBox.SelectionStart - 1] == _znakUlamka) {
                         textBox.SelectionStart = textBox.SelectionStart - 1;
@@ -534,13 +534,13 @@ namespace ObdaNor {
         /// </summary>
         public static void NumericTextBox_KeyPress(TextBox textBox, KeyPressEventArgs e, int maxS, int maxE) {
             maxS = maxS - maxE;
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
 
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     if (textBox.Text[textBox.SelectionStart - 1] == _znakUlamka) {
                         textBox.SelectionStart = textBox.SelectionStart - 1;
