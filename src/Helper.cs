@@ -47,8 +47,7 @@ namespace ObdaNor {
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@UczenID", SqlDbType.Int, uczenID);
             comm.AddParameter("@KursID", SqlDbType.Int, grupaID);
-            int ret = (int)DataBase.Basic.ExecuteScalar(comm);
-            return ret;
+            return (int)DataBase.Basic.ExecuteScalar(comm);
         }
 
         public static string GetImieNazwisko(int przydzielID) {
@@ -56,8 +55,7 @@ namespace ObdaNor {
         
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@PrzydzielID", SqlDbType.Int, przydzielID);
-            string ret = DataBase.Basic.ExecuteScalar(comm).ToString();
-            return ret;
+            return DataBase.Basic.ExecuteScalar(comm).ToString();
         }
 
         public static string GetAdresUcznia(int przydzielID) {
@@ -65,8 +63,7 @@ namespace ObdaNor {
 
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@PrzydzielID", SqlDbType.Int, przydzielID);
-            string ret = DataBase.Basic.ExecuteScalar(comm).ToString();
-            return ret;
+            return DataBase.Basic.ExecuteScalar(comm).ToString();
         }
 
         /// <summary>
