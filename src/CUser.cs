@@ -53,8 +53,6 @@ namespace ObdaNor
             // fields keep their defaults.
             if (dt.Rows.Count == 1)
             {
-                DataRow dr = dt.Rows[0];
-
                 UserID = (int)dt.Rows[0]["UserID"];
                 Name = dt.Rows[0]["Name"].ToString();
                 UserName = dt.Rows[0]["UserName"].ToString();
