@@ -465,8 +465,8 @@ namespace ObdaNor.mod_start
             // The tag returned here must be passed back to UpdateDataTable so the new rows can be
             // saved.
             object tag = DataBase.Basic.FillDataTable("SELECT * FROM Uczen", su);
-            BindingSource c4 = new BindingSource();
-            c4.DataSource = su;
+            BindingSource uczenBindingSource = new BindingSource();
+            uczenBindingSource.DataSource = su;
 
 
 
@@ -474,7 +474,7 @@ namespace ObdaNor.mod_start
             {
                 // AddNew on the binding source appends a row to su. The final EndEdit commits the
                 // last pending row before the save.
-                DataRowView drwCust = (DataRowView)c4.AddNew();
+                DataRowView drwCust = (DataRowView)uczenBindingSource.AddNew();
                 drwCust["Nazwisko"] = drw["Nazwa"].ToString();
                 drwCust["Adres"] = drw["Adres"].ToString();
                 drwCust["Wojewodztwo"] = drw["NIP"].ToString();
@@ -482,7 +482,7 @@ namespace ObdaNor.mod_start
                 // IsFirma must be added to Uczen earlier in this method, or this assignment fails.
                 drwCust["IsFirma"] = true;
             }
-            c4.EndEdit();
+            uczenBindingSource.EndEdit();
             DataBase.Basic.UpdateDataTable(su, tag);
         }
 
