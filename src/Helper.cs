@@ -47,8 +47,7 @@ namespace ObdaNor {
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@UczenID", SqlDbType.Int, uczenID);
             comm.AddParameter("@KursID", SqlDbType.Int, grupaID);
-            int ret = (int)DataBase.Basic.ExecuteScalar(comm);
-            return ret;
+            return (int)DataBase.Basic.ExecuteScalar(comm);
         }
 
         public static string GetImieNazwisko(int przydzielID) {
@@ -56,8 +55,7 @@ namespace ObdaNor {
         
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@PrzydzielID", SqlDbType.Int, przydzielID);
-            string ret = DataBase.Basic.ExecuteScalar(comm).ToString();
-            return ret;
+            return DataBase.Basic.ExecuteScalar(comm).ToString();
         }
 
         public static string GetAdresUcznia(int przydzielID) {
@@ -65,8 +63,7 @@ namespace ObdaNor {
 
             CKWSQL.Command comm = new CKWSQL.Command(sql);
             comm.AddParameter("@PrzydzielID", SqlDbType.Int, przydzielID);
-            string ret = DataBase.Basic.ExecuteScalar(comm).ToString();
-            return ret;
+            return DataBase.Basic.ExecuteScalar(comm).ToString();
         }
 
         /// <summary>
@@ -99,7 +96,7 @@ namespace ObdaNor {
         /// all swallowed.
         /// </summary>
         public static void IntTextBox_KeyPress(KeyPressEventArgs e) {
-            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != 0x08;
+            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
         }
 
         public static char ZnakUlamka {
@@ -149,8 +146,8 @@ namespace ObdaNor {
         public static void Money2TextBox_KeyPress(object sender, KeyPressEventArgs e){
             // maxS is the total digit count and maxE the fraction digits. After the subtraction
             // below, 7 - 2 = 5 integer digits are allowed, e.g. 99999,99.
-            int maxS = (int)7;
-            int maxE = (int)2;
+            int maxS = 7;
+            int maxE = 2;
 
             bool tekstZaznaczony = false;
 
@@ -170,13 +167,13 @@ namespace ObdaNor {
 
             maxS = maxS - maxE;
             // Only digits, backspace and the culture separator get past this point.
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
             
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     // A backspace right after the separator moves the caret one step left, so the
                     // digit before the separator is deleted instead of the separator. At position
@@ -232,7 +229,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 // With no separator present, the separator and "00" are appended and the caret is
                 // put back where it was.
@@ -299,13 +296,13 @@ namespace ObdaNor {
             textBox.Select(poczatek, dlugosc);
 
             maxS = maxS - maxE;
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
             
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     if (textBox.Text[textBox.SelectionStart - 1] == _znakUlamka) {
                         textBox.SelectionStart = textBox.SelectionStart - 1;
@@ -350,7 +347,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 int selectionStart = textBox.SelectionStart;
                 textBox.Text = textBox.Text + _znakUlamka + "00";
@@ -392,8 +389,8 @@ namespace ObdaNor {
         /// assignment finds nothing to change and stops.
         /// </summary>
         public static void Money2TextBox_TextChanged(object sender) {
-            int maxS = (int)7;
-            int maxE = (int)2;
+            int maxS = 7;
+            int maxE = 2;
             TextBox textBox = (TextBox)sender;
 
             maxS = maxS - maxE;
@@ -414,7 +411,7 @@ namespace ObdaNor {
             int selectionStart = textBox.SelectionStart;
             int selectionLenth = 0;
 
-            // czy pierwszy znak jest ¿le wpisany
+            // czy pierwszy znak jest źle wpisany
             if (textBox.Text[0] == _znakUlamka) {
                 s = "0";
                 selectionStart = 0;
@@ -486,7 +483,7 @@ namespace ObdaNor {
             int selectionStart = textBox.SelectionStart;
             int selectionLenth = 0;
 
-            // czy pierwszy znak jest ¿le wpisany
+            // czy pierwszy znak jest źle wpisany
             if (textBox.Text[0] == _znakUlamka) {
                 s = "0";
                 selectionStart = 0;
@@ -534,13 +531,13 @@ namespace ObdaNor {
         /// </summary>
         public static void NumericTextBox_KeyPress(TextBox textBox, KeyPressEventArgs e, int maxS, int maxE) {
             maxS = maxS - maxE;
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 0x08 && e.KeyChar != _znakUlamka) {
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != _znakUlamka) {
                 e.Handled = true;
                 return;
             }
 
             // kasowanie
-            if (e.KeyChar == 8) {
+            if (e.KeyChar == (char)Keys.Back) {
                 try {
                     if (textBox.Text[textBox.SelectionStart - 1] == _znakUlamka) {
                         textBox.SelectionStart = textBox.SelectionStart - 1;
@@ -584,7 +581,7 @@ namespace ObdaNor {
                 }
             }
 
-            // sprawdza czy zosta³ wstawiony dla ca³oœci
+            // sprawdza czy został wstawiony dla całości
             if (!flagaUlambek) {
                 int selectionStart = textBox.SelectionStart;
                 textBox.Text = textBox.Text + _znakUlamka + "00";
