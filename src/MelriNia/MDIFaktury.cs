@@ -1273,19 +1273,19 @@ namespace ObdaNor.MelriNia
                     break;
 
                 case "Faktury2":
-                    widokFaktury2();
+                    widokArchiwumFaktur();
                     break;
 
                 case "Proformy2":
-                    widokProformy2();
+                    widokArchiwumProform();
                     break;
 
                 case "Rachunki2":
-                    widokRachunek2();
+                    widokArchiwumRachunkow();
                     break;
 
                 case "KorektyFaktur2":
-                    widokKorekty2();
+                    widokArchiwumKorekt();
                     break;
             }
         }
@@ -1736,7 +1736,7 @@ namespace ObdaNor.MelriNia
         }
         // archiwum
 
-        private void widokFaktury2()
+        private void widokArchiwumFaktur()
         {
             // Archive views disable add, edit and delete; Widok turns them back on for the other
             // views.
@@ -1982,7 +1982,7 @@ SELECT     Faktury.FakturaID, Faktury.DataWystawienia AS Data, Faktury.FakturaNr
             widokBindingSource.MoveLast();
         }
 
-        private void widokProformy2()
+        private void widokArchiwumProform()
         {
             this.llDodaj.Enabled = false;
             this.llEdytuj.Enabled = false;
@@ -2198,7 +2198,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             widokBindingSource.MoveLast();
         }
 
-        private void widokRachunek2()
+        private void widokArchiwumRachunkow()
         {
             this.llDodaj.Enabled = false;
             this.llEdytuj.Enabled = false;
@@ -2336,7 +2336,7 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
             widokBindingSource.MoveLast();
         }
 
-        private void widokKorekty2()
+        private void widokArchiwumKorekt()
         {
             widokGridView.Columns.Clear();
             if (widokBindingSource.Sort != null) widokBindingSource.RemoveSort();
