@@ -1905,8 +1905,6 @@ SELECT     Faktury.FakturaID, Faktury.DataWystawienia AS Data, Faktury.FakturaNr
                 {
                     dr["Wartosc"] = 0.0;
                 }
-                object obj2 = dr["Wartosc"];
-                obj2.GetType();
                 // Going through the "F2" text rounds the value to two decimals under the current
                 // culture. Example: 17.456 becomes 17.46.
                 dr["Wartosc"] = decimal.Parse(string.Format("{0:F2}", Convert.ToDecimal(dr["Wartosc"])));
@@ -2118,8 +2116,6 @@ SELECT     Proformy.ProformaID, Proformy.DataWystawienia AS Data, Proformy.Termi
                 {
                     dr["Wartosc"] = 0.0;
                 }
-                object obj2 = dr["Wartosc"];
-                obj2.GetType();
                 dr["Wartosc"] = decimal.Parse(string.Format("{0:F2}", Convert.ToDecimal(dr["Wartosc"])));
             }
 
