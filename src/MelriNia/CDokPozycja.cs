@@ -27,7 +27,7 @@ FROM [dok_pozycja] WHERE [dpoz_dok_id] = @dpoz_dok_id ORDER BY [dpoz_lp], [dpoz_
             Command cmd = new Command(sql);
             cmd.AddParameter("@dpoz_dok_id", SqlDbType.Int, dok_id);
             DataTable table = DataBase.Basic.ExecuteDataTable(cmd);
-            // Jak w CDokPozKorea.Wczytaj: kolumny do zapisu, bez klucza, żeby siatka mogła
+            // Jak w CDokPozKorekta.Wczytaj: kolumny do zapisu, bez klucza, żeby siatka mogła
             // dopisywać wiersze z dpoz_id 0 i wiersze korekty bez lp.
             foreach (DataColumn col in table.Columns)
             {

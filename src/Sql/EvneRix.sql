@@ -421,7 +421,7 @@ CREATE TABLE `dok_pozycja` (
   CONSTRAINT `FK_dok_pozycja_asort` FOREIGN KEY (`dpoz_asort_id`) REFERENCES `Asortyment` (`AsortymentID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Correction lines, only used by MelriNia/CDokPozKorea.cs
+-- Correction lines, only used by MelriNia/CDokPozKorekta.cs
 CREATE TABLE `dok_pozkor` (
   `dpoz_id` INT NOT NULL AUTO_INCREMENT,
   `dpk_dok_id` INT NOT NULL,

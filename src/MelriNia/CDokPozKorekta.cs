@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace ObdaNor.MelriNia
 {
-    class CDokPozKorea
+    class CDokPozKorekta
     {
         private int    dpk_id       = 0;
         private int    dpk_dok_id   = 0;
