@@ -65,7 +65,7 @@ namespace ObdaNor.MelriNia
             set 
             {
                 this.dok_typ = (DokumentTyp)value;
-                this.CDokument_();
+                this.UstawDomyslne();
             }
         }
 
@@ -120,7 +120,7 @@ namespace ObdaNor.MelriNia
         {
             this.dok_typ = doc_typ;
             this.dok_user_id = UserLoginForm.UserID;
-            this.CDokument_();
+            this.UstawDomyslne();
         }
 
         public CDokument(DokumentTyp doc_typ, CPrzydziel cRez)
@@ -128,16 +128,16 @@ namespace ObdaNor.MelriNia
             this.dok_typ = doc_typ;
             this.dok_user_id = UserLoginForm.UserID;
             this.cPrzydziel = cRez;
-            this.CDokument_();
+            this.UstawDomyslne();
         }
 
         public CDokument(int dok_id)
         {
-            this.CDokument_();
+            this.UstawDomyslne();
             this.Odczytaj(dok_id);
         }
 
-        private void CDokument_()
+        private void UstawDomyslne()
         {
             // When RozRokMie is off, invoice-type documents are numbered by month; when it is on,
             // they are numbered by year. Receipts always have dok_nrmie set to false.
@@ -217,7 +217,7 @@ namespace ObdaNor.MelriNia
             else
             {
                 this.dok_id = dok_id;
-                // Setting Dok_typ reapplies the defaults for that type through CDokument_. The
+                // Setting Dok_typ reapplies the defaults for that type through UstawDomyslne. The
                 // stored fields read on the following lines then overwrite those defaults, so this
                 // assignment must stay first.
                 this.Dok_typ = Convert.ToInt32(dt.Rows[0]["dok_typ"]);
@@ -623,10 +623,10 @@ namespace ObdaNor.MelriNia
 
         public static bool Usun(int dok_id, string dok_nrpelny, DateTime datWyst, bool fisk)
         {
-            string UserTybe = UserLoginForm.UserType;
+            string userType = UserLoginForm.UserType;
             // Users other than admin may delete only documents issued today that have not been
             // fiscalised.
-            if ((UserTybe != "admin") && (fisk || (Helper.ToShortDateString(datWyst) != DateTime.Today)))
+            if ((userType != "admin") && (fisk || (Helper.ToShortDateString(datWyst) != DateTime.Today)))
             {
                 MessageBox.Show(T("UserDelCancel"));
                 return false;
@@ -739,13 +739,13 @@ namespace ObdaNor.MelriNia
         public static DataTable GetTable(DokumentTyp dok_typ, int rok)
         {
             string selectCommand = "";
-            string napitin = "";
+            string kolFirma = "";
             if (dok_typ != DokumentTyp.Paragon)
             {
-                    napitin = "Uczen.Nazwisko AS dok_firma, ";
+                    kolFirma = "Uczen.Nazwisko AS dok_firma, ";
             }
             selectCommand =
-                "\r\nSELECT [dok_id], [dok_datawyst], [dok_nrpelny], [dok_dataplat], " + napitin +
+                "\r\nSELECT [dok_id], [dok_datawyst], [dok_nrpelny], [dok_dataplat], " + kolFirma +
                 "[dok_wnetto], [dok_wbrutto1] + [dok_wbrutto2] AS dok_wbrutto, [dok_fiskalny], [dok_status], [dok_dodok_id], Uczen.Wojewodztwo AS NIP, Uczen.Adres, Uczen.Email\r\nFROM [dok_dokument] LEFT OUTER JOIN Uczen ON dok_dokument.dok_klient_id = Uczen.UczenID" +
                 "\r\nWHERE  (dok_typ = @dok_typ OR dok_typ = @dok_typ2) AND (dok_datawyst >= @DataS) AND (dok_datawyst < @DataK)" +
                 "\r\nORDER BY dok_datawyst, dok_nrpelny\r\n";
@@ -772,10 +772,10 @@ namespace ObdaNor.MelriNia
         public static DataTable GetTable(CPrzydziel cRez)
         {
             string selectCommand = "";
-            string napitin = "";
-                napitin = "Uczen.Nazwisko AS dok_firma, ";
+            string kolFirma = "";
+                kolFirma = "Uczen.Nazwisko AS dok_firma, ";
             selectCommand =
-                "\r\nSELECT [dok_id], [dok_datawyst], [dok_nrpelny], [dok_dataplat], " + napitin +
+                "\r\nSELECT [dok_id], [dok_datawyst], [dok_nrpelny], [dok_dataplat], " + kolFirma +
                 "[dok_wnetto], [dok_wbrutto1] + [dok_wbrutto2] AS dok_wbrutto, [dok_fiskalny], [dok_status], [dok_dodok_id]" +
                 "\r\nFROM [dok_dokument] LEFT OUTER JOIN Uczen ON dok_dokument.dok_klient_id = Uczen.UczenID\r\n";
             selectCommand += "WHERE  dok_rez_id = @rez_id";
