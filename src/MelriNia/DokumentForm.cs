@@ -72,7 +72,7 @@ namespace ObdaNor.MelriNia
             korekta = (int)cDok.dok_typ >= 50;
             if (korekta && cDok.dok_dodok_id != 0)
                 cDokOryg = new CDokument(cDok.dok_dodok_id);
-            DokumentForm_();
+            Przygotuj();
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace ObdaNor.MelriNia
             {
                 this.cDok = cDok;
             }
-            DokumentForm_();
+            Przygotuj();
         }
 
         /// <summary>
@@ -108,10 +108,10 @@ namespace ObdaNor.MelriNia
             InitializeComponent();
             this.cDok = cDok;
             this.pozycje = pozycje;
-            DokumentForm_();
+            Przygotuj();
         }
 
-        private void DokumentForm_()
+        private void Przygotuj()
         {
             nowy = cDok.dok_id == 0;
             // AsortymentList2 czyta oba ustawienia w swoim Load i przy każdym wierszu, więc idą
