@@ -297,7 +297,7 @@ namespace ObdaNor
             this.Controls.Add(this.lblSumaNetto);
             this.Controls.Add(this.llUsun);
             this.Name = "AsortymentList2";
-            this.Load += new System.EventHandler(this.AsortymentList_Load);
+            this.Load += new System.EventHandler(this.AsortymentList2_Load);
             ((System.ComponentModel.ISupportInitialize)(this.asortymentDataGridView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).EndInit();
@@ -412,7 +412,7 @@ namespace ObdaNor
         #endregion
         //Metody
         #region Metody
-        private void AsortymentList_Load(object sender, EventArgs e)
+        private void AsortymentList2_Load(object sender, EventArgs e)
         {
             // Used in the Stawka2 caption of SumaVat rows.
             strVAT = "VAT";
