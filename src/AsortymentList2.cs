@@ -613,7 +613,7 @@ namespace ObdaNor
                 if ((iR % 3) == 0)
                 {
                     d = 0;
-                    iR = (Int32)(iR / 3);
+                    iR = iR / 3;
                     asortymentDataGridView.CurrentRow.Cells["dpoz_lp"].Value = (iR + 1);
                 }
             }
@@ -703,7 +703,7 @@ namespace ObdaNor
             _edit = true;
             // On the grid's new-row line only the name column accepts typing, so a new line starts
             // from the catalogue search.
-            if (!(sender is TextBox) || ((rowCurrentChanged >= bsAsort.Count) && colCurrentChanged != 4))
+            if (!(sender is TextBox) || ((rowCurrentChanged >= bsAsort.Count) && colCurrentChanged != (Int32)AsortymentList2.Kolumna.dpoz_nazwa))
             {
                 e.Handled = true;
                 _edit = blOk;
@@ -747,12 +747,12 @@ namespace ObdaNor
                     Helper.Money2TextBox_KeyPress(sender, e);
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_rabat:
-                    // Only digits and backspace (char 8), so discount and VAT are whole
+                    // Only digits and backspace, so discount and VAT are whole
                     // percentages.
-                    e.Handled = !char.IsDigit(e.KeyChar) && !(e.KeyChar == 8);                
+                    e.Handled = !char.IsDigit(e.KeyChar) && !(e.KeyChar == (char)Keys.Back);                
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_vat:
-                    e.Handled = !char.IsDigit(e.KeyChar) && !(e.KeyChar == 8);
+                    e.Handled = !char.IsDigit(e.KeyChar) && !(e.KeyChar == (char)Keys.Back);
                     break;
                 case (Int32)AsortymentList2.Kolumna.dpoz_wnetto:
                     Helper.Money4TextBox_KeyPress(sender, e);
@@ -1374,7 +1374,6 @@ namespace ObdaNor
                         // Convert.ToByte accepts only 0 to 255 and rounds a fractional rate, so
                         // rates are grouped as whole numbers.
                         VATb = Convert.ToByte(tabAsort.Rows[i][(Int32)AsortymentList2.Kolumna.dpoz_vat]);
-                        decimal tmp = 1+Convert.ToDecimal(VATb) / 100;
                         Int32 find = bsSuma.Find("VAT2", VATb);
                         if (find == -1)
                         {
@@ -1399,7 +1398,6 @@ namespace ObdaNor
                     else
                     {
                         VATb = Convert.ToByte(tabAsort.Rows[i][(Int32)AsortymentList2.Kolumna.dpoz_vat]);
-                        decimal tmp = 1+Convert.ToDecimal(VATb) / 100;
                         WartoscNetto = (decimal)tabAsort.Rows[i]["dpoz_wnetto"];
                         Wartosc = (decimal)tabAsort.Rows[i]["dpoz_wbrutto"];
                         // i is advanced inside the body and the loop step then moves it to the
@@ -1811,7 +1809,7 @@ namespace ObdaNor
                     // On a before row, column 4 (name) stays editable while column 0 (dpoz_id) is
                     // empty or 0, so a newly typed item can still be picked by name. Once the row
                     // has an id, every column is locked.
-                    if ((asortymentDataGridView[0, vR].Value.ToString() != "" && asortymentDataGridView[0, vR].Value.ToString() != "0") || i != 4)
+                    if ((asortymentDataGridView[0, vR].Value.ToString() != "" && asortymentDataGridView[0, vR].Value.ToString() != "0") || i != (Int32)AsortymentList2.Kolumna.dpoz_nazwa)
                     {
                         asortymentDataGridView[i, vR].Style.BackColor = Color.Gainsboro;
                         asortymentDataGridView[i, vR].ReadOnly = true;
@@ -1822,12 +1820,12 @@ namespace ObdaNor
                     asortymentDataGridView[i, vR].Style.BackColor = Color.Gainsboro;
                     asortymentDataGridView[i, vR].ReadOnly = true;
                 }
-                else if (c == 2 && i <= 4)
+                else if (c == 2 && i <= (Int32)AsortymentList2.Kolumna.dpoz_nazwa)
                 {
                     asortymentDataGridView[i, vR].Style.BackColor = Color.Gainsboro;
                     asortymentDataGridView[i, vR].ReadOnly = true;
                 }
-                else if (c == 2 && i == 11)//Kolumna vat w 3 wierszu
+                else if (c == 2 && i == (Int32)AsortymentList2.Kolumna.dpoz_vat)//Kolumna vat w 3 wierszu
                 {
                     string l3 = asortymentDataGridView[0, vR].Value.ToString();
                     string l2 = asortymentDataGridView[0, (vR - 2)].Value.ToString();
@@ -1915,7 +1913,7 @@ namespace ObdaNor
                     decimal netto = Convert.ToDecimal(rowA["dpoz_netto"]);
                     // In this branch gross unit price is derived from net whatever WiodaceNetto
                     // says; rowA's dpoz_brutto is not read.
-                    decimal brutto = Convert.ToDecimal(decimal.Parse(string.Format("{0:F2}", netto * vat)));
+                    decimal brutto = decimal.Parse(string.Format("{0:F2}", netto * vat));
                     netto = decimal.Parse(netto.ToString(strNetto));
                     decimal NETTO = OblwNetto(netto, ilosc, rabat);
                     decimal BRUTTO = OblwBrutto(NETTO, vat);
