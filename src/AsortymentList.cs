@@ -50,7 +50,7 @@ namespace ObdaNor
         private bool _korekta = false;
 
         /// <summary>
-        /// Przechowuje ID usuniêtych pozycji
+        /// Przechowuje ID usuniętych pozycji
         /// </summary>
         private List<Int64> _usunieteID = new List<long>();
         /// <summary>
@@ -133,7 +133,7 @@ namespace ObdaNor
             CKWSQL.Command polecenie = new CKWSQL.Command("SELECT * FROM [Asortyment] WHERE ([Active] = 1) ORDER BY Nazwa");
             this.asortymentTab = DataBase.Basic.ExecuteDataTable(polecenie);
 
-            // tworzy wszystkie asortymenty znajduj?ce si? w bazie
+            // tworzy wszystkie asortymenty znajdujące się w bazie
             // do zbindingowania cmsSzukaj
             this.asortymentBindingSource.DataSource = asortymentTab;
             CreateAsortymentTable();
@@ -205,7 +205,7 @@ namespace ObdaNor
                 m_AsortymentDataTable = table;
             }
 
-            // wi?zanie tablicy do kod
+            // wiązanie tablicy do kod
             m_AsortymentBindingSource.DataSource = m_AsortymentDataTable;
             asortymentDataGridView.DataSource = m_AsortymentBindingSource;
 
@@ -259,7 +259,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Usuwanie itemu z cmsSzukaj po klikniêciu w sumu
+        /// Usuwanie itemu z cmsSzukaj po kliknięciu w sumu
         /// </summary>
         private void asortymentDataGridView_Click(object sender, EventArgs e)
         {
@@ -549,7 +549,7 @@ namespace ObdaNor
                     break;
 
             }
-            // Jeœli zmiana dotyczy³y którejœ z wartoœci liczbowych to nast¹pi przeliczenie wartoœci wiersza
+            // Jeśli zmiana dotyczyły którejś z wartości liczbowych to nastąpi przeliczenie wartości wiersza
             if (colCurrentChanged == 5 || colCurrentChanged == 7 || colCurrentChanged == 8 || colCurrentChanged == 9 || colCurrentChanged == 10 || colCurrentChanged == 12)
             {
                 // SumaBrutto reads 0 while a value is being typed, until PrzeliczSume runs again.
@@ -626,9 +626,9 @@ namespace ObdaNor
                     // for the caller; a new row (empty or 0) is just dropped.
                     if (dr[0].ToString() != "")
                     {
-                        Int64 movieId = System.Convert.ToInt64(dr[0]);
-                        if (movieId != 0)
-                            _usunieteID.Add(movieId);
+                        Int64 id = System.Convert.ToInt64(dr[0]);
+                        if (id != 0)
+                            _usunieteID.Add(id);
                     }
                     m_AsortymentBindingSource.RemoveCurrent();
                     m_AsortymentBindingSource.EndEdit();
@@ -786,14 +786,14 @@ namespace ObdaNor
                     asortymentBindingSource.CancelEdit();
                     asortymentBindingSource.Position = asortymentBindingSource.Find("AsortymentID", (int)ar[i]["AsortymentID"]);
                     
-                    // ustawia AsortymentID na odpowiadaj¹cy bie¿¹cemu rodzajowi asortymnetu, 
-                    // to robi siê po to abym móg³ rêcznie ustaletiæ wartu¹½ AsortymentID
+                    // ustawia AsortymentID na odpowiadający bieżącemu rodzajowi asortymnetu, 
+                    // to robi się po to abym mógł ręcznie ustaletić wartość AsortymentID
                     m_AsortymentDataTable.Columns["AsortymentID"].ReadOnly = false;
                     m_AsortymentDataTable.Rows[rowCurrentChanged]["AsortymentID"] = (int)ar[i]["AsortymentID"];
                     m_AsortymentDataTable.Columns["AsortymentID"].ReadOnly = true;
 
                     // naadaje takie dane z ar[i] do wierszu rowCurrentChanged
-                    // zeby by³o widaæ nastêpna pozycje
+                    // zeby było widać następna pozycje
                     m_AsortymentDataTable.Rows[rowCurrentChanged]["Nazwa"] = ar[i]["Nazwa"].ToString();
                     m_AsortymentDataTable.Rows[r]["PKWiU"] = ar[i]["PKWiU"].ToString();
                     // A pick resets quantity to 1 and discount to 0, so net value equals unit net.
@@ -840,12 +840,12 @@ namespace ObdaNor
         }
         #endregion
         #region Przelicz...
-        // Metoda przeliczaj¹ca wiersz danych
+        // Metoda przeliczająca wiersz danych
         // w Kod-zie
 
 
         /// <summary>Przelicza wiersz danych [asortymentDataGridView]</summary>
-        /// <param name="textBox">TextBox mo¿or danymi do przeliczenia</param>
+        /// <param name="textBox">TextBox możor danymi do przeliczenia</param>
         private void PrzeliczWiersz(TextBox textBox)
         {
             if (textBox != null)
@@ -916,7 +916,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Metoda przeliczaj¹ca wszystkie wiersze [m_AsortymentDataTable]
+        /// Metoda przeliczająca wszystkie wiersze [m_AsortymentDataTable]
         /// </summary>
         public void PrzeliczSume()
         {
@@ -956,7 +956,7 @@ namespace ObdaNor
                     wagoVPo = wagoVPo + (decimal)tableSuma.Rows[i]["WartoscVat2"];
                 }
             }
-            // Zaokr¹glenie wartoœci w lblSuma
+            // Zaokrąglenie wartości w lblSuma
             if (!_korekta)
             {
                 lblSumaNetto.Text = wagoNetto.ToString("F2");
@@ -985,7 +985,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Tworzy tabelê zwieraj¹c¹ sumê pozycji wg stawek VAT
+        /// Tworzy tabelę zwierającą sumę pozycji wg stawek VAT
         /// </summary>
         private DataTable SumaVat()
         {
@@ -1129,8 +1129,8 @@ namespace ObdaNor
             return tableSuma;
         }
         #endregion
-        #region Formu³y matematyczne
-        // OblNetto wylicza netto z wartoœci brutto, usuwaj¹c vat, ilosc i rabat
+        #region Formuły matematyczne
+        // OblNetto wylicza netto z wartości brutto, usuwając vat, ilosc i rabat
         private decimal OblNetto(decimal wBrutto, decimal ilosc, decimal rabat, decimal vat)
         {
             // Quantity must be non-zero and discount below 100%, otherwise DivideByZeroException
@@ -1138,14 +1138,14 @@ namespace ObdaNor
             return decimal.Parse((wBrutto / ilosc / rabat / vat).ToString(strNetto));
         }
 
-        // OblNetto wylicza netto z wartoœci netto z u¿yciem ilosc i rabat
+        // OblNetto wylicza netto z wartości netto z użyciem ilosc i rabat
         private decimal OblNetto(decimal wNetto, decimal ilosc, decimal rabat)
         {
             // The same non-zero rule applies. Example: 27.00 / 3 / 0.9 = 10.00.
             return decimal.Parse((wNetto / ilosc / rabat).ToString(strNetto));
         }
 
-        /// zwraca wartoœæ netto wyliczon¹ z [netto * ilosc * rabat]
+        /// zwraca wartość netto wyliczoną z [netto * ilosc * rabat]
         private decimal OblwNetto(decimal netto, decimal ilosc, decimal rabat)
         {
             // The result is rounded to strNetto, 2 or 4 places. Parsing the formatted string also
@@ -1169,7 +1169,7 @@ namespace ObdaNor
         #endregion
         #region AND
         /// <summary>
-        /// Zwraca sum? brutto wpisanych pozycji 
+        /// Zwraca sumę brutto wpisanych pozycji 
         /// </summary>
         public decimal SumaBrutto
         {
@@ -1196,7 +1196,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Mo¿liwoœc odczytania tablicy danych
+        /// Możliwośc odczytania tablicy danych
         /// </summary>
         public DataTable AsortymentDataTable
         {
@@ -1369,7 +1369,7 @@ namespace ObdaNor
 
         #region Get...
         /// <summary>
-        /// Tworzy table zawieraj¹c¹ sumê pozycji wg stawek VAT
+        /// Tworzy table zawierającą sumę pozycji wg stawek VAT
         /// </summary>
         public DataTable SumaVatDataTable
         {
@@ -1378,7 +1378,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Zwraca listê ID usuniêtych pozycji
+        /// Zwraca listę ID usuniętych pozycji
         /// </summary>
         public List<Int64> UsunieteID
         {
@@ -1387,7 +1387,7 @@ namespace ObdaNor
         }
 
         /// <summary>
-        /// Popracza pozycjê asortementu w dataTable Rows
+        /// Popracza pozycję asortementu w dataTable Rows
         /// </summary>
         public void PoprawAsortyment(DataRow rowA)
         {
@@ -1470,7 +1470,7 @@ namespace ObdaNor
         #endregion
         #region RoznicaCen
         /// <summary>
-        /// Odpala si? podczas przeliczenia wierszy, przelicza kwott? r?nic i ustawia j? w wierszu Korekta albo Po Korekcie
+        /// Odpala się podczas przeliczenia wierszy, przelicza kwottę różnic i ustawia ją w wierszu Korekta albo Po Korekcie
         /// </summary>
         private void RoznicaCen(decimal ilosc, decimal netto, decimal wartoscNetto, decimal wartoscVat, decimal wartoscBrutto)
         {
