@@ -324,7 +324,7 @@ namespace ObdaNor.MelriNia
                         decimal ilosc = Convert.ToDecimal(dr["dpoz_ilosc"]);
                         string jednostka = dr["dpoz_jedn"].ToString();
                         decimal vat = Convert.ToByte(dr["dpoz_vat"]);
-                        decimal cenaNetto = Convert.ToDecimal(dr["dpoz_brutto"]);
+                        decimal cenaBrutto = Convert.ToDecimal(dr["dpoz_brutto"]);
                         decimal rabat = Convert.ToDecimal(dr["dpoz_rabat"]);
                         decimal wartoscBrutto = Convert.ToDecimal(dr["dpoz_wbrutto"]);
                         char PTU = CVAT.PTU(vat);
@@ -332,16 +332,16 @@ namespace ObdaNor.MelriNia
                         // the quantity. Example: 10.00 at 15% gives 1.50, and 3 units add (10.00 -
                         // 1.50) * 3 = 25.50 to sumRabaty. The round trip through text uses the
                         // current culture in both directions.
-                        decimal wartoscRabatu = cenaNetto * (rabat / 100);
+                        decimal wartoscRabatu = cenaBrutto * (rabat / 100);
                         decimal wartoscRabatu2 = Convert.ToDecimal(wartoscRabatu.ToString("F2"));
-                        sumRabaty += (cenaNetto - wartoscRabatu2) * ilosc;
+                        sumRabaty += (cenaBrutto - wartoscRabatu2) * ilosc;
                         // For a discounted line the printer gets the undiscounted value (10.00 * 3
                         // = 30.00) together with rabat.
                         if (rabat > 0)
-                            wartoscBrutto = cenaNetto * ilosc;
+                            wartoscBrutto = cenaBrutto * ilosc;
 
                         // A single rejected line cancels the whole fiscal transaction.
-                        if (Kasiarz.Drukarka.TransactionLine(lp, nazwa, ilosc, jednostka, PTU, cenaNetto, wartoscBrutto, rabat) == false)
+                        if (Kasiarz.Drukarka.TransactionLine(lp, nazwa, ilosc, jednostka, PTU, cenaBrutto, wartoscBrutto, rabat) == false)
                         {
                             Kasiarz.Drukarka.TransactionCancel();
                             return false;
