@@ -127,11 +127,11 @@ namespace VelveNia
                 zKwota += c;
             }
 
-            if (kwota >= (decimal)1000000)
+            if (kwota >= 1000000)
             {
                 return "";
             }
-            else if (kwota >= (decimal)1000)
+            else if (kwota >= 1000)
             {
                 // All digits except the last three form the thousands group: "12345" gives "12",
                 // read as "dwanaście". The word follows the count: 1 "tysiąc", 2-4 (not 12-14)
