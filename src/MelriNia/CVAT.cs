@@ -92,15 +92,13 @@ namespace ObdaNor.MelriNia
         /// </summary>
         public static string Odczyt(int vat_id)
         {
-            string nazwa;
             if (tabVat != null)
             {
                 foreach (System.Data.DataRow row in tabVat.Rows)
                 {
                     if ((int)row["vat_id"] == vat_id)
                     {
-                        nazwa = row["vat_nazwa"].ToString();
-                        return nazwa;
+                        return row["vat_nazwa"].ToString();
                     }
                 }
             }
@@ -115,8 +113,6 @@ namespace ObdaNor.MelriNia
         /// </summary>
         public static char PTU(decimal vat)
         {
-            char ptu;
-
             foreach (System.Data.DataRow row in tabVat.Rows)
             {
                 // A zero rate also matches the row stored as 100, which is how a non-numeric name
@@ -124,8 +120,7 @@ namespace ObdaNor.MelriNia
                 // over.
                 if (((decimal)row["vat_wartosc"] == vat || (vat == 0 && (decimal)row["vat_wartosc"] == 100)) && row["vat_opis"].ToString() != "")
                 {
-                    ptu = row["vat_opis"].ToString()[row["vat_opis"].ToString().Length - 1];
-                    return ptu;
+                    return row["vat_opis"].ToString()[row["vat_opis"].ToString().Length - 1];
                 }
             }
             return ' ';
