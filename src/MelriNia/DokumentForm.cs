@@ -561,8 +561,8 @@ namespace ObdaNor.MelriNia
 
         private void tbNumer_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Tylko cyfry i backspace (8); pierwsza cyfra zastępuje "(AUTO)".
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+            // Tylko cyfry i backspace; pierwsza cyfra zastępuje "(AUTO)".
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }
