@@ -57,8 +57,8 @@ namespace ObdaNor.MelriNia
         {
             dks_typ = dokKasTyp;
             dks_user_id = UserLoginForm.UserID;
-            CDokKasowe_();
-            // This runs after CDokKasowe_ so that the setter sees the prefix and the monthly mode
+            UstawDomyslne();
+            // This runs after UstawDomyslne so that the setter sees the prefix and the monthly mode
             // and builds dks_rok and dks_nrpelny. For example, a KP dated 2024-03-15 gets "KP
             // 0/03/2024" until a number is assigned.
             Dks_dataplat = dks_dataplat;
@@ -70,7 +70,7 @@ namespace ObdaNor.MelriNia
             this.dks_dodok_id = dks_dodok_id;
             dks_user_id = UserLoginForm.UserID;
             // The type defaults come first, so that a row loaded by popraw keeps its payment form.
-            CDokKasowe_();
+            UstawDomyslne();
             if (popraw)
             {
                 Odczytaj(dks_dodok_id, dokKasTyp);
@@ -85,7 +85,7 @@ namespace ObdaNor.MelriNia
             dks_typ = dokKasTyp;
             // In this constructor dks_user_id is set only after the date setter. The setter does
             // not read it, so the order does not matter here.
-            CDokKasowe_();
+            UstawDomyslne();
             Dks_dataplat = dks_dataplat;
             dks_user_id = UserLoginForm.UserID;
             this.dks_kwota = dks_kwota;
@@ -96,7 +96,7 @@ namespace ObdaNor.MelriNia
         {
             // The type defaults come first, so that the stored payment form and the prefix and
             // dks_rok that Odczytaj derives from the full number are what remains.
-            CDokKasowe_();
+            UstawDomyslne();
             Odczytaj(dks_id);
         }
 
@@ -107,7 +107,7 @@ namespace ObdaNor.MelriNia
         /// already be set when this runs. SposNumFaktur is always true here, which selects monthly
         /// numbering everywhere in this class.
         /// </summary>
-        private void CDokKasowe_()
+        private void UstawDomyslne()
         {
             SposNumFaktur = true;
             oblKlient = false;
