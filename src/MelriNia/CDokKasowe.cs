@@ -562,7 +562,7 @@ WHERE  (dks_typ = @dks_typ) AND (dks_dataplat >= @DataS) AND (dks_dataplat < @Da
         }
 
         // Raport kasa
-        public static DataTable Raport1(DateTime DataS, DateTime DataK, int user_id, DokKasTyp dokKasTyp)
+        public static DataTable RaportKasy(DateTime DataS, DateTime DataK, int user_id, DokKasTyp dokKasTyp)
         {
             string sql;
             sql = @"
