@@ -139,16 +139,16 @@ namespace ObdaNor.MelriNia
         public int Dok_typ {
             set {
                 switch (value) {
-                    case 1:
+                    case (int)DokKasTyp.KP:
                         dks_typ = DokKasTyp.KP;
                         break;
-                    case 2:
+                    case (int)DokKasTyp.KW:
                         dks_typ = DokKasTyp.KW;
                         break;
-                    case 3:
+                    case (int)DokKasTyp.BP:
                         dks_typ = DokKasTyp.BP;
                         break;
-                    case 4:
+                    case (int)DokKasTyp.BW:
                         dks_typ = DokKasTyp.BW;
                         break;
                     default:
