@@ -433,9 +433,6 @@ namespace ObdaNor.MelriNia
                 MessageBox.Show(T("UserDelCancel"));
                 return false;
             }
-            // The return value of this call is discarded. The prompt below looks the text up again
-            // and puts the full number into it.
-            T("CzyUsunac");
 
             if (MessageBox.Show(string.Format(T("CzyUsunac"), dks_nrpelny)
                     , "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
