@@ -85,7 +85,7 @@ namespace ObdaNor.MelriNia
         {
             // Only digits and backspace (char 8) are accepted, so the rate can never be negative
             // or fractional.
-            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != 8;
+            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
         }
         #endregion
 

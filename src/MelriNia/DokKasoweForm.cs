@@ -140,7 +140,7 @@ namespace ObdaNor.MelriNia
         {
             m_edit = true;
             // Only digits and backspace (8) get through, and backspace cannot edit "(AUTO)".
-            if ((tbNumer.Text == "(AUTO)" && e.KeyChar == 8) || (!char.IsDigit(e.KeyChar) && e.KeyChar != 8))
+            if ((tbNumer.Text == "(AUTO)" && e.KeyChar == (char)Keys.Back) || (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back))
             {
                 e.Handled = true;
             }
