@@ -127,7 +127,7 @@ namespace ObdaNor.MelriNia
             if (!m_edit)
             {
                 m_edit = true;
-                Helper.IntTextBox_TextChanged((TextBox)sender, 2, 0);
+                Helper.IntTextBox_TextChanged(tb, 2, 0);
                 ObliczNetto();
                 m_edit = false;
             }
@@ -146,7 +146,7 @@ namespace ObdaNor.MelriNia
         private void ObliczBrutto()
         {
             decimal netto = decimal.Parse(nettoTextBox.Text);
-            decimal proc = (decimal)byte.Parse(podatekTextBox.Text);
+            decimal proc = byte.Parse(podatekTextBox.Text);
             // For example, netto 100 and VAT 22 give 100 × 1.22 = 122.00. The VAT is parsed as a
             // byte, so it must be 0 to 255; anything else throws.
             decimal brutto = netto * (1 + proc / 100);
