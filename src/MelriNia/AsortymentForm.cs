@@ -279,7 +279,7 @@ namespace ObdaNor.MelriNia
             ValidateGrupa();
         }
 
-        private void jednostkaComboBox_Validated(object sender, System.EventArgs e)
+        private void jednostkaTextBox_Validated(object sender, System.EventArgs e)
         {
             ValidateMiara();
         }
