@@ -85,7 +85,7 @@ namespace ObdaNor.MelriNia
         {
             // Only digits and backspace (char 8) are accepted, so the rate can never be negative
             // or fractional.
-            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != 8;
+            e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
         }
         #endregion
 
@@ -127,7 +127,7 @@ namespace ObdaNor.MelriNia
             if (!m_edit)
             {
                 m_edit = true;
-                Helper.IntTextBox_TextChanged((TextBox)sender, 2, 0);
+                Helper.IntTextBox_TextChanged(tb, 2, 0);
                 ObliczNetto();
                 m_edit = false;
             }
@@ -146,7 +146,7 @@ namespace ObdaNor.MelriNia
         private void ObliczBrutto()
         {
             decimal netto = decimal.Parse(nettoTextBox.Text);
-            decimal proc = (decimal)byte.Parse(podatekTextBox.Text);
+            decimal proc = byte.Parse(podatekTextBox.Text);
             // For example, netto 100 and VAT 22 give 100 × 1.22 = 122.00. The VAT is parsed as a
             // byte, so it must be 0 to 255; anything else throws.
             decimal brutto = netto * (1 + proc / 100);
@@ -279,7 +279,7 @@ namespace ObdaNor.MelriNia
             ValidateGrupa();
         }
 
-        private void jednostkaComboBox_Validated(object sender, System.EventArgs e)
+        private void jednostkaTextBox_Validated(object sender, System.EventArgs e)
         {
             ValidateMiara();
         }

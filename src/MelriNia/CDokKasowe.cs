@@ -57,8 +57,8 @@ namespace ObdaNor.MelriNia
         {
             dks_typ = dokKasTyp;
             dks_user_id = UserLoginForm.UserID;
-            CDokKasowe_();
-            // This runs after CDokKasowe_ so that the setter sees the prefix and the monthly mode
+            UstawDomyslne();
+            // This runs after UstawDomyslne so that the setter sees the prefix and the monthly mode
             // and builds dks_rok and dks_nrpelny. For example, a KP dated 2024-03-15 gets "KP
             // 0/03/2024" until a number is assigned.
             Dks_dataplat = dks_dataplat;
@@ -70,7 +70,7 @@ namespace ObdaNor.MelriNia
             this.dks_dodok_id = dks_dodok_id;
             dks_user_id = UserLoginForm.UserID;
             // The type defaults come first, so that a row loaded by popraw keeps its payment form.
-            CDokKasowe_();
+            UstawDomyslne();
             if (popraw)
             {
                 Odczytaj(dks_dodok_id, dokKasTyp);
@@ -85,7 +85,7 @@ namespace ObdaNor.MelriNia
             dks_typ = dokKasTyp;
             // In this constructor dks_user_id is set only after the date setter. The setter does
             // not read it, so the order does not matter here.
-            CDokKasowe_();
+            UstawDomyslne();
             Dks_dataplat = dks_dataplat;
             dks_user_id = UserLoginForm.UserID;
             this.dks_kwota = dks_kwota;
@@ -96,7 +96,7 @@ namespace ObdaNor.MelriNia
         {
             // The type defaults come first, so that the stored payment form and the prefix and
             // dks_rok that Odczytaj derives from the full number are what remains.
-            CDokKasowe_();
+            UstawDomyslne();
             Odczytaj(dks_id);
         }
 
@@ -107,7 +107,7 @@ namespace ObdaNor.MelriNia
         /// already be set when this runs. SposNumFaktur is always true here, which selects monthly
         /// numbering everywhere in this class.
         /// </summary>
-        private void CDokKasowe_()
+        private void UstawDomyslne()
         {
             SposNumFaktur = true;
             oblKlient = false;
@@ -139,16 +139,16 @@ namespace ObdaNor.MelriNia
         public int Dok_typ {
             set {
                 switch (value) {
-                    case 1:
+                    case (int)DokKasTyp.KP:
                         dks_typ = DokKasTyp.KP;
                         break;
-                    case 2:
+                    case (int)DokKasTyp.KW:
                         dks_typ = DokKasTyp.KW;
                         break;
-                    case 3:
+                    case (int)DokKasTyp.BP:
                         dks_typ = DokKasTyp.BP;
                         break;
-                    case 4:
+                    case (int)DokKasTyp.BW:
                         dks_typ = DokKasTyp.BW;
                         break;
                     default:
@@ -433,9 +433,6 @@ namespace ObdaNor.MelriNia
                 MessageBox.Show(T("UserDelCancel"));
                 return false;
             }
-            // The return value of this call is discarded. The prompt below looks the text up again
-            // and puts the full number into it.
-            T("CzyUsunac");
 
             if (MessageBox.Show(string.Format(T("CzyUsunac"), dks_nrpelny)
                     , "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -562,7 +559,7 @@ WHERE  (dks_typ = @dks_typ) AND (dks_dataplat >= @DataS) AND (dks_dataplat < @Da
         }
 
         // Raport kasa
-        public static DataTable Raport1(DateTime DataS, DateTime DataK, int user_id, DokKasTyp dokKasTyp)
+        public static DataTable RaportKasy(DateTime DataS, DateTime DataK, int user_id, DokKasTyp dokKasTyp)
         {
             string sql;
             sql = @"
