@@ -295,8 +295,8 @@ namespace ObdaNor.Drukuj
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "DrukSwiadP";
             this.Text = "CDruk1Form";
-            this.Load += new System.EventHandler(this.CDruk1Form_Load);
-            this.Shown += new System.EventHandler(this.CDruk1Form_Shown);
+            this.Load += new System.EventHandler(this.DrukSwiadP_Load);
+            this.Shown += new System.EventHandler(this.DrukSwiadP_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

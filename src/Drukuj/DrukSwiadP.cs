@@ -21,7 +21,7 @@ namespace ObdaNor.Drukuj
             this.lista = lista;
         }
 
-        private void CDruk1Form_Load(object sender, EventArgs e)
+        private void DrukSwiadP_Load(object sender, EventArgs e)
         {
             WczytajDane();
         }
@@ -116,7 +116,7 @@ WHERE     ([Przydziel].[PrzydzielID] IN (0";
             base.Dispose();
         }
 
-        private void CDruk1Form_Shown(object sender, EventArgs e)
+        private void DrukSwiadP_Shown(object sender, EventArgs e)
         {
             // Every row fills the same labels, so the last row's values are the ones left on the
             // form.

@@ -100,8 +100,8 @@ namespace ObdaNor.Drukuj
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "DrukSwiadT";
             this.Text = "CDruk2Form";
-            this.Load += new System.EventHandler(this.CDruk2Form_Load);
-            this.Shown += new System.EventHandler(this.CDruk2Form_Shown);
+            this.Load += new System.EventHandler(this.DrukSwiadT_Load);
+            this.Shown += new System.EventHandler(this.DrukSwiadT_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -23,9 +23,9 @@ namespace ObdaNor.Drukuj
             this.lista = lista;
         }
 
-        private void CDruk2Form_Load(object sender, EventArgs e)
+        private void DrukSwiadT_Load(object sender, EventArgs e)
         {
-            // Load runs before Shown, so the table is filled before CDruk2Form_Shown copies it
+            // Load runs before Shown, so the table is filled before DrukSwiadT_Shown copies it
             // into the labels.
             WczytajDane();
         }
@@ -77,7 +77,7 @@ namespace ObdaNor.Drukuj
             this.Dispose();
         }
 
-        private void CDruk2Form_Shown(object sender, EventArgs e)
+        private void DrukSwiadT_Shown(object sender, EventArgs e)
         {
             pictureBox1.Visible = false;
 
