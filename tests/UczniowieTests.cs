@@ -321,13 +321,13 @@ namespace EvneRix.Tests
                 Assert.Equal("31 stycznia 2025", przod[0]["dniaLabel"]);
                 Assert.Equal("kurs język niemiecki z wynikiem -", przod[0]["kursLabel"]);
                 Assert.Equal("języka niemieckiego na poziomie A2", przod[0]["poziomLabel"]);
-                Assert.Equal("True", przod[0]["button1"]);
+                Assert.Equal("True", przod[0]["drukujBtn"]);
 
                 List<Dictionary<string, string>> tyl = PrzyciskListy(m, ids, "Świadectwo – tył");
                 Assert.Equal(2, tyl.Count);
                 Assert.Equal("kurs języka niemieckiego", tyl[0]["przedmiotLabel"]);
                 Assert.Equal("30", tyl[0]["lpGodzLabel"]);
-                Assert.Equal("True", tyl[0]["button1"]);
+                Assert.Equal("True", tyl[0]["drukujBtn"]);
             }
         }
 

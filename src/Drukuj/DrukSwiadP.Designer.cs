@@ -46,7 +46,7 @@ namespace ObdaNor.Drukuj
             this.kursuLabel = new System.Windows.Forms.Label();
             this.label10 = new System.Windows.Forms.Label();
             this.dniaLabel = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.drukujBtn = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label3 = new System.Windows.Forms.Label();
             this.plecLabel1 = new System.Windows.Forms.Label();
@@ -215,15 +215,15 @@ namespace ObdaNor.Drukuj
             this.dniaLabel.Text = "19 czerwca 2007";
             this.dniaLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // button1
+            // drukujBtn
             // 
-            this.button1.Location = new System.Drawing.Point(585, 146);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.drukujBtn.Location = new System.Drawing.Point(585, 146);
+            this.drukujBtn.Name = "drukujBtn";
+            this.drukujBtn.Size = new System.Drawing.Size(75, 23);
+            this.drukujBtn.TabIndex = 0;
+            this.drukujBtn.Text = "button1";
+            this.drukujBtn.UseVisualStyleBackColor = true;
+            this.drukujBtn.Click += new System.EventHandler(this.drukujBtn_Click);
             // 
             // pictureBox1
             // 
@@ -272,7 +272,7 @@ namespace ObdaNor.Drukuj
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(773, 876);
             this.Controls.Add(this.plecLabel1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.drukujBtn);
             this.Controls.Add(this.kursuLabel);
             this.Controls.Add(this.poziomLabel);
             this.Controls.Add(this.wojewodztwoLabel);
@@ -315,7 +315,7 @@ namespace ObdaNor.Drukuj
         private System.Windows.Forms.Label kursuLabel;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label dniaLabel;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button drukujBtn;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Label nazwiskoLabel;
         private System.Windows.Forms.Label plecLabel;

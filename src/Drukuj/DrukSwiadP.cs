@@ -107,10 +107,10 @@ WHERE     ([Przydziel].[PrzydzielID] IN (0";
             return true;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void drukujBtn_Click(object sender, EventArgs e)
         {
             pictureBox1.Visible = false;
-            button1.Visible = false;
+            drukujBtn.Visible = false;
             Margins margins = new Margins(5, 5, 5, 5);
             GalneFen.Tools.FormPrint.Print(this, margins);
             base.Dispose();

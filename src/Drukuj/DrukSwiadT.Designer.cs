@@ -29,7 +29,7 @@ namespace ObdaNor.Drukuj
         private void InitializeComponent()
         {
             this.przedmiotLabel = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.drukujBtn = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.lpGodzLabel = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -46,15 +46,15 @@ namespace ObdaNor.Drukuj
             this.przedmiotLabel.Text = "kurs języka angielskiego";
             this.przedmiotLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // button1
+            // drukujBtn
             // 
-            this.button1.Location = new System.Drawing.Point(630, 67);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.drukujBtn.Location = new System.Drawing.Point(630, 67);
+            this.drukujBtn.Name = "drukujBtn";
+            this.drukujBtn.Size = new System.Drawing.Size(75, 23);
+            this.drukujBtn.TabIndex = 0;
+            this.drukujBtn.Text = "button1";
+            this.drukujBtn.UseVisualStyleBackColor = true;
+            this.drukujBtn.Click += new System.EventHandler(this.drukujBtn_Click);
             // 
             // pictureBox1
             // 
@@ -92,7 +92,7 @@ namespace ObdaNor.Drukuj
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(785, 365);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.drukujBtn);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.lpGodzLabel);
             this.Controls.Add(this.przedmiotLabel);
@@ -111,7 +111,7 @@ namespace ObdaNor.Drukuj
         #endregion
 
         private System.Windows.Forms.Label przedmiotLabel;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button drukujBtn;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Label lpGodzLabel;
         private System.Windows.Forms.Label label1;

@@ -66,10 +66,10 @@ namespace ObdaNor.Drukuj
             return true;                      
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void drukujBtn_Click(object sender, EventArgs e)
         {
             pictureBox1.Visible = false;
-            button1.Visible = false;
+            drukujBtn.Visible = false;
 
             Margins margins = new Margins(5, 5, 5, 5);
             FormPrint.Print(this, margins);
