@@ -59,7 +59,7 @@ namespace ObdaNor {
     /// A group needs a subject and a level, so with either table empty the dialog aborts before
     /// ClassToComp runs.
     /// </summary>
-    private void AddKurs_Load(object sender, EventArgs e) {
+    private void AddGrupeForm_Load(object sender, EventArgs e) {
       CSemestr.FillComboBox(cbSemestr);
 
       tabPrzedmiot=CPrzedmiot.GetTable();
@@ -130,7 +130,7 @@ namespace ObdaNor {
     /// The Visible check skips the selection changes raised while the lists are being bound in
     /// Load.
     /// </summary>
-    private void rzeczownikListBox_SelectedIndexChanged(object sender, EventArgs e) {
+    private void przedmiotListBox_SelectedIndexChanged(object sender, EventArgs e) {
       if(Visible) {
         RefreshPoziom();
       }
@@ -354,7 +354,7 @@ namespace ObdaNor {
       przedmiotListBox.Size=new System.Drawing.Size(185, 108);
       przedmiotListBox.TabIndex=9;
       przedmiotListBox.ValueMember="PrzedmiotID";
-      przedmiotListBox.SelectedIndexChanged+=new System.EventHandler(rzeczownikListBox_SelectedIndexChanged);
+      przedmiotListBox.SelectedIndexChanged+=new System.EventHandler(przedmiotListBox_SelectedIndexChanged);
       // 
       // poziomListBox
       // 
@@ -472,7 +472,7 @@ namespace ObdaNor {
       ShowInTaskbar=false;
       StartPosition=FormStartPosition.CenterParent;
       Text="Dodaj, edytuj grupę.";
-      Load+=new System.EventHandler(AddKurs_Load);
+      Load+=new System.EventHandler(AddGrupeForm_Load);
       ((System.ComponentModel.ISupportInitialize)(nudGodzin)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(nudCena)).EndInit();
       panel1.ResumeLayout(false);

@@ -130,7 +130,7 @@ namespace ObdaNor {
 			this.Name = "AddOkresForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Dodaj, edytuj okres nauki";
-			this.Load += new System.EventHandler(this.AddSemestrForm_Load);
+			this.Load += new System.EventHandler(this.AddOkresForm_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -31,7 +31,7 @@ namespace ObdaNor
 				nazwaTextBox.Text = (string)viewSem["Nazwa"];
 		}
 
-		void AddSemestrForm_Load(object sender, EventArgs e)
+		void AddOkresForm_Load(object sender, EventArgs e)
 		{
 			nazwaTextBox.Select();
 		}

@@ -23,7 +23,7 @@ namespace ObdaNor {
       nazwaTextBox.Text = przeView["Nazwa"].ToString();
     }
 
-    private void EditPoziom_Load(object sender, EventArgs e) {
+    private void AddPoziom_Load(object sender, EventArgs e) {
       nazwaTextBox.Select();
     }
 
@@ -126,7 +126,7 @@ namespace ObdaNor {
       ShowInTaskbar=false;
       StartPosition=FormStartPosition.CenterParent;
       Text="EditPoziom";
-      Load+=new System.EventHandler(EditPoziom_Load);
+      Load+=new System.EventHandler(AddPoziom_Load);
       ResumeLayout(false);
       PerformLayout();
     }

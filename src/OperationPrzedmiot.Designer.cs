@@ -266,7 +266,7 @@ namespace ObdaNor
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Edycja przedmiotów i poziomów";
-            this.Load += new System.EventHandler(this.EditPrzedmiotForm_Load);
+            this.Load += new System.EventHandler(this.OperationPrzedmiot_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvPrzedmiot)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvPoziom)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

@@ -20,7 +20,7 @@ namespace ObdaNor
 
         }
 
-        private void EditPrzedmiotForm_Load(object sender, EventArgs e)
+        private void OperationPrzedmiot_Load(object sender, EventArgs e)
         {
             // The returned objects are kept and passed back to UpdateDataTable when saving.
             daPoziom = CPoziom.FillDataTable(this.tabPoziom);
