@@ -138,7 +138,7 @@ namespace ObdaNor {
 
     private void textBox_KeyPress(object sender, KeyPressEventArgs e) {
       // obsługa wyłączna cyfr i klawisza backspace
-      e.Handled=!(Char.IsDigit(e.KeyChar)||e.KeyChar==8);
+      e.Handled=!(Char.IsDigit(e.KeyChar)||e.KeyChar==(char)Keys.Back);
     }
 
     private void SprawdzTextBox(TextBox textBox) {

@@ -1622,7 +1622,7 @@ namespace ObdaNor
 		{
 			// Lets through only digits and backspace (char 8), so tbRachunekNr normally holds text
 			// int.Parse accepts. MaxLength 4 keeps the number below 10000.
-			if (Char.IsDigit(e.KeyChar) || (e.KeyChar == (char)8))
+			if (Char.IsDigit(e.KeyChar) || (e.KeyChar == (char)Keys.Back))
 			{
 				e.Handled = false;
 			}
