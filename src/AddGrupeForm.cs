@@ -175,8 +175,8 @@ namespace ObdaNor {
       // Existing groups are saved as well before the timetable opens.
       if(Zapisz()) {
         // na podstawie danych z cKurs tworzony jest arkusz godzin
-        KursDniForm kursDniFormForm=new KursDniForm(cKurs.KursID, (byte)nudGodzin.Value);
-        if(kursDniFormForm.ShowDialog()==DialogResult.OK) {
+        KursDniForm kursDniForm=new KursDniForm(cKurs.KursID, (byte)nudGodzin.Value);
+        if(kursDniForm.ShowDialog()==DialogResult.OK) {
           // The group is already saved with its timetable, so Cancel is turned off and Zapisz is
           // left as the way out.
           anulujBtn.Enabled=false;
