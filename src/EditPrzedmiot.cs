@@ -79,29 +79,29 @@ namespace ObdaNor
             this.anulujBtn = new System.Windows.Forms.Button();
             this.rzeczownikTextBox = new System.Windows.Forms.TextBox();
             this.przymiotnikTextBox = new System.Windows.Forms.TextBox();
-            System.Windows.Forms.Label fakturaIDLabel;
-            System.Windows.Forms.Label nazwaLabel;
-            fakturaIDLabel = new System.Windows.Forms.Label();
-            nazwaLabel = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label rzeczownikLabel;
+            System.Windows.Forms.Label przymiotnikLabel;
+            rzeczownikLabel = new System.Windows.Forms.Label();
+            przymiotnikLabel = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // fakturaIDLabel
+            // rzeczownikLabel
             // 
-            fakturaIDLabel.AutoSize = true;
-            fakturaIDLabel.Location = new System.Drawing.Point(12, 15);
-            fakturaIDLabel.Name = "rzeczownikLabel";
-            fakturaIDLabel.Size = new System.Drawing.Size(104, 13);
-            fakturaIDLabel.TabIndex = 0;
-            fakturaIDLabel.Text = "Nazwa Rzeczownik:";
+            rzeczownikLabel.AutoSize = true;
+            rzeczownikLabel.Location = new System.Drawing.Point(12, 15);
+            rzeczownikLabel.Name = "rzeczownikLabel";
+            rzeczownikLabel.Size = new System.Drawing.Size(104, 13);
+            rzeczownikLabel.TabIndex = 0;
+            rzeczownikLabel.Text = "Nazwa Rzeczownik:";
             // 
-            // nazwaLabel
+            // przymiotnikLabel
             // 
-            nazwaLabel.AutoSize = true;
-            nazwaLabel.Location = new System.Drawing.Point(12, 41);
-            nazwaLabel.Name = "przymiotnikLabel";
-            nazwaLabel.Size = new System.Drawing.Size(99, 13);
-            nazwaLabel.TabIndex = 2;
-            nazwaLabel.Text = "Nazwa Przymiotnik:";
+            przymiotnikLabel.AutoSize = true;
+            przymiotnikLabel.Location = new System.Drawing.Point(12, 41);
+            przymiotnikLabel.Name = "przymiotnikLabel";
+            przymiotnikLabel.Size = new System.Drawing.Size(99, 13);
+            przymiotnikLabel.TabIndex = 2;
+            przymiotnikLabel.Text = "Nazwa Przymiotnik:";
             // 
             // zapiszBtn
             // 
@@ -157,9 +157,9 @@ namespace ObdaNor
             this.CancelButton = this.anulujBtn;
             this.ClientSize = new System.Drawing.Size(300, 105);
             this.ControlBox = false;
-            this.Controls.Add(fakturaIDLabel);
+            this.Controls.Add(rzeczownikLabel);
             this.Controls.Add(this.rzeczownikTextBox);
-            this.Controls.Add(nazwaLabel);
+            this.Controls.Add(przymiotnikLabel);
             this.Controls.Add(this.przymiotnikTextBox);
             this.Controls.Add(this.zapiszBtn);
             this.Controls.Add(this.anulujBtn);
