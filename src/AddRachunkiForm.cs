@@ -891,7 +891,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private bool CzyIstniejeRachunekNr(int rachunekNr)
 		{
-			return !CRachunki.CzyIstniejeRachunekNr(dtpData.Value, rachunekNr);
+			return !CRachunki.CzyWolnyRachunekNr(dtpData.Value, rachunekNr);
 		}
         #endregion
 		//====================================== Eventy ============================================
@@ -900,7 +900,7 @@ namespace ObdaNor
 		private void dataDateTimePicker_ValueChanged(object sender, EventArgs e)
 		{
 			cRachunki.Data = Helper.ToShortDateString(dtpData.Value);
-			cRachunki.FillRachunekID();
+			cRachunki.FillRachunekNr();
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
 			lblRok.Text = cRachunki.rokNr; 
 		}
@@ -1804,7 +1804,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private bool ValidateRachunekNr()
 		{          
-			// czyIstnieje is the negation of CRachunki.CzyIstniejeRachunekNr for the issue date
+			// czyIstnieje is the negation of CRachunki.CzyWolnyRachunekNr for the issue date
 			// and number. When true, it blocks a new bill and an edited bill whose number was
 			// changed. An edited bill that keeps its number always passes.
 			bool czyIstnieje = CzyIstniejeRachunekNr(int.Parse(tbRachunekNr.Text));
@@ -1997,7 +1997,7 @@ namespace ObdaNor
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
 			lblRok.Text = cRachunki.rokNr;
 			// Changing dtpData raises dataDateTimePicker_ValueChanged, which calls
-			// cRachunki.FillRachunekID and rewrites tbRachunekNr and lblRok. Both are set again
+			// cRachunki.FillRachunekNr and rewrites tbRachunekNr and lblRok. Both are set again
 			// from cRachunki afterwards.
 			dtpData.Value = cRachunki.Data;
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();

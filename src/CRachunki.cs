@@ -105,7 +105,7 @@ namespace ObdaNor
             }
             else
             {
-                FillRachunekID();
+                FillRachunekNr();
             }
         }
 
@@ -171,7 +171,7 @@ namespace ObdaNor
             {
                 // If the row is not found, the object keeps its defaults and gets the next free
                 // number, so saving it inserts a new bill.
-                FillRachunekID();
+                FillRachunekNr();
                 MessageBox.Show("Dane kursu nie zostały pobrane");
             }
         }
@@ -343,7 +343,7 @@ namespace ObdaNor
         /// Only unsaved bills get a number. It is one past the highest number already used in the
         /// period of Data. If the lookup throws, the number falls back to 1.
         /// </summary>
-        public void FillRachunekID()
+        public void FillRachunekNr()
         {
             if (this.RachunekID == 0)
             {
@@ -395,7 +395,7 @@ namespace ObdaNor
         /// Uses the same period rules as MaxNrRachunek. Returns true when no bill in that period
         /// has this number, that is, when the number is free.
         /// </summary>
-        public static bool CzyIstniejeRachunekNr(DateTime dt, int numer)
+        public static bool CzyWolnyRachunekNr(DateTime dt, int numer)
         {
             DateTime dzs;
             DateTime dzk;
