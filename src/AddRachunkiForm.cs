@@ -22,7 +22,7 @@ namespace ObdaNor
 		private DataTable tabFirma;
 		private DataTable tabUczen;
 		private BindingSource bsUczen;
-		private BindingSource bsOkres;
+		private BindingSource bsGrupa;
 		/// <summary>
 		/// True once the user chose to correct the loaded firm's data; it stops UpdateFirma from
 		/// asking again.
@@ -36,7 +36,7 @@ namespace ObdaNor
 		private bool _edit = true;
 		private bool _rozliczRokMie = Settings.Zajecia.RozRokMie;
 		/// <summary>
-		/// True while the original is being rendered. reportViewer1_RenderingComplete uses it to
+		/// True while the original is being rendered. rpvBookingConfirmation_RenderingComplete uses it to
 		/// print the original first and then, when cbDrukujKopie is ticked, the copy.
 		/// </summary>
 		private bool oryginal;
@@ -311,7 +311,7 @@ namespace ObdaNor
 			this.rpvBookingConfirmation.Size = new System.Drawing.Size(196, 263);
 			this.rpvBookingConfirmation.TabIndex = 14;
 			this.rpvBookingConfirmation.Visible = false;
-			this.rpvBookingConfirmation.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(this.reportViewer1_RenderingComplete);
+			this.rpvBookingConfirmation.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(this.rpvBookingConfirmation_RenderingComplete);
 			// 
 			// dgvUczen
 			// 
@@ -811,7 +811,7 @@ namespace ObdaNor
 			// okresComboBox_SelectedIndexChanged, which clears and refills tabUczen.
 			Start();
 
-			bsOkres = CKurs.FillComboBox(cbGrupa);
+			bsGrupa = CKurs.FillComboBox(cbGrupa);
 			CSemestr.FillComboBox(cbOkres);
 
 			// ClassToComp runs while _edit is still true, so its control changes leave the firm
@@ -911,12 +911,12 @@ namespace ObdaNor
 			{
 				// With no term or term 0, groups are filtered to SemestrID 0 and the student list
 				// is emptied.
-				bsOkres.Filter = "SemestrID = 0";
+				bsGrupa.Filter = "SemestrID = 0";
 				tabUczen.Rows.Clear();
 				return;
 			}
 
-			bsOkres.Filter = "SemestrID = " +
+			bsGrupa.Filter = "SemestrID = " +
 			                  ((int) cbOkres.SelectedValue).ToString();
 			FillUczniow((int)cbOkres.SelectedValue);
 			// Called directly because the group index may not change when the group list is
@@ -1418,7 +1418,7 @@ namespace ObdaNor
         private void drukujBtn_Click(object sender, EventArgs e)
         {
             // Printing starts only after a successful save. RefreshReport renders the original;
-            // reportViewer1_RenderingComplete then prints it and renders the copy, if one is wanted.
+            // rpvBookingConfirmation_RenderingComplete then prints it and renders the copy, if one is wanted.
             if (Zapisz())
             {
                 oryginal = true;
@@ -1962,7 +1962,7 @@ namespace ObdaNor
 		}
         #endregion
 
-        private void reportViewer1_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
+        private void rpvBookingConfirmation_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
         {
             // Runs after each render. With oryginal set and the copy ticked, the original is printed
             // and the report is rebuilt as the copy. The next render (or the first, with the copy
