@@ -1039,8 +1039,6 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private void cmsSzukaj_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
-			ToolStripItem nazwa = e.ClickedItem;
-			string sFilter = string.Format("Nazwa LIKE '%{0}%'", nazwaFirmaTB.Text);
 			ToolStripItem tsi = e.ClickedItem;
 			// The item index equals the row index in the filtered bsFirma, because SzukajFirme adds
 			// one item per filtered row in order.
