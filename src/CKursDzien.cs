@@ -27,10 +27,10 @@ namespace ObdaNor
 
         // -------------------------------------------------
 
-        void Odczyt(int kursID)
+        void Odczyt(int kursDzienID)
         {
             CKWSQL.Command cmd = new CKWSQL.Command("SELECT * FROM KursDzien WHERE KursDzienID = @KursDzienID");
-            cmd.AddParameter("@KursDzienID", SqlDbType.Int, kursID);
+            cmd.AddParameter("@KursDzienID", SqlDbType.Int, kursDzienID);
             DataTable tab = DataBase.Basic.ExecuteDataTable(cmd);
             // Fields are filled only for exactly one matching row; otherwise they keep their
             // defaults.
@@ -118,17 +118,17 @@ namespace ObdaNor
 
         // -------------------------------------------------
 
-        public static object FillDataTable(DataTable tabKursDniWolne, int KursID)
+        public static object FillDataTable(DataTable tabKursDzien, int KursID)
         {
             // Rows for one course, sorted by date; the returned object is the adapter
             // UpdateDataTable takes back.
             string sql = string.Format("SELECT * FROM KursDzien WHERE KursID = {0} ORDER BY Data", KursID);
-            return DataBase.Basic.FillDataTable(sql, tabKursDniWolne);
+            return DataBase.Basic.FillDataTable(sql, tabKursDzien);
         }
 
-        public static int UpdateDataTable(DataTable tabKursDniWolne, object dataAdapter)
+        public static int UpdateDataTable(DataTable tabKursDzien, object dataAdapter)
         {
-            return DataBase.Basic.UpdateDataTable(tabKursDniWolne, dataAdapter);
+            return DataBase.Basic.UpdateDataTable(tabKursDzien, dataAdapter);
         }
     }
 }
