@@ -187,7 +187,6 @@ namespace ObdaNor
 
       int min = 0;
       int kursMin = Convert.ToInt32(this.m_lpGodzin * 60);
-      DateTime now = DateTime.Today;
       DateTime dzienStart = startDate;
 
       // dodaje istniejace dni do wyliczenia ostatnich min
@@ -281,7 +280,6 @@ namespace ObdaNor
       // a holiday are removed, and the rest count toward the target before the gaps are filled.
       int min = 0;
       int kursMin = Convert.ToInt32(this.m_lpGodzin * 60);
-      DateTime now = DateTime.Today;
       DateTime dzienStart;
       byte startWeekDay;
 
@@ -462,8 +460,8 @@ namespace ObdaNor
         drv["KursID"] = this.m_kursID;
         drv["LektorID"] = (int)this.dzienLektorComboBox.SelectedValue;
         drv["SalaID"] = 1;
-        DateTime data = (DateTime)this.zajeciaDataTP.Value;
-        DateTime minute = (DateTime)this.minutDataTP.Value;
+        DateTime data = this.zajeciaDataTP.Value;
+        DateTime minute = this.minutDataTP.Value;
         TimeSpan ts = minute - data;
         drv["Data"] = data;
         // Only the hours and minutes of the difference are used. ValidateDzienGodziny places the
