@@ -66,13 +66,13 @@ namespace ObdaNor
     {
       this.InitializeComponent();
       this.m_kursID = kursID;
-      int tmp = 60;
+      int minutGodziny = 60;
       if (Settings.Zajecia.GodzLek)
-        tmp = 45;
+        minutGodziny = 45;
       // Course length in clock hours. When Settings.Zajecia.GodzLek is set, a lesson hour counts
       // as 45 minutes, so 30 lesson hours become 30 * 45 / 60 = 22.5 hours, which later becomes a
       // target of 1350 minutes.
-      this.m_lpGodzin = (decimal)lpGodzin * tmp / 60;
+      this.m_lpGodzin = (decimal)lpGodzin * minutGodziny / 60;
     }
 
     #region Load
@@ -438,9 +438,9 @@ namespace ObdaNor
 
     private void dniWolneBtn_Click(object sender, EventArgs e)
     {
-      DniWolneForm dnIrf = new DniWolneForm();
-      DialogResult res = dnIrf.ShowDialog();
-      dnIrf.Dispose();
+      DniWolneForm dniWolneForm = new DniWolneForm();
+      DialogResult res = dniWolneForm.ShowDialog();
+      dniWolneForm.Dispose();
 
       if (res == DialogResult.OK)
       {
