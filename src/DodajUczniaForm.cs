@@ -649,7 +649,7 @@ namespace ObdaNor
 				cmsSzukaj.Visible = false;
 				if (imieTextBox.Text.Length > 2 || nazwiskoTextBox.Text.Length > 2)
 				{
-					TextBox txt = imieTextBox as TextBox;
+					TextBox txt = imieTextBox;
 					cmsSzukaj.Items.Clear();
 					cmsSzukaj.AutoSize = true;
 					tabUczen = CUczen.GetTable(nazwiskoTextBox.Text, imieTextBox.Text);
@@ -669,7 +669,7 @@ namespace ObdaNor
 				{
 					// With fewer than three characters in both fields, the menu is shown empty and
 					// then closed, so no list from a longer entry stays visible.
-					TextBox txt = imieTextBox as TextBox;
+					TextBox txt = imieTextBox;
 					cmsSzukaj.Items.Clear();
 					cmsSzukaj.Items.Add(" ");
 					cmsSzukaj.AutoSize = true;             
@@ -690,7 +690,7 @@ namespace ObdaNor
 
 		private void cmsSzukaj_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
-			ToolStripItem item = e.ClickedItem; ;
+			ToolStripItem item = e.ClickedItem;
 			int index = cmsSzukaj.Items.IndexOf(item);
 			if (index > -1)
 			{
