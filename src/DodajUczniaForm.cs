@@ -70,11 +70,11 @@ namespace ObdaNor
 		/// <summary>
 		/// Tworzy oknao edycji ucznia dla zadanej isntancji ucznia.
 		/// </summary>
-		/// <param name="cUczec"></param>
-		public DodajUczniaForm(CUczen cUczec)
+		/// <param name="uczen"></param>
+		public DodajUczniaForm(CUczen uczen)
 		{
 			InitializeComponent();
-			cUczen = cUczec;
+			cUczen = uczen;
 		}
 
 		/// <summary>
