@@ -14,13 +14,13 @@ namespace ObdaNor {
     /// Edits the caller's row in place: the text box starts from its "Nazwa" column and OK writes
     /// straight back into it.
     /// </summary>
-    public AddPoziom(DataRowView przeView) {
+    public AddPoziom(DataRowView view) {
       //
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      poziomView = przeView;
-      nazwaTextBox.Text = przeView["Nazwa"].ToString();
+      poziomView = view;
+      nazwaTextBox.Text = view["Nazwa"].ToString();
     }
 
     private void AddPoziom_Load(object sender, EventArgs e) {
