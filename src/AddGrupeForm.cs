@@ -59,7 +59,7 @@ namespace ObdaNor {
     /// A group needs a subject and a level, so with either table empty the dialog aborts before
     /// ClassToComp runs.
     /// </summary>
-    private void AddKurs_Load(object sender, EventArgs e) {
+    private void AddGrupeForm_Load(object sender, EventArgs e) {
       CSemestr.FillComboBox(cbSemestr);
 
       tabPrzedmiot=CPrzedmiot.GetTable();
@@ -130,7 +130,7 @@ namespace ObdaNor {
     /// The Visible check skips the selection changes raised while the lists are being bound in
     /// Load.
     /// </summary>
-    private void rzeczownikListBox_SelectedIndexChanged(object sender, EventArgs e) {
+    private void przedmiotListBox_SelectedIndexChanged(object sender, EventArgs e) {
       if(Visible) {
         RefreshPoziom();
       }
@@ -138,7 +138,7 @@ namespace ObdaNor {
 
     private void textBox_KeyPress(object sender, KeyPressEventArgs e) {
       // obsługa wyłączna cyfr i klawisza backspace
-      e.Handled=!(Char.IsDigit(e.KeyChar)||e.KeyChar==8);
+      e.Handled=!(Char.IsDigit(e.KeyChar)||e.KeyChar==(char)Keys.Back);
     }
 
     private void SprawdzTextBox(TextBox textBox) {
@@ -175,8 +175,8 @@ namespace ObdaNor {
       // Existing groups are saved as well before the timetable opens.
       if(Zapisz()) {
         // na podstawie danych z cKurs tworzony jest arkusz godzin
-        KursDniForm kursDniFormForm=new KursDniForm(cKurs.KursID, (byte)nudGodzin.Value);
-        if(kursDniFormForm.ShowDialog()==DialogResult.OK) {
+        KursDniForm kursDniForm=new KursDniForm(cKurs.KursID, (byte)nudGodzin.Value);
+        if(kursDniForm.ShowDialog()==DialogResult.OK) {
           // The group is already saved with its timetable, so Cancel is turned off and Zapisz is
           // left as the way out.
           anulujBtn.Enabled=false;
@@ -354,7 +354,7 @@ namespace ObdaNor {
       przedmiotListBox.Size=new System.Drawing.Size(185, 108);
       przedmiotListBox.TabIndex=9;
       przedmiotListBox.ValueMember="PrzedmiotID";
-      przedmiotListBox.SelectedIndexChanged+=new System.EventHandler(rzeczownikListBox_SelectedIndexChanged);
+      przedmiotListBox.SelectedIndexChanged+=new System.EventHandler(przedmiotListBox_SelectedIndexChanged);
       // 
       // poziomListBox
       // 
@@ -472,7 +472,7 @@ namespace ObdaNor {
       ShowInTaskbar=false;
       StartPosition=FormStartPosition.CenterParent;
       Text="Dodaj, edytuj grupę.";
-      Load+=new System.EventHandler(AddKurs_Load);
+      Load+=new System.EventHandler(AddGrupeForm_Load);
       ((System.ComponentModel.ISupportInitialize)(nudGodzin)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(nudCena)).EndInit();
       panel1.ResumeLayout(false);

@@ -14,16 +14,16 @@ namespace ObdaNor {
     /// Edits the caller's row in place: the text box starts from its "Nazwa" column and OK writes
     /// straight back into it.
     /// </summary>
-    public AddPoziom(DataRowView przeView) {
+    public AddPoziom(DataRowView view) {
       //
       // Required for Windows Form Designer support
       //
       InitializeComponent();
-      poziomView = przeView;
-      nazwaTextBox.Text = przeView["Nazwa"].ToString();
+      poziomView = view;
+      nazwaTextBox.Text = view["Nazwa"].ToString();
     }
 
-    private void EditPoziom_Load(object sender, EventArgs e) {
+    private void AddPoziom_Load(object sender, EventArgs e) {
       nazwaTextBox.Select();
     }
 
@@ -126,7 +126,7 @@ namespace ObdaNor {
       ShowInTaskbar=false;
       StartPosition=FormStartPosition.CenterParent;
       Text="EditPoziom";
-      Load+=new System.EventHandler(EditPoziom_Load);
+      Load+=new System.EventHandler(AddPoziom_Load);
       ResumeLayout(false);
       PerformLayout();
     }

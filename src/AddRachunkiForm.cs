@@ -22,7 +22,7 @@ namespace ObdaNor
 		private DataTable tabFirma;
 		private DataTable tabUczen;
 		private BindingSource bsUczen;
-		private BindingSource bsOkres;
+		private BindingSource bsGrupa;
 		/// <summary>
 		/// True once the user chose to correct the loaded firm's data; it stops UpdateFirma from
 		/// asking again.
@@ -36,7 +36,7 @@ namespace ObdaNor
 		private bool _edit = true;
 		private bool _rozliczRokMie = Settings.Zajecia.RozRokMie;
 		/// <summary>
-		/// True while the original is being rendered. reportViewer1_RenderingComplete uses it to
+		/// True while the original is being rendered. rpvBookingConfirmation_RenderingComplete uses it to
 		/// print the original first and then, when cbDrukujKopie is ticked, the copy.
 		/// </summary>
 		private bool oryginal;
@@ -311,7 +311,7 @@ namespace ObdaNor
 			this.rpvBookingConfirmation.Size = new System.Drawing.Size(196, 263);
 			this.rpvBookingConfirmation.TabIndex = 14;
 			this.rpvBookingConfirmation.Visible = false;
-			this.rpvBookingConfirmation.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(this.reportViewer1_RenderingComplete);
+			this.rpvBookingConfirmation.RenderingComplete += new Microsoft.Reporting.WinForms.RenderingCompleteEventHandler(this.rpvBookingConfirmation_RenderingComplete);
 			// 
 			// dgvUczen
 			// 
@@ -811,7 +811,7 @@ namespace ObdaNor
 			// okresComboBox_SelectedIndexChanged, which clears and refills tabUczen.
 			Start();
 
-			bsOkres = CKurs.FillComboBox(cbGrupa);
+			bsGrupa = CKurs.FillComboBox(cbGrupa);
 			CSemestr.FillComboBox(cbOkres);
 
 			// ClassToComp runs while _edit is still true, so its control changes leave the firm
@@ -891,7 +891,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private bool CzyIstniejeRachunekNr(int rachunekNr)
 		{
-			return !CRachunki.CzyIstniejeRachunekNr(dtpData.Value, rachunekNr);
+			return !CRachunki.CzyWolnyRachunekNr(dtpData.Value, rachunekNr);
 		}
         #endregion
 		//====================================== Eventy ============================================
@@ -900,7 +900,7 @@ namespace ObdaNor
 		private void dataDateTimePicker_ValueChanged(object sender, EventArgs e)
 		{
 			cRachunki.Data = Helper.ToShortDateString(dtpData.Value);
-			cRachunki.FillRachunekID();
+			cRachunki.FillRachunekNr();
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
 			lblRok.Text = cRachunki.rokNr; 
 		}
@@ -911,12 +911,12 @@ namespace ObdaNor
 			{
 				// With no term or term 0, groups are filtered to SemestrID 0 and the student list
 				// is emptied.
-				bsOkres.Filter = "SemestrID = 0";
+				bsGrupa.Filter = "SemestrID = 0";
 				tabUczen.Rows.Clear();
 				return;
 			}
 
-			bsOkres.Filter = "SemestrID = " +
+			bsGrupa.Filter = "SemestrID = " +
 			                  ((int) cbOkres.SelectedValue).ToString();
 			FillUczniow((int)cbOkres.SelectedValue);
 			// Called directly because the group index may not change when the group list is
@@ -1039,8 +1039,6 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private void cmsSzukaj_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
 		{
-			ToolStripItem nazwa = e.ClickedItem;
-			string sFilter = string.Format("Nazwa LIKE '%{0}%'", nazwaFirmaTB.Text);
 			ToolStripItem tsi = e.ClickedItem;
 			// The item index equals the row index in the filtered bsFirma, because SzukajFirme adds
 			// one item per filtered row in order.
@@ -1418,7 +1416,7 @@ namespace ObdaNor
         private void drukujBtn_Click(object sender, EventArgs e)
         {
             // Printing starts only after a successful save. RefreshReport renders the original;
-            // reportViewer1_RenderingComplete then prints it and renders the copy, if one is wanted.
+            // rpvBookingConfirmation_RenderingComplete then prints it and renders the copy, if one is wanted.
             if (Zapisz())
             {
                 oryginal = true;
@@ -1622,7 +1620,7 @@ namespace ObdaNor
 		{
 			// Lets through only digits and backspace (char 8), so tbRachunekNr normally holds text
 			// int.Parse accepts. MaxLength 4 keeps the number below 10000.
-			if (Char.IsDigit(e.KeyChar) || (e.KeyChar == (char)8))
+			if (Char.IsDigit(e.KeyChar) || (e.KeyChar == (char)Keys.Back))
 			{
 				e.Handled = false;
 			}
@@ -1804,7 +1802,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private bool ValidateRachunekNr()
 		{          
-			// czyIstnieje is the negation of CRachunki.CzyIstniejeRachunekNr for the issue date
+			// czyIstnieje is the negation of CRachunki.CzyWolnyRachunekNr for the issue date
 			// and number. When true, it blocks a new bill and an edited bill whose number was
 			// changed. An edited bill that keeps its number always passes.
 			bool czyIstnieje = CzyIstniejeRachunekNr(int.Parse(tbRachunekNr.Text));
@@ -1962,7 +1960,7 @@ namespace ObdaNor
 		}
         #endregion
 
-        private void reportViewer1_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
+        private void rpvBookingConfirmation_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
         {
             // Runs after each render. With oryginal set and the copy ticked, the original is printed
             // and the report is rebuilt as the copy. The next render (or the first, with the copy
@@ -1997,7 +1995,7 @@ namespace ObdaNor
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
 			lblRok.Text = cRachunki.rokNr;
 			// Changing dtpData raises dataDateTimePicker_ValueChanged, which calls
-			// cRachunki.FillRachunekID and rewrites tbRachunekNr and lblRok. Both are set again
+			// cRachunki.FillRachunekNr and rewrites tbRachunekNr and lblRok. Both are set again
 			// from cRachunki afterwards.
 			dtpData.Value = cRachunki.Data;
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();

@@ -66,13 +66,13 @@ namespace ObdaNor
     {
       this.InitializeComponent();
       this.m_kursID = kursID;
-      int tmp = 60;
+      int minutGodziny = 60;
       if (Settings.Zajecia.GodzLek)
-        tmp = 45;
+        minutGodziny = 45;
       // Course length in clock hours. When Settings.Zajecia.GodzLek is set, a lesson hour counts
       // as 45 minutes, so 30 lesson hours become 30 * 45 / 60 = 22.5 hours, which later becomes a
       // target of 1350 minutes.
-      this.m_lpGodzin = (decimal)lpGodzin * tmp / 60;
+      this.m_lpGodzin = (decimal)lpGodzin * minutGodziny / 60;
     }
 
     #region Load
@@ -187,7 +187,6 @@ namespace ObdaNor
 
       int min = 0;
       int kursMin = Convert.ToInt32(this.m_lpGodzin * 60);
-      DateTime now = DateTime.Today;
       DateTime dzienStart = startDate;
 
       // dodaje istniejace dni do wyliczenia ostatnich min
@@ -281,7 +280,6 @@ namespace ObdaNor
       // a holiday are removed, and the rest count toward the target before the gaps are filled.
       int min = 0;
       int kursMin = Convert.ToInt32(this.m_lpGodzin * 60);
-      DateTime now = DateTime.Today;
       DateTime dzienStart;
       byte startWeekDay;
 
@@ -440,9 +438,9 @@ namespace ObdaNor
 
     private void dniWolneBtn_Click(object sender, EventArgs e)
     {
-      DniWolneForm dnIrf = new DniWolneForm();
-      DialogResult res = dnIrf.ShowDialog();
-      dnIrf.Dispose();
+      DniWolneForm dniWolneForm = new DniWolneForm();
+      DialogResult res = dniWolneForm.ShowDialog();
+      dniWolneForm.Dispose();
 
       if (res == DialogResult.OK)
       {
@@ -462,8 +460,8 @@ namespace ObdaNor
         drv["KursID"] = this.m_kursID;
         drv["LektorID"] = (int)this.dzienLektorComboBox.SelectedValue;
         drv["SalaID"] = 1;
-        DateTime data = (DateTime)this.zajeciaDataTP.Value;
-        DateTime minute = (DateTime)this.minutDataTP.Value;
+        DateTime data = this.zajeciaDataTP.Value;
+        DateTime minute = this.minutDataTP.Value;
         TimeSpan ts = minute - data;
         drv["Data"] = data;
         // Only the hours and minutes of the difference are used. ValidateDzienGodziny places the

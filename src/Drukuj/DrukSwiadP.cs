@@ -21,7 +21,7 @@ namespace ObdaNor.Drukuj
             this.lista = lista;
         }
 
-        private void CDruk1Form_Load(object sender, EventArgs e)
+        private void DrukSwiadP_Load(object sender, EventArgs e)
         {
             WczytajDane();
         }
@@ -107,16 +107,16 @@ WHERE     ([Przydziel].[PrzydzielID] IN (0";
             return true;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void drukujBtn_Click(object sender, EventArgs e)
         {
             pictureBox1.Visible = false;
-            button1.Visible = false;
+            drukujBtn.Visible = false;
             Margins margins = new Margins(5, 5, 5, 5);
             GalneFen.Tools.FormPrint.Print(this, margins);
             base.Dispose();
         }
 
-        private void CDruk1Form_Shown(object sender, EventArgs e)
+        private void DrukSwiadP_Shown(object sender, EventArgs e)
         {
             // Every row fills the same labels, so the last row's values are the ones left on the
             // form.
