@@ -56,8 +56,8 @@ namespace ObdaNor
 				// Only the UPDATE uses @SemestrID.
 				if (viewSem != null)
 				{ cmd.AddParameter("@SemestrID", SqlDbType.Int, (int)viewSem["SemestrID"]); }
-				cmd.AddParameter("@DataRozp", SqlDbType.DateTime, Helper.ToShortDateString(dataRozpDateTimePicker.Value));
-				cmd.AddParameter("@DataKonc", SqlDbType.DateTime, Helper.ToShortDateString(dataKoncDateTimePicker.Value));
+				cmd.AddParameter("@DataRozp", SqlDbType.DateTime, Helper.PoczatekDnia(dataRozpDateTimePicker.Value));
+				cmd.AddParameter("@DataKonc", SqlDbType.DateTime, Helper.PoczatekDnia(dataKoncDateTimePicker.Value));
 				cmd.AddParameter("@Nazwa", SqlDbType.NVarChar, nazwaTextBox.Text);
 				Basic.ExecuteNonQuery(cmd);
 				if (viewSem != null)

@@ -899,7 +899,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		private void dataDateTimePicker_ValueChanged(object sender, EventArgs e)
 		{
-			cRachunki.Data = Helper.ToShortDateString(dtpData.Value);
+			cRachunki.Data = Helper.PoczatekDnia(dtpData.Value);
 			cRachunki.FillRachunekNr();
 			tbRachunekNr.Text = cRachunki.RachunekNr.ToString();
 			lblRok.Text = cRachunki.rokNr; 
@@ -1503,11 +1503,11 @@ namespace ObdaNor
             }
             // A deadline after the issue date adds the deferral text, e.g. issued on the 1st and
             // due on the 15th gives 14 days.
-            if (Helper.ToShortDateString(dtpData.Value) < 
-                Helper.ToShortDateString(dtpTermin.Value))
+            if (Helper.PoczatekDnia(dtpData.Value) < 
+                Helper.PoczatekDnia(dtpTermin.Value))
             {
-                TimeSpan ts = Helper.ToShortDateString(dtpTermin.Value) -
-                              Helper.ToShortDateString(dtpData.Value);
+                TimeSpan ts = Helper.PoczatekDnia(dtpTermin.Value) -
+                              Helper.PoczatekDnia(dtpData.Value);
                 double iloscNaPrzelew = ts.TotalDays;
                 sForma += String.Format(" w terminie {0} dni = {1} (odroczony {0} dni)",
                     iloscNaPrzelew, dtpTermin.Value.ToShortDateString());
@@ -2190,7 +2190,7 @@ namespace ObdaNor
 		//------------------------------------------------------------------------------------------
 		public DateTime DataWystawienia
 		{
-            get { return Helper.ToShortDateString(dtpData.Value); }
+            get { return Helper.PoczatekDnia(dtpData.Value); }
 		}
 		//------------------------------------------------------------------------------------------
 		void ZmianaSposobuWystRachunku()

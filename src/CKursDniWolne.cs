@@ -51,7 +51,7 @@ namespace ObdaNor
             }
             else
             {
-                command.AddParameter("@DataStart", SqlDbType.DateTime, Helper.ToShortDateString(DataStart));
+                command.AddParameter("@DataStart", SqlDbType.DateTime, Helper.PoczatekDnia(DataStart));
             }
 
             if (DataEnd == new DateTime(0))
@@ -67,7 +67,7 @@ namespace ObdaNor
             }
             else
             {
-                command.AddParameter("@DataEnd", SqlDbType.DateTime, Helper.ToShortDateString(DataEnd));
+                command.AddParameter("@DataEnd", SqlDbType.DateTime, Helper.PoczatekDnia(DataEnd));
             }
 
 

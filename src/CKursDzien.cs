@@ -83,7 +83,7 @@ namespace ObdaNor
                     cmd.AddParameter("@Data", SqlDbType.DateTime, System.Data.SqlTypes.SqlDateTime.Null);
             }
             else
-                cmd.AddParameter("@Data", SqlDbType.DateTime, Helper.ToShortDateString(this.Data));
+                cmd.AddParameter("@Data", SqlDbType.DateTime, Helper.PoczatekDnia(this.Data));
 
             cmd.AddParameter("@Minut", SqlDbType.Int, this.Minut);
             // Success means exactly one row changed.

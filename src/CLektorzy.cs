@@ -119,7 +119,7 @@ namespace ObdaNor
             }
             else
             {
-                cmd.AddParameter("@DataUr", SqlDbType.DateTime, Helper.ToShortDateString(DataUr));
+                cmd.AddParameter("@DataUr", SqlDbType.DateTime, Helper.PoczatekDnia(DataUr));
             }
             cmd.AddParameter("@MiejsceUr", SqlDbType.NVarChar, this.MiejsceUr);
             cmd.AddParameter("@Wojewodztwo", SqlDbType.NVarChar, this.Wojewodztwo);

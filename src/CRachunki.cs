@@ -217,7 +217,7 @@ namespace ObdaNor
             else
             {
                 // Passed as a short date string, so any time of day in Data is not stored.
-                cmd.AddParameter("@Data", SqlDbType.DateTime, Helper.ToShortDateString(this.Data));
+                cmd.AddParameter("@Data", SqlDbType.DateTime, Helper.PoczatekDnia(this.Data));
             }
             
             cmd.AddParameter("@Tytul", SqlDbType.NVarChar, this.Tytul);

@@ -86,7 +86,7 @@ namespace ObdaNor {
         /// Returns midnight of the same day. Kind is always Unspecified, whatever the Kind of the
         /// input.
         /// </summary>
-        public static DateTime ToShortDateString(DateTime dt) {
+        public static DateTime PoczatekDnia(DateTime dt) {
             return new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0);
         }
 

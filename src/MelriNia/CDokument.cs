@@ -626,7 +626,7 @@ namespace ObdaNor.MelriNia
             string userType = UserLoginForm.UserType;
             // Users other than admin may delete only documents issued today that have not been
             // fiscalised.
-            if ((userType != "admin") && (fisk || (Helper.ToShortDateString(datWyst) != DateTime.Today)))
+            if ((userType != "admin") && (fisk || (Helper.PoczatekDnia(datWyst) != DateTime.Today)))
             {
                 MessageBox.Show(T("UserDelCancel"));
                 return false;

@@ -469,10 +469,10 @@ namespace ObdaNor.MelriNia
             // When the payment date is later than the issue date, the split above is dropped. Only
             // the first payment name is shown, with the due date and the number of days, e.g. 14
             // for a due date two weeks after issue.
-            if (Helper.ToShortDateString(cDok.dok_datawyst) < Helper.ToShortDateString(cDok.dok_dataplat))
+            if (Helper.PoczatekDnia(cDok.dok_datawyst) < Helper.PoczatekDnia(cDok.dok_dataplat))
             {
                 platnosc = dt.Rows.Find(cDok.dok_platnosc1_id)[1].ToString();
-                TimeSpan okres = Helper.ToShortDateString(cDok.dok_dataplat) - Helper.ToShortDateString(cDok.dok_datawyst);
+                TimeSpan okres = Helper.PoczatekDnia(cDok.dok_dataplat) - Helper.PoczatekDnia(cDok.dok_datawyst);
                 int ilDni = okres.Days;
                 platnosc += string.Format(StrStat08.Text, cDok.dok_dataplat.ToShortDateString(), ilDni);
 

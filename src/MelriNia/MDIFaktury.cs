@@ -1866,7 +1866,7 @@ SELECT     Faktury.FakturaID, Faktury.DataWystawienia AS Data, Faktury.FakturaNr
             {
                 // Data is overwritten with the short date value, and the lines below still cast it
                 // back to DateTime to read month and year.
-                dr["Data"] = Helper.ToShortDateString((DateTime)dr["Data"]);
+                dr["Data"] = Helper.PoczatekDnia((DateTime)dr["Data"]);
 
                 // For advance invoices the advance prefix comes before the general prefix.
                 // Example: prefixes "ZAL" and "ABC" with number 12 give "FS 12/ZAL/ABC/".

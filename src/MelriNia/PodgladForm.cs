@@ -108,7 +108,7 @@ namespace ObdaNor.MelriNia
                 String forma2 = String.Format("{0}", forma);
                 // A payment term with a day count is added only when payment falls after the issue
                 // date. Otherwise the due label switches to StrStat11 and no term is appended.
-                if (Helper.ToShortDateString(dataWystawienia) < Helper.ToShortDateString(dataPlatnosci))
+                if (Helper.PoczatekDnia(dataWystawienia) < Helper.PoczatekDnia(dataPlatnosci))
                 {
                     // TimeSpan.Days drops the fraction, so a span of 13 days and 10 hours prints
                     // as 13 days.
@@ -199,7 +199,7 @@ namespace ObdaNor.MelriNia
                 // When payment is not later than the issue date, a text with the issue date is
                 // appended instead of the term.
                 strStopka = String.Format("{0}", forma);
-                if (Helper.ToShortDateString(dataWystawienia) < Helper.ToShortDateString(dataPlatnosci))
+                if (Helper.PoczatekDnia(dataWystawienia) < Helper.PoczatekDnia(dataPlatnosci))
                 {
                     TimeSpan timeSpan = dataPlatnosci - dataWystawienia;
                     int dni = timeSpan.Days;
@@ -319,7 +319,7 @@ namespace ObdaNor.MelriNia
             {
                 strStopka = String.Format("{0}", forma);
                 int dniOpoz = 0;
-                if (Helper.ToShortDateString(dataWystawienia) < Helper.ToShortDateString(dataPlatnosci))
+                if (Helper.PoczatekDnia(dataWystawienia) < Helper.PoczatekDnia(dataPlatnosci))
                 {
                     TimeSpan timeSpan = dataPlatnosci - dataWystawienia;
                     dniOpoz = timeSpan.Days;
